@@ -1,0 +1,7 @@
+using UnityEngine;
+/// <summary>
+/// Holds only a float percentage.
+/// </summary>
+public class ChallangeBall{
+	public float percentage;
+}

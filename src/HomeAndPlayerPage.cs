@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class HomeAndPlayerPage : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		NotificationCenter.DefaultCenter.AddObserver (this,NotificationConstant.UI_PLAYERPAGE_AND_HOME);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void PlayerpageAndHome(){
+		// Expects the page as the first child; each notification flips its active state.
+		GameObject go = transform.GetChild (0).gameObject;
+		if (!go.activeSelf) {
+			go.SetActive (true);
+		} else {
+			go.SetActive (false);
+		}
+	}
+}

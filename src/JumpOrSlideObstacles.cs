@@ -1,0 +1,8 @@
+/// <summary>
+/// Two ways past an obstacle: jump over or slide under.
+/// </summary>
+public enum JumpOrSlideObstacles
+{
+    JUMPOVER,
+    SLIDEOVER
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+using System.Collections;
+
+public class MarketDiamondDataProvider : MonoBehaviour {
+	
+	private static ArrayList arrayList = null;
+	
+	public static ArrayList GetMarketDiamondlistDatas(){
+
+		// Loads once; later calls return the same cached list, so changes to it are shared.
+		if (arrayList == null) {
+
+						arrayList = new ArrayList ();
+			
+						TextAsset textAsset = Resources.Load ("MarketDiamondDataTest") as TextAsset;
+						string[] data = textAsset.text.Split ('\n');
+						// Reads exactly six rows; a shorter file throws, extra rows are ignored.
+						for (int x=0; x<6; x++) {
+
+								string[] helping = data [x].Split (new char[]{'\t', ' '});
+			
+								helping = DeleteStringBlank.DeleteBlank (helping);
+			
+								// Each row needs four fields, the last two integers, or parsing
+								// throws.
+								MarketDiamondData Record = new MarketDiamondData (helping [0], helping [1], int.Parse (helping [2]), int.Parse (helping [3]));
+								arrayList.Add (Record);
+						}
+				}
+		return arrayList;
+	}
+	
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,15 @@
+using System.Collections;
+
+/// <summary>
+/// Guide step plus an untyped Hashtable of extra data.
+/// </summary>
+public class NavigationStatus
+	{
+		public NavigationStep navigationStep;
+		
+		public Hashtable data;
+		
+		public NavigationStatus ()
+		{
+		}
+	}

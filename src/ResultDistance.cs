@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Placeholder for showing distance, with no behaviour yet.
+/// </summary>
+public class ResultDistance : MonoBehaviour
+{
+
+		// Use this for initialization
+		void Start ()
+		{
+		}
+
+		// Update is called once per frame
+		void Update ()
+		{
+
+		}
+}

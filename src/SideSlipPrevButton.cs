@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Pages the role list backward through the UIStageItemMove on rolePanel.
+/// </summary>
+public class SideSlipPrevButton : MonoBehaviour {
+	public GameObject rolePanel;
+	private UIStageItemMove uiStageItemMoveScript;
+
+	// Use this for initialization
+	void Start () {
+		// rolePanel must carry a UIStageItemMove, or OnClick throws on a null reference.
+		uiStageItemMoveScript = rolePanel.GetComponent<UIStageItemMove>();
+	}	
+
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnClick()
+	{
+		uiStageItemMoveScript.prevPage ();
+	}
+}

@@ -1,0 +1,15 @@
+using System.Collections;
+using System.Collections.Generic;
+using Engine;
+using Engine.Utility;
+using Mogo.GameData;
+using MogoEngine.Utils;
+using UnityEngine;
+
+public interface StatisticsUploadService
+{
+    /// <summary>
+    /// Parameters are a positional list, so sender and receiver must agree on their order.
+    /// </summary>
+    void OnEvent(string eventId, IList<string> parameter);
+}
