@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable2;
 
 public class CardNumber : MonoBehaviour {
 		// Use this for initialization

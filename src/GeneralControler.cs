@@ -1,21 +1,9 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CommonConstant;
 using Holoville.HOTween;
-using EvreVioNetWork;
 
 
-public enum BagStatus
-{
-	NORMAL = 0,
-	CARD,
-	PET,
-	FUSION,
-	INHERIT_SELECT1,
-	INHERIT_SELECT2,
-    REGIME,
-}
 
 public class GeneralControler : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mogo.Utils;
 using UnityEngine;
 /// <summary>
 /// Bonus getters keyed by TOOL_TYPE take any enum value, so a member added to TOOL_TYPE reaches

@@ -1,8 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Mogo.Utils;
-using Mogo.Util;
-using Mogo.GameData;
 
 /// <summary>
 /// Task ids, achievement keys and main-task steps are all plain ints here, so callers must pass the

@@ -1,8 +1,3 @@
-using Mogo.GameData;
-using Mogo.Util;
-using Mogo.RPC;
-using Mogo.FSM;
-using Mogo.Utils;
 
 public interface ITimeService
 {

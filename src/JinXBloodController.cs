@@ -1,7 +1,4 @@
 using UnityEngine;
-using CommonBehavior.TimerManagerSpace;
-using VoBuilder;
-using CommonConstant;
 
 
 

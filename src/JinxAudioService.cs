@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using jinx_gmae.Services;
 
 public class JinxAudioService : MonoBehaviour,AudioService {
 

@@ -1,10 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Mogo.Game;
-using Engine;
-using Engine.Utility;
-using Mogo.Utils;
-using Mogo.Util;
 
 public interface LevelManager
 {

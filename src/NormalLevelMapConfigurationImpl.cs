@@ -5,13 +5,13 @@ public class  NormalLevelMapConfigurationImpl : LevelMapConfiguration {
 	/// <summary>
 	/// Left empty because this mode returns constant values and has nothing to load.
 	/// </summary>
-	public override void LoadData () {
+	public void LoadData () {
 	}
-	public override int GetLoopBackGroundIdx () {
+	public int GetLoopBackGroundIdx () {
 		return 17;
 	}
 	
-	public override float GetStartSpeed () {
+	public float GetStartSpeed () {
 		return 25;
 	}
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Testverse.Tunnel;
 
 /// <summary>
 /// Also runs in the editor, so path data can be built outside play mode.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using DataTable2;
 
 public class PlayerListPanelButten : MonoBehaviour {
 	// Use this for initialization

@@ -1,10 +1,6 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
-using CommonBehavior.TimerManagerSpace;
-using VoBuilder;
-using CommonConstant;
 
 public class ResultPage : MonoBehaviour
 {

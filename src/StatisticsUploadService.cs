@@ -1,9 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Engine;
-using Engine.Utility;
-using Mogo.GameData;
-using MogoEngine.Utils;
 using UnityEngine;
 
 public interface StatisticsUploadService

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using LitJson;
-using Security.Protocol.Pet;
-using Security.Protocol.Public;
 using UnityEngine;
 
 public class TailService : ITailService

@@ -1,4 +1,3 @@
-using MogoEngine.Events;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Ixlarel.Assets;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mana;
 
 public class tailTest : MonoBehaviour {
 	/// <summary>

@@ -1,13 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GameInServiceInterface.Statistics;
-using GameInServiceInterface.CoinPoolAll;
 using Holoville.HOTween;
-using GameInServiceInterface;
-using GameInServiceInterface.Ad;
-using GameInServiceInterface.Audio;
-using GameInServiceInterface.GameMode;
 /// <summary>
 /// Start screen. When game init completes it idles the camera and pauses the game, then waits for
 /// the start button or, on a restart, starts at once.

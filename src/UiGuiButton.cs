@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using URLLinkage;
 using System.Collections.Generic;
 using PreviewLabs;
 using Holoville.HOTween;

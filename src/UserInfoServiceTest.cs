@@ -1,4 +1,3 @@
-using Mana;
 using UnityEngine;
 
 public class UserInfoServiceTest : MonoBehaviour

@@ -1,0 +1,37 @@
+// Stand-in for NGUI's UICamera (the UI library is not in the repository): keeps the selected object and delivers a tap or
+// a drag to an object as the NGUI event messages OnPress, OnDrag and OnClick.
+using UnityEngine;
+
+public class UICamera : MonoBehaviour
+{
+	// The object the last press went to; it stays selected until another press.
+	public static GameObject selectedObject;
+
+	// How far the drag being delivered moves, in UI units.
+	public static Vector2 currentDelta;
+
+	public static void Notify(GameObject go, string funcName, object obj)
+	{
+		if (NGUITools.GetActive(go)) go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
+	}
+
+	// A touch that presses and releases on the object without moving.
+	public static void Tap(GameObject go)
+	{
+		selectedObject = go;
+		Notify(go, "OnPress", true);
+		Notify(go, "OnPress", false);
+		Notify(go, "OnClick", null);
+	}
+
+	// A touch that presses on the object, moves by delta and releases (no click follows a drag).
+	public static void Drag(GameObject go, Vector2 delta)
+	{
+		selectedObject = go;
+		Notify(go, "OnPress", true);
+		currentDelta = delta;
+		Notify(go, "OnDrag", delta);
+		currentDelta = Vector2.zero;
+		Notify(go, "OnPress", false);
+	}
+}
