@@ -10,6 +10,14 @@ public class UICamera : MonoBehaviour
 	// How far the drag being delivered moves, in UI units.
 	public static Vector2 currentDelta;
 
+	// The object held down by the touch being delivered, if any.
+	static GameObject mPressed;
+
+	public static bool IsPressed(GameObject go)
+	{
+		return go != null && mPressed == go;
+	}
+
 	public static void Notify(GameObject go, string funcName, object obj)
 	{
 		if (NGUITools.GetActive(go)) go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
@@ -19,7 +27,9 @@ public class UICamera : MonoBehaviour
 	public static void Tap(GameObject go)
 	{
 		selectedObject = go;
+		mPressed = go;
 		Notify(go, "OnPress", true);
+		mPressed = null;
 		Notify(go, "OnPress", false);
 		Notify(go, "OnClick", null);
 	}
@@ -28,10 +38,12 @@ public class UICamera : MonoBehaviour
 	public static void Drag(GameObject go, Vector2 delta)
 	{
 		selectedObject = go;
+		mPressed = go;
 		Notify(go, "OnPress", true);
 		currentDelta = delta;
 		Notify(go, "OnDrag", delta);
 		currentDelta = Vector2.zero;
+		mPressed = null;
 		Notify(go, "OnPress", false);
 	}
 }

@@ -20,11 +20,11 @@ public class UIWrapContent : MonoBehaviour
 	bool mFilled;
 	List<Transform> mChildren = new List<Transform>();
 
+	// Lays the children out as a plain list; rows wrap only once the panel's clip moves.
 	protected virtual void Start()
 	{
 		CacheScrollView();
 		SortBasedOnScrollMovement();
-		WrapContent();
 		if (mPanel != null) mPanel.onClipMove += OnMove;
 	}
 
@@ -89,7 +89,8 @@ public class UIWrapContent : MonoBehaviour
 	}
 
 	// Moves each child that is more than half the content's length from the clip center by the content's length, to the
-	// other end, unless that would pass minIndex/maxIndex; with cullContent, children outside the clip are hidden.
+	// other end, unless that would pass minIndex/maxIndex; with cullContent, children outside the clip are hidden (except
+	// one being pressed, so its release still arrives).
 	public virtual void WrapContent()
 	{
 		if (mPanel == null || !mPanel.hasClipping || mChildren.Count == 0 || itemSize <= 0) return;
@@ -117,7 +118,7 @@ public class UIWrapContent : MonoBehaviour
 					UpdateItem(t, i);
 				}
 			}
-			if (cullContent) t.gameObject.SetActive(Mathf.Abs(along) < visible);
+			if (cullContent && !UICamera.IsPressed(t.gameObject)) t.gameObject.SetActive(Mathf.Abs(along) < visible);
 		}
 	}
 

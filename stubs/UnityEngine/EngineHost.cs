@@ -23,6 +23,7 @@ namespace UnityEngine
 		public static float FrameStep = 1f / 30f;
 		public static string LoadedScene = "";
 
+		public static bool Quitting { get { return Application.quitting; } }
 		public static void RegisterScene(string name, Action build) { builders[name] = build; if (!sceneNames.Contains(name)) sceneNames.Add(name); }
 		public static bool HasScene(string name) { return builders.ContainsKey(name); }
 		internal static int SceneIndex(string name) { return sceneNames.IndexOf(name); }

@@ -1,0 +1,184 @@
+// The start's commands, one per line (see the README): load, run, swipe, key, tap, show, get, pref, screen, quit.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+	public class Commands
+	{
+		readonly TextWriter output;
+
+		public Commands(TextWriter output)
+		{
+			this.output = output;
+			EngineHost.Out = output;
+		}
+
+		// Runs one command line; false when the program should end.
+		public bool Run(string line)
+		{
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#")) return true;
+			output.WriteLine("> " + line);
+			string[] words = line.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+			string arg = words.Length > 1 ? words[1].Trim() : "";
+			try
+			{
+				switch (words[0])
+				{
+					case "load": EngineHost.LoadScene(arg); EngineHost.Frame(); break;
+					case "run": EngineHost.Run(float.Parse(arg, CultureInfo.InvariantCulture)); output.WriteLine("time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture)); break;
+					case "frames": for (int i = int.Parse(arg); i > 0; i--) EngineHost.Frame(); break;
+					case "swipe": Swipe(arg); break;
+					case "key": UnityEngine.Input.QueueKey(arg); EngineHost.Frame(); break;
+					case "tap": Tap(arg); break;
+					case "show": Show(Find(arg).transform, 0); break;
+					case "get": output.WriteLine(arg + " = " + Format(Get(arg))); break;
+					case "pref": Pref(arg); break;
+					case "screen": string[] wh = arg.Split(' '); Screen.width = int.Parse(wh[0]); Screen.height = int.Parse(wh[1]); break;
+					case "quit": Application.Quit(); return false;
+					default: output.WriteLine("unknown command: " + words[0]); break;
+				}
+			}
+			catch (Exception e)
+			{
+				output.WriteLine("error: " + (e is TargetInvocationException t ? t.InnerException : e).Message);
+			}
+			return !EngineHost.Quitting;
+		}
+
+		public static GameObject Find(string path)
+		{
+			GameObject go = GameObject.Find(path);
+			if (go == null)
+			{
+				// Inactive objects too, by full path from a root.
+				string[] parts = path.TrimStart('/').Split(new[] { '/' }, 2);
+				foreach (GameObject root in EngineHost.Roots())
+					if (root.name == parts[0]) { Transform t = parts.Length > 1 ? root.transform.Find(parts[1]) : root.transform; if (t != null) return t.gameObject; }
+				throw new ArgumentException("no object " + path);
+			}
+			return go;
+		}
+
+		// A finger swipe across the middle of the screen, then a few frames for the game to answer.
+		void Swipe(string direction)
+		{
+			Vector2 mid = new Vector2(Screen.width / 2f, Screen.height / 2f), d;
+			switch (direction)
+			{
+				case "left": d = new Vector2(-200f, 0f); break;
+				case "right": d = new Vector2(200f, 0f); break;
+				case "up": d = new Vector2(0f, 200f); break;
+				case "down": d = new Vector2(0f, -200f); break;
+				default: throw new ArgumentException("swipe left, right, up or down");
+			}
+			UnityEngine.Input.QueueSwipe(mid - d * 0.5f, mid + d * 0.5f, 3);
+			for (int i = 0; i < 5; i++) EngineHost.Frame();
+		}
+
+		// What a touch on the object sends: NGUI's OnPress / OnClick, and the mouse press and release.
+		void Tap(string path)
+		{
+			GameObject go = Find(path);
+			UICamera.Tap(go);
+			Vector3 at = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+			UnityEngine.Input.Queue(new InputFrame { mouseDown = true, mouseHeld = true, mousePosition = at });
+			UnityEngine.Input.Queue(new InputFrame { mouseUp = true, mousePosition = at });
+			EngineHost.Frame();
+			EngineHost.Frame();
+		}
+
+		void Show(Transform t, int depth)
+		{
+			string line = new string(' ', depth * 2) + t.name;
+			if (!t.gameObject.activeSelf) { output.WriteLine(line + " (inactive)"); return; }
+			foreach (Component c in t.GetComponents<Component>())
+			{
+				if (c is UILabel l) line += " label=\"" + l.text + "\"";
+				else if (c is UISprite s) line += " sprite=" + s.spriteName;
+				else if (c is UISlider sl) line += " slider=" + sl.value.ToString("0.###", CultureInfo.InvariantCulture);
+			}
+			output.WriteLine(line);
+			for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);
+		}
+
+		void Pref(string key)
+		{
+			string value = UnityEngine.PlayerPrefs.HasKey(key) ? UnityEngine.PlayerPrefs.GetString(key) : PreviewLabs.PlayerPrefs.HasKey(key) ? PreviewLabs.PlayerPrefs.GetString(key) : null;
+			if (value == "" && UnityEngine.PlayerPrefs.HasKey(key)) value = UnityEngine.PlayerPrefs.GetInt(key).ToString();
+			output.WriteLine("pref " + key + " = " + (value ?? "(none)"));
+		}
+
+		// A value by reflection: "Type.member.member()..." from a static, or "path:Component.member..." from an object.
+		public static object Get(string expr)
+		{
+			object current;
+			List<string> members;
+			int colon = expr.IndexOf(':');
+			if (colon > 0)
+			{
+				GameObject go = Find(expr.Substring(0, colon));
+				members = expr.Substring(colon + 1).Split('.').ToList();
+				current = go.GetComponent(members[0]) ?? throw new ArgumentException("no component " + members[0]);
+				members.RemoveAt(0);
+				return Walk(current, current.GetType(), members);
+			}
+			members = expr.Split('.').ToList();
+			Type type = FindType(members[0]) ?? throw new ArgumentException("no type " + members[0]);
+			members.RemoveAt(0);
+			return Walk(null, type, members);
+		}
+
+		static object Walk(object current, Type type, List<string> members)
+		{
+			const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+			foreach (string raw in members)
+			{
+				bool call = raw.EndsWith("()");
+				string name = call ? raw.Substring(0, raw.Length - 2) : raw;
+				Type t = current != null ? current.GetType() : type;
+				if (call)
+				{
+					MethodInfo m = t.GetMethods(all).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == 0)
+						?? t.GetInterfaces().SelectMany(i => i.GetMethods()).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == 0)
+						?? throw new ArgumentException("no method " + name);
+					current = m.Invoke(current, null);
+				}
+				else
+				{
+					FieldInfo f = t.GetField(name, all);
+					PropertyInfo p = f == null ? t.GetProperty(name, all) : null;
+					if (f == null && p == null) throw new ArgumentException("no member " + name);
+					current = f != null ? f.GetValue(current) : p.GetValue(current);
+				}
+				if (current == null) break;
+			}
+			return current;
+		}
+
+		static Type FindType(string name)
+		{
+			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				Type t = a.GetType(name) ?? a.GetType("UnityEngine." + name);
+				if (t != null) return t;
+			}
+			return null;
+		}
+
+		static string Format(object value)
+		{
+			if (value == null) return "null";
+			if (value is string s) return "\"" + s + "\"";
+			if (value is System.Collections.IEnumerable e && !(value is Transform))
+				return "[" + string.Join(", ", e.Cast<object>().Select(Format)) + "]";
+			return Convert.ToString(value, CultureInfo.InvariantCulture);
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+	// Each test starts the engine afresh, with its own prefs folder, and runs commands as the start would.
+	public abstract class GameTest : IDisposable
+	{
+		protected readonly StringWriter output = new StringWriter();
+		protected readonly Commands commands;
+		readonly string prefs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+
+		protected GameTest()
+		{
+			Environment.SetEnvironmentVariable("GAME_PREFS_DIR", prefs);
+			EngineHost.Reset();
+			Scenes.Register();
+			commands = new Commands(output);
+		}
+
+		protected void Do(params string[] lines) { foreach (string line in lines) commands.Run(line); }
+
+		public void Dispose()
+		{
+			EngineHost.Reset();
+			if (Directory.Exists(prefs)) Directory.Delete(prefs, true);
+		}
+	}
+}
