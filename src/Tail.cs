@@ -19,6 +19,10 @@ public class Tail
 		
 		public string model;
 		
-		public JsonData skills;
+		public System.Collections.Generic.List<int> skills;
+		public int prefabId, unlockLevel, consumeMoneyValue;
+		public System.Collections.Generic.List<float> attackTimes, attackSpeedPercents;
+		public int topStarLevel, growValue, firstPhaseUpgradeCostValue, upgradeBaseValue;
+		public int survive, fightingRate, scalePercent, reborn, runSpeedPercent;
 		
 	}

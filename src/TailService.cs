@@ -27,6 +27,10 @@ public class TailService : ITailService
             tempTail.prefabId = data.PREFAB_ID;
             tempTail.unlockLevel = data.UNLOCK_LEVEL;
             tempTail.consumeMoneyValue = data.CONSUME_MONEY_VALUE;
+            tempTail.price = data.CONSUME_MONEY_VALUE;
+            tempTail.priceTpye = data.PRICE_TYPE;
+            tempTail.desc = data.DESC;
+            tempTail.image = data.IMAGE;
             tempTail.skills = new List<int>();
             for (int i = 0; i < tmpSkills.Length; i++)
             {

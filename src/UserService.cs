@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class UserService : IUserService {
+public class UserService : IUserService, IJinxUserService {
 
 	private const string USER_ID_KEY = "USER_ID_KEY";//用户ID KEY
 	private const string USER_NIKE_NAME = "MY_NIKE_NAME";//用户昵称KEY

@@ -1,0 +1,64 @@
+using UnityEngine;
+
+/// <summary>
+/// Hands out the one shared instance of each service; each is created on its first request.
+/// </summary>
+public class ServiceFactory {
+	private static ServiceFactory sharedFactory;
+	public static ServiceFactory SharedFactory {
+		get { return sharedFactory ?? (sharedFactory = new ServiceFactory()); }
+	}
+
+	private IUserInfoService userInfoService;
+	private ITaskService taskService;
+	private IPetService petService;
+	private IGameModeService gameModeService;
+	private ITailService tailService;
+	private IoperrateService operrateService;
+	private IUserService userService;
+	private IGameDataService gameDataService;
+
+	public IUserInfoService GetUserInfoService() {
+		return userInfoService ?? (userInfoService = new UserInfoService());
+	}
+
+	public ITaskService GetTaskService() {
+		return taskService ?? (taskService = new TaskService());
+	}
+
+	public IPetService GetPetDataService() {
+		return petService ?? (petService = new PetService());
+	}
+
+	public IGameModeService GetGameModeService() {
+		return gameModeService ?? (gameModeService = new GameModeService());
+	}
+
+	public ITailService GetTailService() {
+		return tailService ?? (tailService = new TailService());
+	}
+
+	/// <summary>
+	/// OperrateService is a MonoBehaviour: it lives on its own object, kept across scene loads.
+	/// </summary>
+	public IoperrateService GetOperrateService() {
+		if (operrateService == null) {
+			GameObject go = new GameObject("OperrateService");
+			Object.DontDestroyOnLoad(go);
+			operrateService = go.AddComponent<OperrateService>();
+		}
+		return operrateService;
+	}
+
+	public IUserService GetUserService() {
+		return userService ?? (userService = new UserService());
+	}
+
+	public LevelManager GetLevelManager() {
+		return JinxServiceFactory.SharedRegisterInterface().GetLevelManager();
+	}
+
+	public IGameDataService GetGameDataService() {
+		return gameDataService ?? (gameDataService = new GameDataService());
+	}
+}
