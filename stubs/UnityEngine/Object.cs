@@ -123,7 +123,8 @@ namespace UnityEngine
 
 		static void CopyObject(object from, object to, Dictionary<Object, Object> map)
 		{
-			for (Type t = from.GetType(); t != null && t != typeof(Object); t = t.BaseType)
+			// The engine's own bookkeeping in the base classes (lifecycle state, coroutines) is not copied.
+			for (Type t = from.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (!Serialized(f)) continue;
