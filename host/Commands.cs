@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 namespace Host
@@ -38,7 +39,7 @@ namespace Host
 					case "key": UnityEngine.Input.QueueKey(arg); EngineHost.Frame(); break;
 					case "tap": Tap(arg); break;
 					case "show": Show(Find(arg).transform, 0); break;
-					case "get": output.WriteLine(arg + " = " + Format(Get(arg))); break;
+					case "get": case "call": output.WriteLine(arg + " = " + Format(Get(arg))); break;
 					case "pref": Pref(arg); break;
 					case "screen": string[] wh = arg.Split(' '); Screen.width = int.Parse(wh[0]); Screen.height = int.Parse(wh[1]); break;
 					case "quit": Application.Quit(); return false;
@@ -129,7 +130,7 @@ namespace Host
 				members.RemoveAt(0);
 				return Walk(current, current.GetType(), members);
 			}
-			members = expr.Split('.').ToList();
+			members = Regex.Split(expr, @"\.(?=(?:[^""]*""[^""]*"")*[^""]*$)(?![^(]*\))").ToList();
 			Type type = FindType(members[0]) ?? throw new ArgumentException("no type " + members[0]);
 			members.RemoveAt(0);
 			return Walk(null, type, members);
@@ -140,15 +141,19 @@ namespace Host
 			const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
 			foreach (string raw in members)
 			{
-				bool call = raw.EndsWith("()");
-				string name = call ? raw.Substring(0, raw.Length - 2) : raw;
+				bool call = raw.EndsWith(")");
+				string name = call ? raw.Substring(0, raw.IndexOf('(')) : raw;
 				Type t = current != null ? current.GetType() : type;
 				if (call)
 				{
-					MethodInfo m = t.GetMethods(all).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == 0)
-						?? t.GetInterfaces().SelectMany(i => i.GetMethods()).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == 0)
+					// Literal arguments: ints, floats, "strings", true/false.
+					string inner = raw.Substring(name.Length + 1, raw.Length - name.Length - 2).Trim();
+					object[] args = inner.Length == 0 ? new object[0] : Regex.Split(inner, @",(?=(?:[^""]*""[^""]*"")*[^""]*$)").Select(a => a.Trim())
+						.Select(a => a.StartsWith("\"") ? a.Trim('"') : bool.TryParse(a, out bool b) ? b : int.TryParse(a, out int i) ? i : (object)float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
+					MethodInfo m = t.GetMethods(all).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length)
+						?? t.GetInterfaces().SelectMany(i => i.GetMethods()).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length)
 						?? throw new ArgumentException("no method " + name);
-					current = m.Invoke(current, null);
+					current = m.Invoke(current, m.GetParameters().Select((p, k) => Convert.ChangeType(args[k], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
 				}
 				else
 				{

@@ -17,16 +17,20 @@ public class GameDataService : IGameDataService {
 		return data["tailLevels"][topLevel.ToString()][tailLevel - 1];
 	}
 
+	private float Float(JsonData value) {
+		return float.Parse(value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+	}
+
 	private float[] Floats(JsonData list) {
 		float[] values = new float[list.Count];
 		for (int i = 0; i < list.Count; i++) {
-			values[i] = float.Parse(list[i].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+			values[i] = Float(list[i]);
 		}
 		return values;
 	}
 
 	public float GetTailScoreMultiplyValue(int topLevel, int tailLevel) {
-		return Floats(TailLevel(topLevel, tailLevel))[2];
+		return Float(TailLevel(topLevel, tailLevel)[2]);
 	}
 
 	public int GetCostForNextTailLevel(int topLevel, int tailLevel) {
@@ -38,7 +42,7 @@ public class GameDataService : IGameDataService {
 	}
 
 	public float GetPetScoreMultiplier(int quality, int level) {
-		return Floats(data["petScoreMultiplier"][quality.ToString()])[level - 1];
+		return Float(data["petScoreMultiplier"][quality.ToString()][level - 1]);
 	}
 
 	public int GetPetTopLevelForQuality(int currentQuality) {

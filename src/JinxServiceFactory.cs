@@ -2,12 +2,17 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Hands out the one shared instance of each run and statistics service; each is created on its
-/// first request.
+/// first request. The audio service, which the game reaches through JinxAudioService.AudioService,
+/// is registered with the factory, so its sounds are loaded before a run plays them.
 /// </summary>
 public class JinxServiceFactory {
 	private static JinxServiceFactory sharedInstance;
 	public static JinxServiceFactory SharedRegisterInterface() {
-		return sharedInstance ?? (sharedInstance = new JinxServiceFactory());
+		if (sharedInstance == null) {
+			sharedInstance = new JinxServiceFactory();
+			JinxAudioService.getAudioService();
+		}
+		return sharedInstance;
 	}
 
 	private INewbieGuideService newbieGuideService;
