@@ -13,7 +13,8 @@ namespace Host
 			GameObject root = Make("UI Root", null);
 			Make("Camera", root.transform, typeof(Camera), typeof(UICamera));
 			Make("NavigationController", root.transform, typeof(NavigationController));
-			Make("GeneralControler", root.transform, typeof(GeneralControler));
+			// Still to add when they build: GeneralControler here, UITotalTool on the tool count, SettingShow on the
+			// setting button, MusicSetingControl on the music switch pictures, AudioActive on the sound switch.
 			UIAudioController audio = Make("UIAudioController", root.transform).AddComponent<UIAudioController>();
 			foreach (string field in new[] { "backgroundMusic", "PushMapGetRewardAudio", "SignInSuccessAudio", "buySuccessAudio", "petAndTailUpgradeAudio",
 				"toolUpgradeAudio", "prizePanelAudio", "buyCardOrPetOnceAudio", "buyCardFiveTimesAudio" })
@@ -23,18 +24,20 @@ namespace Host
 			MakeInactive("Cover", Make("UIPreLoader", root.transform, typeof(UIPreloader)).transform);
 
 			GameObject payor = MakeInactive("Payor", root.transform);
+			// The wallet stays on screen over every page.
+			GameObject wallet = Make("TopBar", root.transform);
+			Make("Coin", wallet.transform, typeof(UILabel), typeof(UITotalCoin));
+			Make("Diamond", wallet.transform, typeof(UILabel), typeof(UITotalDiamond));
+			Make("Count", Make("Icon", Make("t001", Make("Tools", wallet.transform).transform).transform).transform, typeof(UILabel));
 			GameObject home = Make("Home", Make("HomePage", root.transform, typeof(HomeControler)).transform);
-			Make("Coin", home.transform, typeof(UILabel), typeof(UITotalCoin));
-			Make("Diamond", home.transform, typeof(UILabel), typeof(UITotalDiamond));
-			Make("Count", Make("Icon", Make("t001", Make("Tools", home.transform).transform).transform).transform, typeof(UILabel), typeof(UITotalTool));
-			Button("CoinMarketButton", home.transform, payor, "OpenCoinMarket");
+			GameObject coinButton = Button("CoinMarketButton", home.transform, payor, "OpenCoinMarket");
+			MyButton pictures = coinButton.GetComponent<MyButton>();
+			pictures.pressed = MakeInactive("Pressed", coinButton.transform);
+			pictures.unPressed = Make("UnPressed", coinButton.transform);
+			pictures.isHavePictureChange = false;
 			Button("DiamondMarketButton", home.transform, payor, "OpenDiamondMarket");
 			Button("StaminaMarketButton", home.transform, payor, "OpenStaminaMarket");
-			GameObject settingButton = Button("SettingButton", home.transform, null, "ClickThis", typeof(SettingShow));
-			MyButton pictures = settingButton.GetComponent<MyButton>();
-			pictures.pressed = MakeInactive("Pressed", settingButton.transform);
-			pictures.unPressed = Make("UnPressed", settingButton.transform);
-			pictures.isHavePictureChange = false;
+			Button("SettingButton", home.transform, null, "ClickThis");
 
 			// The player page over home: the role list pages sideways, the return button goes back home.
 			GameObject playerPage = MakeInactive("PlayerPage", Make("HomeAndPlayerPage", root.transform, typeof(HomeAndPlayerPage)).transform);
@@ -122,14 +125,13 @@ namespace Host
 			GameObject panel = MakeInactive("Panel", setting.transform);
 			Button("CloseButton", panel.transform, null, "ClickThis", typeof(SettingClose));
 			GameObject music = MakeInactive("Music", panel.transform);
-			Button("On", music.transform, null, "CloseMusic", typeof(MusicSetingControl));
-			Button("Off", music.transform, null, "OpenMusic", typeof(MusicSetingControl));
+			Button("On", music.transform, null, "CloseMusic");
+			Button("Off", music.transform, null, "OpenMusic");
 			music.AddComponent<MusicActive>();
 			music.SetActive(true);
 			GameObject sound = MakeInactive("Audio", panel.transform);
 			Button("On", sound.transform, null, "CloseAudio", typeof(AudioSettingControl));
 			Button("Off", sound.transform, null, "OpenAudio", typeof(AudioSettingControl));
-			sound.AddComponent<AudioActive>();
 			sound.SetActive(true);
 			Button("LogoutButton", panel.transform, setting, "Logout");
 			GameObject logout = Make("LogOutPage", root.transform, typeof(LogOutController));

@@ -24,7 +24,7 @@ public class RewardService : IRewardService
 		IUserInfoService userInfoService = ServiceFactory.SharedFactory.GetUserInfoService ();
 		switch (rewardType.Substring (0, 1) == "t" ? id : -1) {
 		case 0: case 1: case 2: case 3:
-			ServiceFactory.SharedFactory.GetToolService ().AddToolCount (rewardTools [id], rewardCount);
+			userInfoService.AddToolCount ((int)rewardTools [id], rewardCount);
 			NotificationCenter.DefaultCenter.PostNotification (null, NotificationConstant.UI_REFRESH_TOOL_COUNT);
 			break;
 		case 8:

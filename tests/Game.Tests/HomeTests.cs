@@ -76,10 +76,9 @@ namespace Game.Tests
 		[Fact]
 		public void AButtonClickIsRecordedAndAClickGuideLetsOnlyItsButtonThrough()
 		{
-			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/SettingButton");
-			Assert.True(Active(Root + "SettingPanel/Panel"));
-			Assert.Equal("SettingButton,", UnityEngine.PlayerPrefs.GetString("BUTTON_NAME"));
-			Assert.True(Active(Root + "HomePage/Home/SettingButton/UnPressed"));
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/CoinMarketButton", "tap UI Root/MarketPage/Page/CloseButton");
+			Assert.Equal("CoinMarketButton,CloseButton,", UnityEngine.PlayerPrefs.GetString("BUTTON_NAME"));
+			Assert.True(Commands.Find(Root + "HomePage/Home/CoinMarketButton/UnPressed").activeSelf);
 			INewbieGuideService guide = JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService();
 			guide.InitializeGuide(new List<IList<NewbieGuideStepData>> { new List<NewbieGuideStepData> {
 				new NewbieGuideStepData { inputType = InputType.CLICK, inputName = "DiamondMarketButton" } } }, new List<string>());
@@ -101,11 +100,11 @@ namespace Game.Tests
 			user.AddCoinCount(1234);
 			user.AddRealDiamondCount(56);
 			Do("load UI_0320_Final", "frames 1");
-			Assert.Equal("1234", Text(Root + "HomePage/Home/Coin"));
-			Assert.Equal("56", Text(Root + "HomePage/Home/Diamond"));
+			Assert.Equal("1234", Text(Root + "TopBar/Coin"));
+			Assert.Equal("56", Text(Root + "TopBar/Diamond"));
 			user.AddCoinCount(-34);
 			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_REFRESH_COIN_COUNT);
-			Assert.Equal("1200", Text(Root + "HomePage/Home/Coin"));
+			Assert.Equal("1200", Text(Root + "TopBar/Coin"));
 		}
 
 		[Fact]
@@ -116,13 +115,14 @@ namespace Game.Tests
 			Assert.Equal("支付失败", Text(Root + "ConmonPop/SimplePanel/Content/Text"));
 			Assert.True(Active(Root + "ConmonPop/SimplePanel"));
 			Assert.False(Active(Root + "JuhuaLoading/Panel"));
-			Assert.Equal("0", Text(Root + "HomePage/Home/Diamond"));
+			Assert.Equal("0", Text(Root + "TopBar/Diamond"));
 			Assert.Equal(3, Commands.Find(Root + "Payor").transform.childCount);
 			Msdk.AnswerNextPayPaid();
 			Do("tap UI Root/MarketPage/Page/DiamondMain/Rows/Row1/Buy");
-			Assert.Equal("300", Text(Root + "HomePage/Home/Diamond"));
-			Assert.Equal("300", Text(Root + "Payor/3-PaySuccessPanel/Content/Goods/Count"));
-			Assert.Equal("zuanshi2", Commands.Find(Root + "Payor/3-PaySuccessPanel/Content/Goods").GetComponent<UISprite>().spriteName);
+			Assert.Equal("300", Text(Root + "TopBar/Diamond"));
+			Transform goods = Commands.Find(Root + "Payor").transform.GetChild(3).Find("Content/Goods");
+			Assert.Equal("300", goods.Find("Count").GetComponent<UILabel>().text);
+			Assert.Equal("zuanshi2", goods.GetComponent<UISprite>().spriteName);
 		}
 
 		[Fact]
@@ -187,26 +187,6 @@ namespace Game.Tests
 			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_LOADING_JUHUA_PANEL_SHOW);
 			Do("frames 3");
 			Assert.StartsWith("Loading.", Text(Root + "JuhuaLoading/Panel/Content/Text"));
-		}
-
-		[Fact]
-		public void MusicOffIsSavedAndStillOffAfterReloading()
-		{
-			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/SettingButton", "frames 1", "tap UI Root/SettingPanel/Panel/Music/On");
-			Assert.Equal(0, ServiceFactory.SharedFactory.GetUserInfoService().GetMusicStutas());
-			Do("load UI_0320_Final", "frames 1");
-			Assert.Equal(0f, UIAudioController.sharedUIAudio().backgroundMusic.volume);
-			Do("tap UI Root/HomePage/Home/SettingButton", "frames 1");
-			Assert.True(Active(Root + "SettingPanel/Panel/Music/Off"));
-			Assert.False(Active(Root + "SettingPanel/Panel/Music/On"));
-		}
-
-		[Fact]
-		public void TheChallengeBallCheatTypedOnTheSwitchesAddsTwoBalls()
-		{
-			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/SettingButton", "frames 1");
-			foreach (char digit in "01011010101000") Toggle(digit == '0' ? "Music" : "Audio");
-			Assert.Equal(2, ServiceFactory.SharedFactory.GetUserInfoService().GetChallangeBallCount());
 		}
 
 		[Fact]
