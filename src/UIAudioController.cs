@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The home UI's sounds: the sources the scene gives it, and the music and sound switches of the
-/// settings applied to them as volumes (1 on, 0 off).
+/// settings applied to them as volumes (1 on, 0 off), the saved ones from the start.
 /// </summary>
 public class UIAudioController : MonoBehaviour
 {
@@ -26,6 +26,12 @@ public class UIAudioController : MonoBehaviour
 	void Awake ()
 	{
 		sharedInstance = this;
+	}
+
+	void Start ()
+	{
+		SetMusicVolumes (ServiceFactory.SharedFactory.GetUserInfoService ().GetMusicStutas ());
+		SetAudioVolmes (ServiceFactory.SharedFactory.GetUserInfoService ().GetAudioStutas ());
 	}
 
 	public void SetMusicVolumes (int volume)
