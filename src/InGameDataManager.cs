@@ -102,7 +102,7 @@ public class InGameDataManager : MonoBehaviour {
 			blood=0;
 			setDeath();
 			JinxAudioService.AudioService.PlaytAudio("KilledByMonster", 1f);
-			Player.sharedPlayer().Die();
+			Player.sharedPlayer().Die(null, false);
 			JinxServiceFactory.SharedRegisterInterface().GetGameStatisticsService().SetEndGameWay((int)EndlessGameEndGameWay.KILLED_BY_MONSTER);
 		}
 		NotificationCenter.DefaultCenter.PostNotification(this,JinXNotificationConstant.JINX_PLAYING_UI_REFRESH);

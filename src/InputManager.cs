@@ -52,8 +52,8 @@ public class InputManager : MonoBehaviour {
 		            // minSwipeDist (10 px), with both factor switches off.
 		            if (isSwipe && gestureTime < maxSwipeTime 
                         && gestureDist > minSwipeDist 
-                        && !downFactorSwitch 
-		                && !upFactorSwitch)
+                        && !playerScript.downFactorSwitch 
+		                && !playerScript.upFactorSwitch)
 		            {
 		                Vector2 direction = touch.position - fingerStartPos;
 		                // 0 is left, 1 right, 2 up, 3 down, and ties go vertical. For example, a
@@ -65,7 +65,7 @@ public class InputManager : MonoBehaviour {
 
 		                userInputDetected = true;
 		            }
-		            else if(upFactorSwitch || downFactorSwitch) 
+		            else if(playerScript.upFactorSwitch || playerScript.downFactorSwitch) 
 		            {
 		            	isSendBack = true;
 		            	transform.localPosition = new Vector3(playerXBackup, 

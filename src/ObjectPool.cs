@@ -67,6 +67,10 @@ public class ObjectPool : MonoBehaviour {
 				// Reused and new objects are both parked far off screen; callers set the real
 				// parent and position afterwards.
 				oldObject.transform.position = new Vector3(-9999,-9999,-9999);
+				// A reused object's pool scripts are reset with the caller's transforms.
+				foreach (PoolObjectBehavior behavior in oldObject.GetComponentsInChildren<PoolObjectBehavior>(true)) {
+					behavior.Reset(bornTransform, localTransform);
+				}
 				return oldObject;
 			}
 		}

@@ -1859,7 +1859,7 @@ public class Player : MonoBehaviour
 
 	private void ChangePlayerRotate(PlayerRotate rotate)
 	{
-		if (rotate == PlayerRotate.RotateLeft)
+		if (rotate == PlayerRotate.LEFT)
 		{
 			base.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, -90f));
 		}

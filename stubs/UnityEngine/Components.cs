@@ -37,7 +37,35 @@ namespace UnityEngine
 			foreach (Vector3 v in vertices) b.Encapsulate(v);
 			bounds = b;
 		}
-		public void RecalculateNormals() { }
+		// Each vertex gets the normalised sum of the normals of its triangles (Cross(b - a, c - a)).
+		public void RecalculateNormals()
+		{
+			Vector3[] n = new Vector3[vertices.Length];
+			for (int i = 0; i + 2 < triangles.Length; i += 3)
+			{
+				Vector3 a = vertices[triangles[i]], f = Vector3.Cross(vertices[triangles[i + 1]] - a, vertices[triangles[i + 2]] - a);
+				n[triangles[i]] += f; n[triangles[i + 1]] += f; n[triangles[i + 2]] += f;
+			}
+			for (int i = 0; i < n.Length; i++) n[i] = n[i].normalized;
+			normals = n;
+		}
+		// A flat strip in the x-y plane facing +z: length along y from 0, width centred on x = 0, in segments; vertex
+		// 2i is the -x edge and 2i + 1 the +x edge of row i. The placeholder of a road model.
+		public static Mesh Strip(float length, float width, int segments)
+		{
+			Mesh m = new Mesh { name = "strip", vertices = new Vector3[2 * segments + 2], uv = new Vector2[2 * segments + 2], triangles = new int[6 * segments] };
+			for (int i = 0; i <= segments; i++)
+			{
+				m.vertices[2 * i] = new Vector3(-width / 2f, length * i / segments, 0f);
+				m.vertices[2 * i + 1] = new Vector3(width / 2f, length * i / segments, 0f);
+				m.uv[2 * i] = new Vector2(0f, (float)i / segments);
+				m.uv[2 * i + 1] = new Vector2(1f, (float)i / segments);
+			}
+			for (int i = 0; i < segments; i++)
+				new[] { 2 * i, 2 * i + 1, 2 * i + 2, 2 * i + 1, 2 * i + 3, 2 * i + 2 }.CopyTo(m.triangles, 6 * i);
+			m.RecalculateBounds();
+			return m;
+		}
 		public void Clear() { vertices = new Vector3[0]; triangles = new int[0]; uv = new Vector2[0]; }
 	}
 

@@ -1,0 +1,101 @@
+// The game scene "JinX_0920": the runner's rig "Momo" (camera target, player, road followers), the first road "road-vvv"
+// with the start sections, the camera rig, the HUD with the start button, and the scene objects the run's scripts look
+// up by name. Inspector values are set here before the objects wake, as a loaded scene has them.
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+	public static partial class Scenes
+	{
+		static void Game()
+		{
+			JinxAudioService.getAudioService();
+			// The path data the editor baked: Path's edit-mode code run once on every road piece.
+			Make("CreatPathData", null, typeof(PathData));
+			MethodInfo createData = typeof(global::Path).GetMethod("CreateData", BindingFlags.Instance | BindingFlags.NonPublic);
+			foreach (string file in Directory.GetFiles(System.IO.Path.Combine(Resources.Root, "PrimitiveObjects"), "road-*.view"))
+			{
+				GameObject piece = (GameObject)Resources.Load("PrimitiveObjects/" + System.IO.Path.GetFileNameWithoutExtension(file));
+				createData.Invoke(piece.GetComponentInChildren<global::Path>(true), null);
+			}
+			Road("road-vvv", Vector3.zero).AddComponent<FirstRoadBootstrap>();
+			Road("road-sea-start", new Vector3(0f, -100f, 0f));
+			Road("road-Fever-Start", new Vector3(4000f, 4000f, 0f));
+
+			GameObject rig = Make("CameraRig", null, typeof(Animation));
+			Make("Main Camera", rig.transform, typeof(Camera)).tag = "MainCamera";
+			Make("jieliEffect", null);
+			MakeInactive("Effect", GameObject.Find("jieliEffect").transform);
+			Make("SuperjumpMagnetTrigger", null, typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+			GameObject selector = Make("roadblockSelector", null);
+			MakeInactive("RightBranchObstacles", selector.transform, typeof(RoadBlockSelector), typeof(ObstacleManager));
+
+			// Momo starts away from the road; FirstRoadBootstrap puts it at the origin, on the first road's trigger.
+			GameObject momo = MakeInactive("Momo", null);
+			momo.transform.position = new Vector3(0f, 0f, -50f);
+			GameObject target = Make("CameraTarget", momo.transform);
+			GameObject playerObject = Make("Player", momo.transform, typeof(BasicMovement), typeof(CameraManager), typeof(FollowCamera),
+				typeof(FeverModeManager), typeof(DoubleCoinManager), typeof(InputManager), typeof(Player));
+			GameObject follower = Make("RoadFollowerTrigger", momo.transform, typeof(BoxCollider), typeof(RoadFollower), typeof(RoadManager),
+				typeof(RoadSelector), typeof(PatternManager), typeof(RoadCreateManager), typeof(TurningCamera), typeof(RoadFollowerCreateRoadTrigger));
+			GameObject fever = Make("FeverFollowerTrigger", momo.transform, typeof(BoxCollider), typeof(RoadFollower));
+			Make("Child4", momo.transform);
+			MakeInactive("Child5", momo.transform);
+			follower.GetComponent<BoxCollider>().isTrigger = true;
+			fever.GetComponent<BoxCollider>().isTrigger = true;
+
+			Player player = playerObject.GetComponent<Player>();
+			playerObject.transform.localPosition = new Vector3(0f, 1f, 0f);
+			Make("PlayerNoumenon", playerObject.transform, typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+			Make("Child1", playerObject.transform);
+			Make("Child2", playerObject.transform);
+			Make("Model", playerObject.transform, typeof(Animation));
+			Make("Effects", playerObject.transform);
+			Make("Child5", playerObject.transform);
+			GameObject blood = Make("Blood", playerObject.transform);
+			for (int i = 0; i < 3; i++) Make("Blood" + i, blood.transform, typeof(MeshRenderer));
+
+			follower.GetComponent<RoadFollower>().speed = 25f;
+			fever.GetComponent<RoadFollower>().speed = player.ferverModeSpeed;
+			BasicMovement movement = playerObject.GetComponent<BasicMovement>();
+			movement.roadFollower = follower.GetComponent<RoadFollower>();
+			movement.groundLevel = 1f;
+			movement.downLevel = player.swimDownHeight;
+			movement.downTransitionTime = player.swimDownTransitionTime;
+			movement.normalVelocityY = 2f * player.jumpUpHeight / player.jumpUpTime;
+			movement.normalGravity = -2f * player.jumpUpHeight / (player.jumpUpTime * player.jumpUpTime);
+			FollowCamera followCamera = playerObject.GetComponent<FollowCamera>();
+			followCamera.targetObject = target;
+			followCamera.height = followCamera.heightBackUp = 5f;
+			followCamera.backward = 10f;
+			followCamera.cameraBaseHeight = 2f;
+			followCamera.cameraBaseFront = 5f;
+			followCamera.jumpCameraTargetHeightRatio = followCamera.jumpCameraHeightRatio = 0.3f;
+			followCamera.cameraFarClip = 300f;
+
+			GameObject ui = Make("UI Root", null);
+			Make("Camera", ui.transform, typeof(Camera), typeof(UICamera));
+			GameObject cover = Make("LoadingCover", ui.transform, typeof(LoadingCoverManager));
+			Make("Cover", cover.transform);
+			Make("Score", ui.transform, typeof(UILabel), typeof(UIScore));
+			GameObject countDown = Make("StartGameCountDown", ui.transform, typeof(UIStartGameCountDown));
+			MyButton start = MakeInactive("StartButton", countDown.transform, typeof(MyButton)).GetComponent<MyButton>();
+			start.target = countDown;
+			start.onClickName = "StartGame";
+			start.isHavePictureChange = true;
+			momo.SetActive(true);
+		}
+
+		// A road piece of the scene (a straight one), named and placed as the first road is.
+		static GameObject Road(string name, Vector3 position)
+		{
+			GameObject road = (GameObject)Object.Instantiate(Resources.Load("PrimitiveObjects/road-straight"));
+			road.name = name;
+			road.transform.position = position;
+			road.transform.rotation = Quaternion.Euler(-90f, 180f, 0f);
+			return road;
+		}
+	}
+}
