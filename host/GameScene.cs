@@ -11,6 +11,7 @@ namespace Host
 	{
 		static void Game()
 		{
+			// The sound service the scene's scripts play through (UIStartGameCountDown starts the music in its Start).
 			JinxAudioService.getAudioService();
 			// The path data the editor baked: Path's edit-mode code run once on every road piece.
 			Make("CreatPathData", null, typeof(PathData));
@@ -26,8 +27,7 @@ namespace Host
 
 			GameObject rig = Make("CameraRig", null, typeof(Animation));
 			Make("Main Camera", rig.transform, typeof(Camera)).tag = "MainCamera";
-			Make("jieliEffect", null);
-			MakeInactive("Effect", GameObject.Find("jieliEffect").transform);
+			MakeInactive("Effect", Make("jieliEffect", null).transform);
 			Make("SuperjumpMagnetTrigger", null, typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
 			GameObject selector = Make("roadblockSelector", null);
 			MakeInactive("RightBranchObstacles", selector.transform, typeof(RoadBlockSelector), typeof(ObstacleManager));
@@ -75,7 +75,7 @@ namespace Host
 			followCamera.jumpCameraTargetHeightRatio = followCamera.jumpCameraHeightRatio = 0.3f;
 			followCamera.cameraFarClip = 300f;
 
-			GameObject ui = Make("UI Root", null);
+			GameObject ui = Make("UI Root", null, typeof(MyButtonStrategyService));
 			Make("Camera", ui.transform, typeof(Camera), typeof(UICamera));
 			GameObject cover = Make("LoadingCover", ui.transform, typeof(LoadingCoverManager));
 			Make("Cover", cover.transform);
@@ -94,7 +94,6 @@ namespace Host
 			GameObject road = (GameObject)Object.Instantiate(Resources.Load("PrimitiveObjects/road-straight"));
 			road.name = name;
 			road.transform.position = position;
-			road.transform.rotation = Quaternion.Euler(-90f, 180f, 0f);
 			return road;
 		}
 	}

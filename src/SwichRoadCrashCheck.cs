@@ -35,7 +35,7 @@ public class SwichRoadCrashCheck : MonoBehaviour {
 	/// laneOffset is the lane's x relative to the player's; reach is how far ahead to look.
 	/// </summary>
 	private double Check(float laneOffset, float reach) {
-		CleanTarget();
+		beCrashObj_1 = null;
 		Transform momo = transform.parent;
 		double nearest = -1;
 		foreach (Collider c in FindObjectsOfType<Collider>()) {
@@ -53,11 +53,11 @@ public class SwichRoadCrashCheck : MonoBehaviour {
 	}
 
 	public void CrashDo(float time) {
-		StartCoroutine(Crash(time));
+		StartCoroutine(Crash(beCrashObj_1, time));
 	}
 
 	public void CrashJumpMonster(float time) {
-		StartCoroutine(Crash(time));
+		StartCoroutine(Crash(beCrashObj_1, time));
 	}
 
 	public void CleanTarget() {
@@ -66,13 +66,12 @@ public class SwichRoadCrashCheck : MonoBehaviour {
 		beCrashObj_2 = null;
 	}
 
-	private IEnumerator Crash(float time) {
+	private IEnumerator Crash(GameObject target, float time) {
 		yield return new WaitForSeconds(time);
-		if (beCrashObj_1 != null) {
+		if (target != null) {
+			beCrashObj_1 = target;
 			Player.sharedPlayer().particleActiveManager.CreateAttackSpark();
-			beCrashObj_1.SendMessage("MonsterDie", SendMessageOptions.DontRequireReceiver);
+			target.SendMessage("MonsterDie", SendMessageOptions.DontRequireReceiver);
 		}
-		beCrashObj_1 = null;
-		beCrashObj_2 = null;
 	}
 }
