@@ -198,6 +198,9 @@ public class BasicMovement : MonoBehaviour {
 		if (turnDuration >= 0) {
 			turnDuration += dt;
 			UpdateTurn();
+		} else {
+			// Out of a lane change the lane is where the object stands (a split branch recentres the player).
+			currentLeftRightIndex = Mathf.RoundToInt(transform.localPosition.x / Player.WIDTH);
 		}
 		Vector3 p = transform.localPosition;
 		float step = Mathf.Abs(groundLevel - downLevel) / downTransitionTime * dt;
