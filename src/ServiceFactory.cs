@@ -60,6 +60,13 @@ public class ServiceFactory {
 		return JinxServiceFactory.SharedRegisterInterface().GetLevelManager();
 	}
 
+	/// <summary>
+	/// No tool service is written yet; Coin, which RoadFollower places, asks for it when a coin wakes.
+	/// </summary>
+	public IToolService GetToolService() {
+		throw new System.NotSupportedException();
+	}
+
 	public IGameDataService GetGameDataService() {
 		return gameDataService ?? (gameDataService = new GameDataService());
 	}
