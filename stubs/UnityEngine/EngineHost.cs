@@ -40,6 +40,7 @@ namespace UnityEngine
 			objects.Clear(); Behaviours.Clear(); toDestroy.Clear(); timed.Clear();
 			pendingScene = null; pendingOp = null; LoadedScene = "";
 			Time.Reset(); Input.Reset(); PlayerPrefs.Reload();
+			Application.targetFrameRate = -1;
 		}
 
 		// Loads a scene now: every object not kept goes, the builder makes the new scene, OnLevelWasLoaded follows.
@@ -60,7 +61,9 @@ namespace UnityEngine
 			return pendingOp;
 		}
 
-		public static void Frame() { Frame(FrameStep); }
+		// One frame as long as the frame rate the game asks for (Application.targetFrameRate), else FrameStep.
+		static float Step { get { return Application.targetFrameRate > 0 ? 1f / Application.targetFrameRate : FrameStep; } }
+		public static void Frame() { Frame(Step); }
 		public static void Frame(float dt)
 		{
 			Time.Advance(dt);
@@ -92,7 +95,7 @@ namespace UnityEngine
 
 		public static void Run(float seconds)
 		{
-			int frames = Mathf.Max(1, Mathf.RoundToInt(seconds / FrameStep));
+			int frames = Mathf.Max(1, Mathf.RoundToInt(seconds / Step));
 			for (int i = 0; i < frames && !Application.quitting; i++) Frame();
 		}
 
