@@ -15,13 +15,6 @@ namespace Game.Tests
 		static void Open(NavigationStep step) { NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, new Hashtable { { NavigationController.CURRENT_NAVIGATION_KEY, step } }); }
 		static void Close() { NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_NAVIGATION_PAGE_HIDE); }
 
-		// Taps whichever of a switch's two pictures (On / Off) is showing.
-		void Toggle(string name)
-		{
-			string path = Root + "SettingPanel/Panel/" + name + "/";
-			Do("tap " + path + (Active(path + "On") ? "On" : "Off"));
-		}
-
 		[Fact]
 		public void TapsToTheMarketAcrossItsTabsAndBack()
 		{
@@ -187,6 +180,23 @@ namespace Game.Tests
 			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_LOADING_JUHUA_PANEL_SHOW);
 			Do("frames 3");
 			Assert.StartsWith("Loading.", Text(Root + "JuhuaLoading/Panel/Content/Text"));
+		}
+
+		[Fact]
+		public void MusicOffIsSavedAndStillOffAfterReloading()
+		{
+			Do("load UI_0320_Final", "frames 1");
+			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_SETTING_PANEL_SHOW);
+			Do("frames 1");
+			// What the music switch posts when tapped (its MusicSetingControl waits for GeneralControler to build).
+			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_MUSIC_CLOSE);
+			Assert.Equal(0, ServiceFactory.SharedFactory.GetUserInfoService().GetMusicStutas());
+			Do("load UI_0320_Final", "frames 1");
+			Assert.Equal(0f, UIAudioController.sharedUIAudio().backgroundMusic.volume);
+			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_SETTING_PANEL_SHOW);
+			Do("frames 1");
+			Assert.True(Active(Root + "SettingPanel/Panel/Music/Off"));
+			Assert.False(Active(Root + "SettingPanel/Panel/Music/On"));
 		}
 
 		[Fact]
