@@ -131,8 +131,12 @@ namespace Host
 				return Walk(current, current.GetType(), members);
 			}
 			members = Regex.Split(expr, @"\.(?=(?:[^""]*""[^""]*"")*[^""]*$)(?![^(]*\))").ToList();
-			Type type = FindType(members[0]) ?? throw new ArgumentException("no type " + members[0]);
-			members.RemoveAt(0);
+			// A type in a namespace takes the leading names: "PreviewLabs.PlayerPrefs.GetBool(...)".
+			int names = 1;
+			Type type = FindType(members[0]);
+			while (type == null && names < members.Count) type = FindType(string.Join(".", members.Take(++names)));
+			if (type == null) throw new ArgumentException("no type " + members[0]);
+			members.RemoveRange(0, names);
 			return Walk(null, type, members);
 		}
 

@@ -42,7 +42,12 @@ namespace Host
 				typeof(RoadSelector), typeof(PatternManager), typeof(RoadCreateManager), typeof(TurningCamera), typeof(RoadFollowerCreateRoadTrigger));
 			GameObject fever = Make("FeverFollowerTrigger", momo.transform, typeof(BoxCollider), typeof(RoadFollower));
 			Make("Child4", momo.transform);
-			MakeInactive("Child5", momo.transform);
+			// The road's obstacle manager, which lays the level's objects (coins, the guide's triggers) along the roads,
+			// each level's from the start of a road on; it wakes when Player.Init shows it: after the scene's load,
+			// which drops the object pool made before it.
+			ObstacleManager obstacles = MakeInactive("Child5", momo.transform, typeof(RoadBlockSelector), typeof(ObstacleManager)).GetComponent<ObstacleManager>();
+			obstacles.patternInterval = 20f;
+			obstacles.switchAtRoadStartOnly = true;
 			follower.GetComponent<BoxCollider>().isTrigger = true;
 			fever.GetComponent<BoxCollider>().isTrigger = true;
 
@@ -85,6 +90,26 @@ namespace Host
 			start.target = countDown;
 			start.onClickName = "StartGame";
 			start.isHavePictureChange = true;
+
+			// The newbie guide's UI, dug into by child index: 0 the hints by icon number (1 to 4 the swipes left, right,
+			// up, down, 5 the plain text, 0 the blank of the steps that wait for a trigger), each with its arrow, text
+			// and backing; 1 the coaches' lines (the guide has none); 4 the effects.
+			GameObject guide = Make("NewbieGuide", ui.transform, typeof(NewbieGuideUIManager));
+			GameObject hints = Make("Hints", guide.transform);
+			foreach (string hint in new[] { "Blank", "Left", "Right", "Up", "Down", "Text" })
+			{
+				GameObject icon = MakeInactive(hint, hints.transform);
+				if (hint == "Blank") continue;
+				Make("Arrow", icon.transform, typeof(UISprite));
+				Make("Label", icon.transform, typeof(UILabel));
+				GameObject back = Make("Back", icon.transform);
+				Make("Back0", back.transform, typeof(UISprite));
+				Make("Back1", back.transform, typeof(UISprite));
+			}
+			Make("Coaches", guide.transform);
+			Make("Child2", guide.transform);
+			Make("Child3", guide.transform);
+			Make("Effects", guide.transform);
 			momo.SetActive(true);
 		}
 

@@ -3,31 +3,24 @@ using UnityEngine;
 
 public class FirstRoadBootstrap : MonoBehaviour {
     private bool started = false;
-    private bool initPlayer = false;
 
     void Start () {
     }
 
     /// <summary>
-    /// The first branch runs on the first frame only. It posts the first child's Path as the next
-    /// road.
+    /// Runs on the first frame only: moves the player's parent to the origin and initialises the
+    /// player (Init shows the road's obstacle manager), then posts the first child's Path as the
+    /// next road, for that obstacle manager.
     /// </summary>
     void Update () {
         if (!started) {
             started = true;
-            initPlayer = true;
-            Hashtable data = new Hashtable();
-            data[ObstacleManager.NEXT_ROAD_KEY] = gameObject.transform.GetChild(0).GetComponent<Path>();
-            NotificationCenter.DefaultCenter.PostNotification(new Notification(this, NotificationConstant.INGAME_ON_SWITCH_TO_NEXT_ROAD,data));
-        }
-
-        // Runs in that same first frame, after the post, moving the player's parent to the origin
-        // and initialising the player.
-        if (initPlayer) {
-            initPlayer = false;
             Debug.Log("put momo to zero, before zPos init");
             Player.sharedPlayer().transform.parent.transform.position = Vector3.zero;
             Player.sharedPlayer().Init();
+            Hashtable data = new Hashtable();
+            data[ObstacleManager.NEXT_ROAD_KEY] = gameObject.transform.GetChild(0).GetComponent<Path>();
+            NotificationCenter.DefaultCenter.PostNotification(new Notification(this, NotificationConstant.INGAME_ON_SWITCH_TO_NEXT_ROAD,data));
             StartCoroutine(PostGameInitComplete());
         }
     }
