@@ -181,7 +181,7 @@ public class NewbieGuideService : INewbieGuideService
 
     public int GetStepCountOfGuideIndex(int idx)
     {
-        return guideDatas[GetGuideIndex()].Count;
+        return guideDatas[idx].Count;
     }
 
     /// <summary>
