@@ -1,5 +1,5 @@
 // The game scene "JinX_0920": the runner's rig "Momo" (camera target, player, road followers), the first road "road-vvv"
-// with the start sections, the camera rig, the HUD with the start button, and the scene objects the run's scripts look
+// with the start sections, the camera rig, the HUD with the start button, the newbie guide's UI, and the scene objects the run's scripts look
 // up by name. Inspector values are set here before the objects wake, as a loaded scene has them.
 using System.IO;
 using System.Reflection;
