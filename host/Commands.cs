@@ -112,7 +112,8 @@ namespace Host
 		void Pref(string key)
 		{
 			string value = UnityEngine.PlayerPrefs.HasKey(key) ? UnityEngine.PlayerPrefs.GetString(key) : PreviewLabs.PlayerPrefs.HasKey(key) ? PreviewLabs.PlayerPrefs.GetString(key) : null;
-			if (value == "" && UnityEngine.PlayerPrefs.HasKey(key)) value = UnityEngine.PlayerPrefs.GetInt(key).ToString();
+			// PreviewLabs keeps a type per key: an int or bool key reads as "" through GetString.
+			if (value == "" && !UnityEngine.PlayerPrefs.HasKey(key)) value = PreviewLabs.PlayerPrefs.GetBool(key) ? "true" : PreviewLabs.PlayerPrefs.GetInt(key).ToString();
 			output.WriteLine("pref " + key + " = " + (value ?? "(none)"));
 		}
 
@@ -154,10 +155,11 @@ namespace Host
 					string inner = raw.Substring(name.Length + 1, raw.Length - name.Length - 2).Trim();
 					object[] args = inner.Length == 0 ? new object[0] : Regex.Split(inner, @",(?=(?:[^""]*""[^""]*"")*[^""]*$)").Select(a => a.Trim())
 						.Select(a => a.StartsWith("\"") ? a.Trim('"') : bool.TryParse(a, out bool b) ? b : int.TryParse(a, out int i) ? i : (object)float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
-					MethodInfo m = t.GetMethods(all).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length)
-						?? t.GetInterfaces().SelectMany(i => i.GetMethods()).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length)
+					Func<MethodInfo, bool> fits = x => x.Name == name && x.GetParameters().Length >= args.Length && x.GetParameters().Count(p => !p.IsOptional) <= args.Length;
+					MethodInfo m = t.GetMethods(all).FirstOrDefault(fits)
+						?? t.GetInterfaces().SelectMany(i => i.GetMethods()).FirstOrDefault(fits)
 						?? throw new ArgumentException("no method " + name);
-					current = m.Invoke(current, m.GetParameters().Select((p, k) => Convert.ChangeType(args[k], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
+					current = m.Invoke(current, m.GetParameters().Select((p, k) => k < args.Length ? Convert.ChangeType(args[k], p.ParameterType, CultureInfo.InvariantCulture) : p.DefaultValue).ToArray());
 				}
 				else
 				{
