@@ -13,8 +13,8 @@ namespace Host
 			GameObject root = Make("UI Root", null);
 			Make("Camera", root.transform, typeof(Camera), typeof(UICamera));
 			Make("NavigationController", root.transform, typeof(NavigationController));
-			// Still to add when they build: GeneralControler here, UITotalTool on the tool count, SettingShow on the
-			// setting button, MusicSetingControl on the music switch pictures, AudioActive on the sound switch.
+			// Still to add when they build: GeneralControler here, SettingShow on the setting button, MusicSetingControl on
+			// the music switch pictures, AudioActive on the sound switch; and UITotalTool on the tool count once a tool service is written.
 			UIAudioController audio = Make("UIAudioController", root.transform).AddComponent<UIAudioController>();
 			foreach (string field in new[] { "backgroundMusic", "PushMapGetRewardAudio", "SignInSuccessAudio", "buySuccessAudio", "petAndTailUpgradeAudio",
 				"toolUpgradeAudio", "prizePanelAudio", "buyCardOrPetOnceAudio", "buyCardFiveTimesAudio" })
