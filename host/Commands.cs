@@ -99,11 +99,13 @@ namespace Host
 		{
 			string line = new string(' ', depth * 2) + t.name;
 			if (!t.gameObject.activeSelf) { output.WriteLine(line + " (inactive)"); return; }
+			if (t.localScale != Vector3.one) line += " scale=" + t.localScale;
 			foreach (Component c in t.GetComponents<Component>())
 			{
 				if (c is UILabel l) line += " label=\"" + l.text + "\"";
 				else if (c is UISprite s) line += " sprite=" + s.spriteName;
 				else if (c is UISlider sl) line += " slider=" + sl.value.ToString("0.###", CultureInfo.InvariantCulture);
+				if (c is UIWidget w && w.alpha < 1f) line += " alpha=" + w.alpha.ToString("0.##", CultureInfo.InvariantCulture);
 			}
 			output.WriteLine(line);
 			for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);
