@@ -19,6 +19,10 @@ public class ServiceFactory {
 	private IGameDataService gameDataService;
 	private IMailService mailService;
 	private IRewardService rewardService;
+	private IToolService toolService;
+	private IBadgeService badgeService;
+	private ISkillService skillService;
+	private IEventLocalService eventLocalService;
 
 	public IUserInfoService GetUserInfoService() {
 		return userInfoService ?? (userInfoService = new UserInfoService());
@@ -60,11 +64,8 @@ public class ServiceFactory {
 		return JinxServiceFactory.SharedRegisterInterface().GetLevelManager();
 	}
 
-	/// <summary>
-	/// No tool service is written yet; Coin, which RoadFollower places, asks for it when a coin wakes.
-	/// </summary>
 	public IToolService GetToolService() {
-		throw new System.NotSupportedException();
+		return toolService ?? (toolService = new ToolService());
 	}
 
 	public IGameDataService GetGameDataService() {
@@ -77,5 +78,17 @@ public class ServiceFactory {
 
 	public IRewardService GetRewardService() {
 		return rewardService ?? (rewardService = new RewardService());
+	}
+
+	public IBadgeService GetBadgeService() {
+		return badgeService ?? (badgeService = new BadgeService());
+	}
+
+	public ISkillService GetSkillService() {
+		return skillService ?? (skillService = new SkillService());
+	}
+
+	public IEventLocalService GetEventLocalService() {
+		return eventLocalService ?? (eventLocalService = new EventLocalService());
 	}
 }
