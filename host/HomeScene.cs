@@ -13,8 +13,9 @@ namespace Host
 			GameObject root = Make("UI Root", null);
 			Make("Camera", root.transform, typeof(Camera), typeof(UICamera));
 			Make("NavigationController", root.transform, typeof(NavigationController));
-			// Still to add when they build: GeneralControler here, SettingShow on the setting button, MusicSetingControl on
-			// the music switch pictures, AudioActive on the sound switch; and UITotalTool on the tool count once a tool service is written.
+			// The general controller (statics, cheat taps, the event list poll) and the queue the poll's answer runs on.
+			Make("GeneralControler", root.transform, typeof(GeneralControler));
+			Make("DoOnMainThread", root.transform, typeof(DoOnMainThread));
 			UIAudioController audio = Make("UIAudioController", root.transform).AddComponent<UIAudioController>();
 			foreach (string field in new[] { "backgroundMusic", "PushMapGetRewardAudio", "SignInSuccessAudio", "buySuccessAudio", "petAndTailUpgradeAudio",
 				"toolUpgradeAudio", "prizePanelAudio", "buyCardOrPetOnceAudio", "buyCardFiveTimesAudio" })
@@ -28,7 +29,7 @@ namespace Host
 			GameObject wallet = Make("TopBar", root.transform);
 			Make("Coin", wallet.transform, typeof(UILabel), typeof(UITotalCoin));
 			Make("Diamond", wallet.transform, typeof(UILabel), typeof(UITotalDiamond));
-			Make("Count", Make("Icon", Make("t001", Make("Tools", wallet.transform).transform).transform).transform, typeof(UILabel));
+			Make("Count", Make("Icon", Make("t001", Make("Tools", wallet.transform).transform).transform).transform, typeof(UILabel), typeof(UITotalTool));
 			GameObject home = Make("Home", Make("HomePage", root.transform, typeof(HomeControler)).transform);
 			GameObject coinButton = Button("CoinMarketButton", home.transform, payor, "OpenCoinMarket");
 			MyButton pictures = coinButton.GetComponent<MyButton>();
@@ -37,7 +38,7 @@ namespace Host
 			pictures.isHavePictureChange = false;
 			Button("DiamondMarketButton", home.transform, payor, "OpenDiamondMarket");
 			Button("StaminaMarketButton", home.transform, payor, "OpenStaminaMarket");
-			Button("SettingButton", home.transform, null, "ClickThis");
+			Button("SettingButton", home.transform, null, "ClickThis", typeof(SettingShow));
 
 			// The player page over home: the role list pages sideways, the return button goes back home.
 			GameObject playerPage = MakeInactive("PlayerPage", Make("HomeAndPlayerPage", root.transform, typeof(HomeAndPlayerPage)).transform);
@@ -125,13 +126,14 @@ namespace Host
 			GameObject panel = MakeInactive("Panel", setting.transform);
 			Button("CloseButton", panel.transform, null, "ClickThis", typeof(SettingClose));
 			GameObject music = MakeInactive("Music", panel.transform);
-			Button("On", music.transform, null, "CloseMusic");
-			Button("Off", music.transform, null, "OpenMusic");
+			Button("On", music.transform, null, "CloseMusic", typeof(MusicSetingControl));
+			Button("Off", music.transform, null, "OpenMusic", typeof(MusicSetingControl));
 			music.AddComponent<MusicActive>();
 			music.SetActive(true);
 			GameObject sound = MakeInactive("Audio", panel.transform);
 			Button("On", sound.transform, null, "CloseAudio", typeof(AudioSettingControl));
 			Button("Off", sound.transform, null, "OpenAudio", typeof(AudioSettingControl));
+			sound.AddComponent<AudioActive>();
 			sound.SetActive(true);
 			Button("LogoutButton", panel.transform, setting, "Logout");
 			GameObject logout = Make("LogOutPage", root.transform, typeof(LogOutController));

@@ -48,7 +48,7 @@ public class GeneralControler : MonoBehaviour
 
 	}
 
-	public void ShowChallengeBall()
+	public void ShowChallangeBall()
 	{
 		
 	}

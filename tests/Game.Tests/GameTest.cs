@@ -19,6 +19,7 @@ namespace Game.Tests
 		{
 			Environment.SetEnvironmentVariable("GAME_PREFS_DIR", prefs);
 			EngineHost.Reset();
+			EventServer.Reset();
 			// The services the factories hand out are shared game state: each test starts without them.
 			foreach (Type factory in new[] { typeof(ServiceFactory), typeof(JinxServiceFactory) })
 				foreach (System.Reflection.FieldInfo f in factory.GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)) f.SetValue(null, null);

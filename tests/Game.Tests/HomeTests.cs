@@ -14,6 +14,11 @@ namespace Game.Tests
 		static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 		static void Open(NavigationStep step) { NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, new Hashtable { { NavigationController.CURRENT_NAVIGATION_KEY, step } }); }
 		static void Close() { NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_NAVIGATION_PAGE_HIDE); }
+		// Types a cheat code on the settings switches: a 0 flips the music switch, a 1 the sound switch.
+		void Type(string code)
+		{
+			foreach (char d in code) { string p = Root + "SettingPanel/Panel/" + (d == '0' ? "Music/" : "Audio/"); Do("tap " + p + (Active(p + "On") ? "On" : "Off")); }
+		}
 
 		[Fact]
 		public void TapsToTheMarketAcrossItsTabsAndBack()
@@ -92,12 +97,16 @@ namespace Game.Tests
 			IUserInfoService user = ServiceFactory.SharedFactory.GetUserInfoService();
 			user.AddCoinCount(1234);
 			user.AddRealDiamondCount(56);
+			ServiceFactory.SharedFactory.GetToolService().AddToolCount(TOOL_TYPE.DIE_RUSH, 3);
 			Do("load UI_0320_Final", "frames 1");
 			Assert.Equal("1234", Text(Root + "TopBar/Coin"));
 			Assert.Equal("56", Text(Root + "TopBar/Diamond"));
+			Assert.Equal("3", Text(Root + "TopBar/Tools/t001/Icon/Count"));
 			user.AddCoinCount(-34);
 			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_REFRESH_COIN_COUNT);
 			Assert.Equal("1200", Text(Root + "TopBar/Coin"));
+			ServiceFactory.SharedFactory.GetRewardService().CollectReward("t001", 2);
+			Assert.Equal("5", Text(Root + "TopBar/Tools/t001/Icon/Count"));
 		}
 
 		[Fact]
@@ -183,20 +192,62 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void MusicOffIsSavedAndStillOffAfterReloading()
+		public void MusicSwitchedOffByTapIsSavedAndStillOffAfterReloading()
 		{
-			Do("load UI_0320_Final", "frames 1");
-			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_SETTING_PANEL_SHOW);
-			Do("frames 1");
-			// What the music switch posts when tapped (its MusicSetingControl waits for GeneralControler to build).
-			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_MUSIC_CLOSE);
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/SettingButton", "frames 1", "tap UI Root/SettingPanel/Panel/Music/On");
 			Assert.Equal(0, ServiceFactory.SharedFactory.GetUserInfoService().GetMusicStutas());
 			Do("load UI_0320_Final", "frames 1");
 			Assert.Equal(0f, UIAudioController.sharedUIAudio().backgroundMusic.volume);
-			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_SETTING_PANEL_SHOW);
-			Do("frames 1");
+			Do("tap UI Root/HomePage/Home/SettingButton", "frames 1");
 			Assert.True(Active(Root + "SettingPanel/Panel/Music/Off"));
 			Assert.False(Active(Root + "SettingPanel/Panel/Music/On"));
+		}
+
+		[Fact]
+		public void TheChallengeBallCheatTypedOnTheSwitchesAddsTwoBalls()
+		{
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/SettingButton", "frames 1");
+			Type("01011010101000");
+			Assert.Equal(2, ServiceFactory.SharedFactory.GetUserInfoService().GetChallangeBallCount());
+		}
+
+		[Fact]
+		public void TheBadgeCheatGivesTheNextBadgesRewardAndMovesOnToItsTasks()
+		{
+			IBadgeService badge = ServiceFactory.SharedFactory.GetBadgeService();
+			Assert.Equal(101, badge.GetCurrentBadgeActiveTaskId());
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/SettingButton", "frames 1");
+			Type("01010100101001");
+			Assert.Equal(2, badge.GetBadgeLevel());
+			Assert.Equal(20, ServiceFactory.SharedFactory.GetUserInfoService().GetDiamondCount());
+			Assert.Equal(201, badge.GetCurrentBadgeActiveTaskId());
+		}
+
+		[Fact]
+		public void AToolUpgradeRaisesItsSavedLevelAndItsDurationWithIt()
+		{
+			IToolService tools = ServiceFactory.SharedFactory.GetToolService();
+			Assert.Equal(5f, tools.GetToolDuration(TOOL_TYPE.MAGNET));
+			tools.UpgradeLevel(TOOL_TYPE.MAGNET);
+			Assert.Equal(1, new ToolService().GetToolLevel(TOOL_TYPE.MAGNET));
+			Assert.Equal(6f, tools.GetToolDuration(TOOL_TYPE.MAGNET));
+			Assert.Equal(0, tools.GetToolLevel(TOOL_TYPE.ENLARGE));
+		}
+
+		[Fact]
+		public void WhileTheNetIsDownThePollTakesTheServersActiveEvents()
+		{
+			System.Func<int, int, string> ev = (id, days) => "{\"eventId\":" + id + ",\"name\":\"Jump\",\"startDate\":\"" + System.DateTime.Now.AddDays(days - 2).ToString("s")
+				+ "\",\"endDate\":\"" + System.DateTime.Now.AddDays(days).ToString("s") + "\",\"eventBackGroundName\":\"jump\"}";
+			EventServer.AddEvent(ev(7, 1));
+			EventServer.AddEvent(ev(8, -1));
+			UIPreloader.isDownOver = true;
+			Do("load UI_0320_Final", "run 10", "frames 2");
+			UIPreloader.isDownOver = false;
+			IList<EventInfo> events = ServiceFactory.SharedFactory.GetEventLocalService().GetAllEvents();
+			Assert.Equal(7, Assert.Single(events).eventId);
+			Assert.Equal("Jump", events[0].name);
+			Assert.Contains("[EventServer] getActiveEventInfoList", output.ToString());
 		}
 
 		[Fact]
