@@ -177,7 +177,8 @@ namespace Host
 
 		static Type FindType(string name)
 		{
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+			// The game's assembly first: it may not be loaded before its first scene.
+			foreach (Assembly a in new[] { typeof(NotificationCenter).Assembly }.Concat(AppDomain.CurrentDomain.GetAssemblies()))
 			{
 				Type t = a.GetType(name) ?? a.GetType("UnityEngine." + name);
 				if (t != null) return t;
