@@ -124,8 +124,9 @@ namespace Host
 		{
 			object current;
 			List<string> members;
-			int colon = expr.IndexOf(':');
-			if (colon > 0)
+			// A colon inside a quoted argument (JSON, a URL) is no path's.
+			int colon = expr.IndexOf(':'), quote = expr.IndexOf('"');
+			if (colon > 0 && (quote < 0 || colon < quote))
 			{
 				GameObject go = Find(expr.Substring(0, colon));
 				members = expr.Substring(colon + 1).Split('.').ToList();

@@ -149,6 +149,25 @@ namespace Host
 			mails.AddComponent<FriendMailPageController>();
 			mails.SetActive(true);
 
+			// The event leaderboard: the controller four parents above the wrap content list, whose rows start laid out in a column.
+			GameObject rank = Make("EventRankPanel", root.transform, typeof(EventRankPanelActiveController));
+			GameObject rankPage = MakeInactive("Page", rank.transform);
+			GameObject scroll = Make("ScrollView", rankPage.transform, typeof(UIPanel), typeof(UIScrollView));
+			scroll.GetComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
+			EventRankListWrapContent list = Make("List", Make("Content", scroll.transform).transform, typeof(EventRankListWrapContent)).GetComponent<EventRankListWrapContent>();
+			list.minIndex = 1 - rank.GetComponent<EventRankPanelActiveController>().topN;
+			for (int i = 0; i < 5; i++)
+			{
+				GameObject row = Make("Row" + i, list.transform);
+				row.transform.localPosition = new Vector3(0f, -i * list.itemSize, 0f);
+				foreach (string label in new[] { "Rank", "Name", "Score" }) Make(label, row.transform, typeof(UILabel));
+			}
+			// The clip shows the five rows, centred on the middle one.
+			scroll.GetComponent<UIPanel>().baseClipRegion = new Vector4(0f, -2f * list.itemSize, 600f, 5f * list.itemSize);
+			Button("CloseButton", rankPage.transform, rank, "EventRankPanelHide");
+			// The missing event page's leaderboard button.
+			Button("EventRankButton", root.transform, rank, "EventRankPanelShow");
+
 			GameObject rebirth = Make("DiamondRebirthCheckPage", root.transform, typeof(DiamondRebirthCheckPageController));
 			GameObject rebirthPage = MakeInactive("Controller", rebirth.transform);
 			Make("Text", rebirthPage.transform, typeof(UILabel));

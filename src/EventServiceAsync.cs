@@ -35,6 +35,14 @@ public class EventServiceAsync
 		callback(Send<JoinEventResult>("joinEvent", param));
 	}
 
+	public void getEventTopN(string openId, int eventId, int topN, OnGetEventTopN callback) {
+		GetEventTopNParam param = new GetEventTopNParam();
+		param.openId = openId;
+		param.eventId = eventId;
+		param.topN = topN;
+		callback(Send<GetEventTopNResult>("getEventTopN", param));
+	}
+
 	public void updateScore(UpdateScoreParam param, OnUpdateScore callback) {
 		callback(Send<UpdateScoreResult>("updateScore", param));
 	}
