@@ -67,7 +67,7 @@ public class ObjectPool : MonoBehaviour {
 				// Reused and new objects are both parked far off screen; callers set the real
 				// parent and position afterwards.
 				oldObject.transform.position = new Vector3(-9999,-9999,-9999);
-				// A reused object's pool scripts are reset with the caller's transforms.
+				// A handed-out object's pool scripts are reset with the caller's transforms.
 				foreach (PoolObjectBehavior behavior in oldObject.GetComponentsInChildren<PoolObjectBehavior>(true)) {
 					behavior.Reset(bornTransform, localTransform);
 				}
@@ -110,6 +110,9 @@ public class ObjectPool : MonoBehaviour {
 		newObject.name = objectName;
 		activeObjectSet.Add(newObject);//将新生成的对象添加到池子中的活跃对象池！
 		newObject.transform.position = new Vector3(-9999,-9999,-9999);
+		foreach (PoolObjectBehavior behavior in newObject.GetComponentsInChildren<PoolObjectBehavior>(true)) {
+			behavior.Reset(bornTransform, localTransform);
+		}
 		return newObject;
 	}
 	

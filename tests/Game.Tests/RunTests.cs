@@ -68,5 +68,14 @@ namespace Game.Tests
 			Assert.Equal(-Player.WIDTH, PlayerAt().x, 3);
 			Assert.Contains("SideWall", output.ToString());
 		}
+
+		[Fact]
+		public void RunnerPicksUpTheCoinsInItsLaneAndTheScoreLabelCountsThem()
+		{
+			StartRun();
+			Do("run 10");
+			Assert.True(Player.sharedPlayer().coin >= 8);
+			Assert.Equal(string.Format("{0:#,0}", Player.sharedPlayer().coin * 50), Commands.Find("UI Root/Score").GetComponent<UILabel>().text);
+		}
 	}
 }
