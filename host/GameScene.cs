@@ -1,5 +1,5 @@
 // The game scene "JinX_0920": the runner's rig "Momo" (camera target, player, road followers), the first road "road-vvv"
-// with the start sections, the camera rig, the HUD with the start button, the newbie guide's UI, and the scene objects the run's scripts look
+// with the start sections, the camera rig, the HUD with the start button and the result page, the newbie guide's UI, and the scene objects the run's scripts look
 // up by name. Inspector values are set here before the objects wake, as a loaded scene has them.
 using System.IO;
 using System.Reflection;
@@ -90,6 +90,27 @@ namespace Host
 			start.target = countDown;
 			start.onClickName = "StartGame";
 			start.isHavePictureChange = true;
+
+			// The result page after death, dug into by child index: the page (0) holds the kill labels (0, 1), the normal and
+			// best kill views (2, 3), then the score, distance and coin labels and the restart and return buttons. The
+			// settlement (ResultControl) is enabled when it shows.
+			GameObject result = Make("ResultPage", ui.transform, typeof(ResultPage));
+			GameObject page = MakeInactive("Page", result.transform);
+			Make("KillCount", page.transform, typeof(UILabel));
+			Make("BestKillCount", page.transform, typeof(UILabel));
+			Make("NormalKill", page.transform);
+			MakeInactive("BestKill", page.transform);
+			Make("Score", page.transform, typeof(UILabel), typeof(ResultScore));
+			Make("Distance", page.transform, typeof(UILabel), typeof(ResultDistance));
+			UILabel coins = Make("Coins", page.transform, typeof(UILabel)).GetComponent<UILabel>();
+			MyButton restart = Make("RestartButton", page.transform, typeof(MyButton)).GetComponent<MyButton>();
+			restart.target = result;
+			restart.onClickName = "ReStartGame";
+			restart.isHavePictureChange = true;
+			Make("ReturnButton", page.transform, typeof(UIReturnToMenu));
+			ResultControl settlement = Make("ResultControl", null, typeof(ResultControl)).GetComponent<ResultControl>();
+			settlement.coinLabel = coins;
+			settlement.enabled = false;
 
 			// The newbie guide's UI, dug into by child index: 0 the hints by icon number (1 to 4 the swipes left, right,
 			// up, down, 5 the plain text, 0 the blank of the steps that wait for a trigger), each with its arrow, text

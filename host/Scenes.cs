@@ -10,6 +10,7 @@ namespace Host
 		public static void Register()
 		{
 			EngineHost.RegisterScene("UI_0320_Final", Home);
+			EngineHost.RegisterScene("UIMarket", Home);
 			EngineHost.RegisterScene("JinX_0920", Game);
 			EngineHost.RegisterScene("sceneRoadBlock_yu_0320", Game);
 		}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Placeholder for showing distance, with no behaviour yet.
+/// Shows the distance of the run on the UILabel beside it when the result page first shows it.
 /// </summary>
 public class ResultDistance : MonoBehaviour
 {
@@ -9,6 +9,7 @@ public class ResultDistance : MonoBehaviour
 		// Use this for initialization
 		void Start ()
 		{
+				gameObject.GetComponent<UILabel> ().text = "" + (int)Player.sharedPlayer ().GetTotalDist ();
 		}
 
 		// Update is called once per frame

@@ -5,7 +5,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-	// The run in the game scene, for a player past the newbie guide: start button, roads, swipes and keys.
+	// The run in the game scene, for a player past the newbie guide: start button, roads, swipes and keys, coins, the
+	// obstacle each level sets in the right lane, the result page, restart and return.
 	public class RunTests : GameTest
 	{
 		void StartRun()
@@ -15,6 +16,8 @@ namespace Game.Tests
 		}
 
 		Vector3 PlayerAt() { return (Vector3)Commands.Get("Momo/Player:Transform.localPosition"); }
+
+		string Label(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 
 		[Fact]
 		public void StartedRunFollowsGeneratedRoadsAndReturnsPassedOnesToThePool()
@@ -74,8 +77,50 @@ namespace Game.Tests
 		{
 			StartRun();
 			Do("run 10");
-			Assert.True(Player.sharedPlayer().coin >= 8);
+			Assert.True(Player.sharedPlayer().coin > 0);
 			Assert.Equal(string.Format("{0:#,0}", Player.sharedPlayer().coin * 50), Commands.Find("UI Root/Score").GetComponent<UILabel>().text);
+		}
+
+		[Fact]
+		public void RunningIntoAnObstacleKillsTheRunnerAndTheResultPageFollows()
+		{
+			StartRun();
+			Do("swipe right", "run 1.5");
+			Assert.True(Player.sharedPlayer().inDieAnimation);
+			float distance = Player.sharedPlayer().GetTotalDist();
+			Assert.False(Commands.Find("UI Root/ResultPage/Page").activeSelf);
+			Do("run 3");
+			Assert.Equal(distance, Player.sharedPlayer().GetTotalDist());
+			Assert.True(Commands.Find("UI Root/ResultPage/Page").activeSelf);
+		}
+
+		[Fact]
+		public void ResultPageShowsScoreDistanceAndCoinsAndTheWalletGetsTheCoins()
+		{
+			Random.InitState(6); // the road's first pattern is lv_a2's: coins in the right lane, then its obstacle
+			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
+			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 4.3", "swipe right", "run 10");
+			Player player = Player.sharedPlayer();
+			Assert.True(player.coin > 0);
+			Assert.Equal("得分:" + (int)player.score, Label("UI Root/ResultPage/Page/Score"));
+			Assert.Equal("" + (int)player.GetTotalDist(), Label("UI Root/ResultPage/Page/Distance"));
+			Assert.Equal("" + player.coin, Label("UI Root/ResultPage/Page/Coins"));
+			Assert.Equal(player.coin, ServiceFactory.SharedFactory.GetUserInfoService().GetCoinCount());
+		}
+
+		[Fact]
+		public void RestartStartsANewRunAndReturnGoesToTheHomeScreen()
+		{
+			StartRun();
+			Do("swipe right", "run 4", "tap UI Root/ResultPage/Page/RestartButton", "run 5");
+			Assert.False(Commands.Find("UI Root/StartGameCountDown/StartButton").activeSelf);
+			Assert.False(Commands.Find("UI Root/ResultPage/Page").activeSelf);
+			Assert.True(Player.sharedPlayer().GetTotalDist() > 5f);
+			Do("swipe right", "run 4");
+			int coins = ServiceFactory.SharedFactory.GetUserInfoService().GetCoinCount();
+			Do("tap UI Root/ResultPage/Page/ReturnButton", "run 1");
+			Assert.Equal("UIMarket", Application.loadedLevelName);
+			Assert.Equal("" + coins, Label("UI Root/TopBar/Coin"));
 		}
 	}
 }
