@@ -173,6 +173,7 @@ namespace Host
 			Make("Text", rebirthPage.transform, typeof(UILabel));
 			Button("BuyButton", rebirthPage.transform, rebirth, "Pay");
 			Button("CancelButton", rebirthPage.transform, rebirth, "DiamondRebirthCheckPageHide");
+			PetAndTailPages(root, home);
 		}
 
 		// A MyButton whose click sends method to target (its own object when null); its fields are set before it wakes.

@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's balance tables, read from "GameData": pet top levels, score multipliers and draw
-/// probabilities per quality, and per tail top level the cost, its currency and the multiplier of
+/// probabilities per quality, the cost and currency of reaching each pet level per quality (entry 0 is
+/// level 1), and per tail top level the cost, its currency and the multiplier of
 /// each level (entry 0 is level 1).
 /// </summary>
 public class GameDataService : IGameDataService {
@@ -49,6 +50,14 @@ public class GameDataService : IGameDataService {
 		return (int)data["petTopLevel"][currentQuality.ToString()];
 	}
 
+	public int GetCostOfUpgradePet(int quality, int level) {
+		return int.Parse(data["petUpgradeCost"][quality.ToString()][level - 1][0].ToString());
+	}
+
+	public string GetCostTypeOfUpgradePet(int quality, int level) {
+		return data["petUpgradeCost"][quality.ToString()][level - 1][1].ToString();
+	}
+
 	public float[] GetBuyPetCoinProbability() {
 		return Floats(data["buyPetCoinProbability"]);
 	}
@@ -73,8 +82,6 @@ public class GameDataService : IGameDataService {
 	public float GetTailSkillValue(int tailId, int tailLevel, int skillId) { throw new System.NotSupportedException(); }
 	public float GetTailSkillTopValue(int tailId, int skillId) { throw new System.NotSupportedException(); }
 	public float GetTailSkillTopValueMax(int skillId) { throw new System.NotSupportedException(); }
-	public int GetCostOfUpgradePet(int quality, int level) { throw new System.NotSupportedException(); }
-	public string GetCostTypeOfUpgradePet(int quality, int level) { throw new System.NotSupportedException(); }
 	public int GetSkillCount() { throw new System.NotSupportedException(); }
 	public string GetSkillName(int skillId) { throw new System.NotSupportedException(); }
 	public System.Collections.Generic.IList<string> GetTipsData() { throw new System.NotSupportedException(); }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The home page (its first child): hidden while a page of the navigation stack is open and shown
-/// again when the stack is back at home. popupCount counts the popups open over it.
+/// again when the stack is back at home. popupCount counts the popups open over it. Its pet and tail
+/// buttons open those pages.
 /// </summary>
 public class HomeControler : MonoBehaviour
 {
@@ -22,5 +23,24 @@ public class HomeControler : MonoBehaviour
 	void HomeActiveClose ()
 	{
 		transform.GetChild (0).gameObject.SetActive (false);
+	}
+
+	// The home page's pet and tail buttons open their pages through the navigation.
+	void OpenPetPage ()
+	{
+		OpenPage (NavigationStep.PET_PAGE, FlurryAgent.PET_FLURRY_AGENT_OPEN_PET_PAGE);
+	}
+
+	void OpenTailPage ()
+	{
+		OpenPage (NavigationStep.TAIL_PAGE, FlurryAgent.TAIL_FLURRY_AGENT_OPEN_TAIL_PAGE);
+	}
+
+	private void OpenPage (NavigationStep step, string flurryEvent)
+	{
+		System.Collections.Hashtable data = new System.Collections.Hashtable ();
+		data.Add (NavigationController.CURRENT_NAVIGATION_KEY, step);
+		NotificationCenter.DefaultCenter.PostNotification (this, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, data);
+		FlurryAgent.logEvent (flurryEvent, null, false);
 	}
 }

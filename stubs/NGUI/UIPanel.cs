@@ -39,4 +39,13 @@ public class UIPanel : MonoBehaviour
 	{
 		get { return new Vector4(mClipRegion.x + mClipOffset.x, mClipRegion.y + mClipOffset.y, mClipRegion.z, mClipRegion.w); }
 	}
+
+	// Whether a world point lies inside the final clip region (always, without clipping).
+	public bool IsVisible(Vector3 worldPos)
+	{
+		if (!hasClipping) return true;
+		Vector3 p = transform.InverseTransformPoint(worldPos);
+		Vector4 c = finalClipRegion;
+		return Mathf.Abs(p.x - c.x) <= c.z * 0.5f && Mathf.Abs(p.y - c.y) <= c.w * 0.5f;
+	}
 }
