@@ -38,5 +38,37 @@ namespace Game.Tests
 			Assert.True(Active(Pets + "Info/Equiped"));
 			Assert.False(Active(Pets + "Info/EquipButton"));
 		}
+
+		[Fact]
+		public void BuyingATailTakesTheTablesPriceInItsCurrencyAndEquipsIt()
+		{
+			Do("call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "call ServiceFactory.SharedFactory.GetUserInfoService().AddLocalDiamondCount(150)",
+				"load UI_0320_Final", "tap UI Root/HomePage/Home/TailButton");
+			Assert.Equal("2000", Text(Tails + "Info/BuyButton/Price"));
+			Assert.Equal("jinbi", Commands.Find(Tails + "Info/BuyButton/Type").GetComponent<UISprite>().spriteName);
+			Do("tap " + Tails + "Info/BuyButton");
+			Assert.Equal("1000", Text("UI Root/TopBar/Coin"));
+			Assert.True(ServiceFactory.SharedFactory.GetTailService().GetTail(1).isBought);
+			Assert.Equal(1, ServiceFactory.SharedFactory.GetTailService().GetUsedTail().id);
+			Do("tap " + Tails + "ScrollView/Grid/3");
+			Assert.Equal("baoshi", Commands.Find(Tails + "Info/BuyButton/Type").GetComponent<UISprite>().spriteName);
+			Do("tap " + Tails + "Info/BuyButton");
+			Assert.Equal("50", Text("UI Root/TopBar/Diamond"));
+			Assert.Equal("1000", Text("UI Root/TopBar/Coin"));
+			Assert.False(Active(Tails + "Info/BuyButton"));
+		}
+
+		[Fact]
+		public void EquippingABoughtTailMakesItTheUsedTailAndChecksItsContainer()
+		{
+			Do("call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(7000)", "load UI_0320_Final", "tap UI Root/HomePage/Home/TailButton",
+				"tap " + Tails + "Info/BuyButton", "tap " + Tails + "ScrollView/Grid/2", "tap " + Tails + "Info/BuyButton", "tap " + Tails + "ScrollView/Grid/1");
+			Assert.True(Active(Tails + "Info/EquipButton"));
+			Do("tap " + Tails + "Info/EquipButton");
+			Assert.Equal(1, ServiceFactory.SharedFactory.GetTailService().GetUsedTail().id);
+			Assert.True(Active(Tails + "ScrollView/Grid/1/Check"));
+			Assert.False(Active(Tails + "ScrollView/Grid/2/Check"));
+			Assert.True(Active(Tails + "Info/Equiped"));
+		}
 	}
 }
