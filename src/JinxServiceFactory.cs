@@ -3,7 +3,8 @@ using System.Collections.Generic;
 /// <summary>
 /// Hands out the one shared instance of each run and statistics service; each is created on its
 /// first request. The audio service, which the game reaches through JinxAudioService.AudioService,
-/// is registered with the factory, so its sounds are loaded before a run plays them.
+/// is registered with the factory, so its sounds are loaded before a run plays them; so is the
+/// statistics listener, which uploads the round's statistics when the application quits.
 /// </summary>
 public class JinxServiceFactory {
 	private static JinxServiceFactory sharedInstance;
@@ -11,6 +12,7 @@ public class JinxServiceFactory {
 		if (sharedInstance == null) {
 			sharedInstance = new JinxServiceFactory();
 			JinxAudioService.getAudioService();
+			DataStatisticsListener.SharedDataStatisticsListener();
 		}
 		return sharedInstance;
 	}

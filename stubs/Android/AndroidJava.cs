@@ -30,7 +30,7 @@ namespace UnityEngine
 
 		public void CallStatic(string methodName, params object[] args)
 		{
-			Console.WriteLine("[Android] " + description + "." + methodName + "(" + FormatArgs(args) + ")");
+			UnityEngine.EngineHost.Out.WriteLine("[Android] " + description + "." + methodName + "(" + FormatArgs(args) + ")");
 		}
 
 		// No Java VM, so there is no raw JNI reference.

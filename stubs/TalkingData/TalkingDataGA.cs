@@ -8,12 +8,12 @@ public static class TalkingDataGA
 {
 	public static void OnStart(string appId, string channelId)
 	{
-		Console.WriteLine("[TalkingData] OnStart " + appId + " " + channelId);
+		UnityEngine.EngineHost.Out.WriteLine("[TalkingData] OnStart " + appId + " " + channelId);
 	}
 
 	public static void OnEnd()
 	{
-		Console.WriteLine("[TalkingData] OnEnd");
+		UnityEngine.EngineHost.Out.WriteLine("[TalkingData] OnEnd");
 	}
 
 	public static void OnEvent(string eventId, Dictionary<string, object> parameters)
@@ -28,7 +28,7 @@ public static class TalkingDataGA
 				first = false;
 			}
 		}
-		Console.WriteLine(text.Append('}').ToString());
+		UnityEngine.EngineHost.Out.WriteLine(text.Append('}').ToString());
 	}
 }
 
@@ -43,13 +43,13 @@ public class TDGAAccount
 
 	public static TDGAAccount SetAccount(string accountId)
 	{
-		Console.WriteLine("[TalkingData] SetAccount " + accountId);
+		UnityEngine.EngineHost.Out.WriteLine("[TalkingData] SetAccount " + accountId);
 		return new TDGAAccount(accountId);
 	}
 
 	// The AccountType enum is declared by the game (src/TalkingDataProfilePlugin.cs), so any enum value is taken here.
 	public void SetAccountType(Enum type)
 	{
-		Console.WriteLine("[TalkingData] SetAccountType " + accountId + " " + type);
+		UnityEngine.EngineHost.Out.WriteLine("[TalkingData] SetAccountType " + accountId + " " + type);
 	}
 }

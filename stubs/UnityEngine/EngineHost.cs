@@ -40,6 +40,7 @@ namespace UnityEngine
 			objects.Clear(); Behaviours.Clear(); toDestroy.Clear(); timed.Clear();
 			pendingScene = null; pendingOp = null; LoadedScene = "";
 			Time.Reset(); Input.Reset(); PlayerPrefs.Reload();
+			Application.quitting = false;
 			Application.targetFrameRate = -1;
 		}
 

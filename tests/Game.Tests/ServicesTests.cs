@@ -126,5 +126,14 @@ namespace Game.Tests
 			Tails.BuyTail(1);
 			Assert.True(Tasks.GetTaskIsComplete(5003));
 		}
+
+		[Fact]
+		public void QuittingUploadsTheRoundStatisticsThroughTalkingDataAndFlurry()
+		{
+			Do("load JinX_0920", "quit");
+			string log = output.ToString();
+			Assert.Contains("[TalkingData] OnEvent " + GameStatisticsServiceImpl.CURRENT_GAME_ROUND_STATISTICS_DATA_TIME, log);
+			Assert.Contains("LogEvent(\"" + GameStatisticsServiceImpl.CURRENT_GAME_ROUND_STATISTICS_DATA_OPERATE + "\"", log);
+		}
 	}
 }
