@@ -3,7 +3,8 @@ using System.Collections;
 
 /// <summary>
 /// A pet card of the pet page's grid (PetPageBag): shows its pet's level (child 1) and icon (child
-/// 2); a tap marks it selected (child 5) and shows its pet on the page.
+/// 2); a tap (NGUI's OnClick, so an empty card, whose control PetPageBag removes, takes none) marks
+/// it selected (child 5) and shows its pet on the page.
 /// </summary>
 public class PetSelfControl : MonoBehaviour
 {
@@ -15,6 +16,11 @@ public class PetSelfControl : MonoBehaviour
 		Pet pet = ServiceFactory.SharedFactory.GetPetDataService ().GetPet (petId);
 		transform.GetChild (1).GetComponent<UILabel> ().text = pet.level.ToString ();
 		transform.GetChild (2).GetComponent<UISprite> ().spriteName = pet.image;
+	}
+
+	void OnClick ()
+	{
+		ClickThis ();
 	}
 
 	public void ClickThis ()
