@@ -37,7 +37,8 @@ namespace Host
 			momo.transform.position = new Vector3(0f, 0f, -50f);
 			GameObject target = Make("CameraTarget", momo.transform);
 			GameObject playerObject = Make("Player", momo.transform, typeof(BasicMovement), typeof(CameraManager), typeof(FollowCamera),
-				typeof(FeverModeManager), typeof(DoubleCoinManager), typeof(InputManager), typeof(Player));
+				typeof(FeverModeManager), typeof(DoubleCoinManager), typeof(MagnetManager), typeof(ToolParticleActiveManager), typeof(InGameStats),
+				typeof(InputManager), typeof(Player));
 			GameObject follower = Make("RoadFollowerTrigger", momo.transform, typeof(BoxCollider), typeof(RoadFollower), typeof(RoadManager),
 				typeof(RoadSelector), typeof(PatternManager), typeof(RoadCreateManager), typeof(TurningCamera), typeof(RoadFollowerCreateRoadTrigger));
 			GameObject fever = Make("FeverFollowerTrigger", momo.transform, typeof(BoxCollider), typeof(RoadFollower));
@@ -61,6 +62,12 @@ namespace Host
 			Make("Child5", playerObject.transform);
 			GameObject blood = Make("Blood", playerObject.transform);
 			for (int i = 0; i < 3; i++) Make("Blood" + i, blood.transform, typeof(MeshRenderer));
+			// The magnet's reach, across the three lanes and ahead: switched on while the magnet lasts, it pulls in the coins it meets.
+			BoxCollider reach = Make("MagnetTrigger", playerObject.transform, typeof(BoxCollider), typeof(MagnetTrigger)).GetComponent<BoxCollider>();
+			reach.isTrigger = true;
+			reach.center = new Vector3(0f, 0f, 10f);
+			reach.size = new Vector3(10f, 6f, 24f);
+			reach.enabled = false;
 
 			follower.GetComponent<RoadFollower>().speed = 25f;
 			fever.GetComponent<RoadFollower>().speed = player.ferverModeSpeed;

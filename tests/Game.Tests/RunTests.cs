@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	// The run in the game scene, for a player past the newbie guide: start button, roads, swipes and keys, coins, the
-	// obstacle each level sets in the right lane, the result page, restart and return.
+	// obstacle each level sets in the right lane, the result page, restart and return, the magnet.
 	public class RunTests : GameTest
 	{
 		void StartRun()
@@ -121,6 +121,21 @@ namespace Game.Tests
 			Do("tap UI Root/ResultPage/Page/ReturnButton", "run 1");
 			Assert.Equal("UIMarket", Application.loadedLevelName);
 			Assert.Equal("" + coins, Label("UI Root/TopBar/Coin"));
+		}
+
+		[Fact]
+		public void MagnetOnTheRoadPullsInTheCoinsOfTheOtherLanesWhileItLasts()
+		{
+			Random.InitState(1); // the road's first pattern is lv_b1's: the magnet, coins in the middle lane, in the left, in the middle
+			StartRun();
+			Assert.True(Player.sharedPlayer().magnetBuff);
+			Do("run 3");
+			Assert.Equal(0f, PlayerAt().x, 3);
+			Assert.Equal(12, Player.sharedPlayer().coin);
+			Do("swipe left", "run 5"); // past the next road's magnet
+
+			Assert.False(Player.sharedPlayer().magnetBuff);
+			Assert.False(Commands.Find("Momo/Player/MagnetTrigger").GetComponent<BoxCollider>().enabled);
 		}
 	}
 }
