@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	// The run in the game scene, for a player past the newbie guide: start button, roads, swipes and keys, coins, the
-	// obstacle each level sets in the right lane, the result page, restart and return, the magnet.
+	// obstacle each level sets in the right lane, the result page, restart and return, the magnet, the accelerator.
 	public class RunTests : GameTest
 	{
 		void StartRun()
@@ -26,11 +26,11 @@ namespace Game.Tests
 			Assert.False(Commands.Find("UI Root/LoadingCover/Cover").activeSelf);
 			Assert.False(Commands.Find("UI Root/StartGameCountDown/StartButton").activeSelf);
 			float distance = Player.sharedPlayer().GetTotalDist();
-			Path ahead = Player.sharedPlayer().roadFollower.pathAhead;
+			float ahead = Player.sharedPlayer().roadFollower.pathAhead.transform.parent.position.z;
 			Do("run 15");
 			Assert.True(Player.sharedPlayer().GetTotalDist() > distance + 150f);
 			Assert.True(Commands.Find("Momo").transform.position.z > 150f);
-			Assert.True(Player.sharedPlayer().roadFollower.pathAhead.transform.parent.position.z > ahead.transform.parent.position.z);
+			Assert.True(Player.sharedPlayer().roadFollower.pathAhead.transform.parent.position.z > ahead);
 			// The first road, left behind, is parked under the pool's sleep object.
 			Assert.Contains(ObjectPool.DefaultObjectPool.GetSleepObject().transform.Cast<Transform>(), t => t.name == "road-vvv");
 		}
@@ -78,7 +78,8 @@ namespace Game.Tests
 			StartRun();
 			Do("run 10");
 			Assert.True(Player.sharedPlayer().coin > 0);
-			Assert.Equal(string.Format("{0:#,0}", Player.sharedPlayer().coin * 50), Commands.Find("UI Root/Score").GetComponent<UILabel>().text);
+			Assert.True(Player.sharedPlayer().score > 0);
+			Assert.Equal(string.Format("{0:#,0}", (int)Player.sharedPlayer().score), Label("UI Root/Score"));
 		}
 
 		[Fact]
@@ -136,6 +137,21 @@ namespace Game.Tests
 
 			Assert.False(Player.sharedPlayer().magnetBuff);
 			Assert.False(Commands.Find("Momo/Player/MagnetTrigger").GetComponent<BoxCollider>().enabled);
+		}
+
+		[Fact]
+		public void AcceleratorOnTheRoadRushesTheRunnerOnForTheRushDistance()
+		{
+			Random.InitState(1); // the road's first pattern is lv_b1's, with an accelerator in the left lane
+			StartRun();
+			Do("swipe left", "run 3");
+			Assert.Equal(25f * Player.rushSpeedFactor, Player.sharedPlayer().roadFollower.speed);
+			float rushStart = Player.sharedPlayer().GetTotalDist();
+			Do("swipe right", "run 6"); // out of the lane of the next road's accelerator
+			Assert.Equal(25f * Player.rushSpeedFactor, Player.sharedPlayer().roadFollower.speed);
+			Do("run 4");
+			Assert.Equal(25f, Player.sharedPlayer().roadFollower.speed);
+			Assert.True(Player.sharedPlayer().GetTotalDist() > rushStart + 450f);
 		}
 	}
 }
