@@ -51,12 +51,20 @@ public class GameStarter : MonoBehaviour
         return PreviewLabs.PlayerPrefs.GetBool(IS_RESTART_GAME);
     }
 
+	/// <summary>
+	/// Starts a run in the given mode from the home screen, as the map's start does: the game's skills, the mode, the
+	/// disposable tasks afresh, then the game scene.
+	/// </summary>
 	public void StartGame( int gameMode , bool isWeekEvent = false ) {
-	
+		ServiceFactory.SharedFactory.GetSkillService().SetAllGameSkillList();
+		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(gameMode);
+		ServiceFactory.SharedFactory.GetTaskService().ResetDisposableTasks();
+		SetIsRestartGame(false);
+		StartCoroutine(LoadScene("sceneRoadBlock_yu_0320"));
 	}
 
 
 	public void ReturnUI() {
-	
+		StartCoroutine(LoadScene("UI_0320_Final"));
 	}
 }

@@ -23,6 +23,8 @@ public class ServiceFactory {
 	private IBadgeService badgeService;
 	private ISkillService skillService;
 	private IEventLocalService eventLocalService;
+	private IChallangeBallService challangeBallService;
+	private DownLoadServer downLoadServer;
 
 	public IUserInfoService GetUserInfoService() {
 		return userInfoService ?? (userInfoService = new UserInfoService());
@@ -90,5 +92,13 @@ public class ServiceFactory {
 
 	public IEventLocalService GetEventLocalService() {
 		return eventLocalService ?? (eventLocalService = new EventLocalService());
+	}
+
+	public IChallangeBallService GetChallangeBallService() {
+		return challangeBallService ?? (challangeBallService = new ChallangeBallService());
+	}
+
+	public DownLoadServer GetDownLoadServer() {
+		return downLoadServer ?? (downLoadServer = new DownLoadServer());
 	}
 }
