@@ -5,7 +5,7 @@ namespace Game.Tests
 {
 	public class BadgeTests : GameTest
 	{
-		const string Tasks = "UI Root/TaskPage/";
+		const string Tasks = "UI Root/TaskPage/", Badges = "UI Root/BadgePage/BadgePageContainerNew(Clone)/ChallangeTask/";
 
 		static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 
@@ -22,6 +22,21 @@ namespace Game.Tests
 			Assert.Equal("200", Text("UI Root/TopBar/Coin"));
 			Assert.Equal("跳过5个障碍", Text(Tasks + "MainTask/Desc"));
 			Assert.False(Commands.Find(Tasks + "GetRewardButton").activeSelf);
+		}
+	
+		[Fact]
+		public void TheBadgePageShowsTheLevelItsTasksAndBallsAndTheChallengeSpendsABallAndStartsTheChallengeRun()
+		{
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/BadgeButton", "run 1");
+			Assert.Equal("huizhang_1", Commands.Find(Badges + "Player/Badge").GetComponent<UISprite>().spriteName);
+			Assert.Equal("跑到1000米", Text(Badges + "Tasks/Rows/ActiveBadgeTaskRow(Clone)/Item/Desc"));
+			Assert.Equal("吃到3个道具", Text(Badges + "Tasks/Rows/NormalBadgeTaskRow(Clone)/Item/Desc"));
+			// A new badge task starts with both balls full.
+			Assert.Equal(1f, Commands.Find(Badges + "Tasks/Rows/ActiveBadgeTaskRow(Clone)/Item/3-ChallangeMessage/Balls").transform.GetChild(1).GetChild(2).GetComponent<IconCutOffBlendModifier>().alpha);
+			Do("tap " + Badges + "Tasks/Rows/ActiveBadgeTaskRow(Clone)/Item/2-GoToChallange/Button", "run 1");
+			Assert.Equal(1, UserInfoService.SharedUserInfoService.GetChallangeBallCount());
+			Assert.Equal(GameMode.CHALLANGE, ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode());
+			Assert.Equal("sceneRoadBlock_yu_0320", UnityEngine.Application.loadedLevelName);
 		}
 	}
 }
