@@ -105,6 +105,7 @@ namespace Host
 				if (c is UILabel l) line += " label=\"" + l.text + "\"";
 				else if (c is UISprite s) line += " sprite=" + s.spriteName;
 				else if (c is UISlider sl) line += " slider=" + sl.value.ToString("0.###", CultureInfo.InvariantCulture);
+				else if (c is IconCutOffBlendModifier m) line += " fill=" + m.alpha.ToString("0.##", CultureInfo.InvariantCulture);
 				if (c is UIWidget w && w.alpha < 1f) line += " alpha=" + w.alpha.ToString("0.##", CultureInfo.InvariantCulture);
 			}
 			output.WriteLine(line);

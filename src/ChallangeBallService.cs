@@ -26,7 +26,7 @@ public class ChallangeBallService : IChallangeBallService
 		}
 		string last = userInfoService.GetLastChallangeBallCoolDown();
 		DateTime start = last.Length > 0 && userInfoService.GetChallangeBallCount() < BALL_COUNT ? new DateTime(long.Parse(last)) : now;
-		int charged = Mathf.Min((int)((now - start).TotalSeconds / CHARGE_SECONDS), BALL_COUNT - userInfoService.GetChallangeBallCount());
+		int charged = Mathf.Min((int)((now - start).TotalSeconds / CHARGE_SECONDS), Mathf.Max(0, BALL_COUNT - userInfoService.GetChallangeBallCount()));
 		userInfoService.AddChallengeBallCount(charged);
 		start = userInfoService.GetChallangeBallCount() < BALL_COUNT ? start.AddSeconds(charged * CHARGE_SECONDS) : now;
 		userInfoService.SetLastChallangeBallCoolDown(start.Ticks.ToString());
