@@ -174,6 +174,7 @@ namespace Host
 			Button("BuyButton", rebirthPage.transform, rebirth, "Pay");
 			Button("CancelButton", rebirthPage.transform, rebirth, "DiamondRebirthCheckPageHide");
 			PetAndTailPages(root, home);
+			SignInPage(root);
 		}
 
 		// A MyButton whose click sends method to target (its own object when null); its fields are set before it wakes.

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The home page (its first child): hidden while a page of the navigation stack is open and shown
 /// again when the stack is back at home. popupCount counts the popups open over it. Its pet and tail
-/// buttons open those pages.
+/// buttons open those pages; at the start it pops up the day's sign-in.
 /// </summary>
 public class HomeControler : MonoBehaviour
 {
@@ -13,6 +13,15 @@ public class HomeControler : MonoBehaviour
 	{
 		NotificationCenter.DefaultCenter.AddObserver (this, NotificationConstant.UI_HOME_ACTIVE_SHOW);
 		NotificationCenter.DefaultCenter.AddObserver (this, NotificationConstant.UI_HOME_ACTIVE_CLOSE);
+		StartCoroutine (ShowSignInPage ());
+	}
+
+	// The day's sign-in page pops up over home once every page has started, while today's prize is still to take.
+	System.Collections.IEnumerator ShowSignInPage ()
+	{
+		yield return new WaitForEndOfFrame ();
+		if (ServiceFactory.SharedFactory.GetSignInService ().GetSevenDaysModeTodayIsSignIn ())
+			NotificationCenter.DefaultCenter.PostNotification (this, NotificationConstant.UI_SIGN_IN_PAGE_SHOW);
 	}
 
 	void HomeActiveShow ()

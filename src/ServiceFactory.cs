@@ -23,6 +23,8 @@ public class ServiceFactory {
 	private IBadgeService badgeService;
 	private ISkillService skillService;
 	private IEventLocalService eventLocalService;
+	private ISignInService signInService;
+	private ITimeService timeService;
 
 	public IUserInfoService GetUserInfoService() {
 		return userInfoService ?? (userInfoService = new UserInfoService());
@@ -90,5 +92,13 @@ public class ServiceFactory {
 
 	public IEventLocalService GetEventLocalService() {
 		return eventLocalService ?? (eventLocalService = new EventLocalService());
+	}
+
+	public ISignInService GetSignInService() {
+		return signInService ?? (signInService = new SignInService());
+	}
+
+	public ITimeService GetTimeService() {
+		return timeService ?? (timeService = new TimeService());
 	}
 }

@@ -41,6 +41,7 @@ namespace UnityEngine
 			pendingScene = null; pendingOp = null; LoadedScene = "";
 			Time.Reset(); Input.Reset(); PlayerPrefs.Reload();
 			Application.quitting = false;
+			UnbiasedTime.Instance.offset = TimeSpan.Zero;
 			Application.targetFrameRate = -1;
 		}
 
