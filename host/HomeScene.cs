@@ -175,6 +175,7 @@ namespace Host
 			Button("CancelButton", rebirthPage.transform, rebirth, "DiamondRebirthCheckPageHide");
 			PetAndTailPages(root, home);
 			TaskAndBadgePages(root, home);
+			SignInPage(root);
 		}
 
 		// A MyButton whose click sends method to target (its own object when null); its fields are set before it wakes.

@@ -25,6 +25,8 @@ public class ServiceFactory {
 	private IEventLocalService eventLocalService;
 	private IChallangeBallService challangeBallService;
 	private DownLoadServer downLoadServer;
+	private ISignInService signInService;
+	private ITimeService timeService;
 
 	public IUserInfoService GetUserInfoService() {
 		return userInfoService ?? (userInfoService = new UserInfoService());
@@ -100,5 +102,13 @@ public class ServiceFactory {
 
 	public DownLoadServer GetDownLoadServer() {
 		return downLoadServer ?? (downLoadServer = new DownLoadServer());
+	}
+
+	public ISignInService GetSignInService() {
+		return signInService ?? (signInService = new SignInService());
+	}
+
+	public ITimeService GetTimeService() {
+		return timeService ?? (timeService = new TimeService());
 	}
 }
