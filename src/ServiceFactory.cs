@@ -23,6 +23,10 @@ public class ServiceFactory {
 	private IBadgeService badgeService;
 	private ISkillService skillService;
 	private IEventLocalService eventLocalService;
+	private IChallangeBallService challangeBallService;
+	private DownLoadServer downLoadServer;
+	private ISignInService signInService;
+	private ITimeService timeService;
 
 	public IUserInfoService GetUserInfoService() {
 		return userInfoService ?? (userInfoService = new UserInfoService());
@@ -90,5 +94,21 @@ public class ServiceFactory {
 
 	public IEventLocalService GetEventLocalService() {
 		return eventLocalService ?? (eventLocalService = new EventLocalService());
+	}
+
+	public IChallangeBallService GetChallangeBallService() {
+		return challangeBallService ?? (challangeBallService = new ChallangeBallService());
+	}
+
+	public DownLoadServer GetDownLoadServer() {
+		return downLoadServer ?? (downLoadServer = new DownLoadServer());
+	}
+
+	public ISignInService GetSignInService() {
+		return signInService ?? (signInService = new SignInService());
+	}
+
+	public ITimeService GetTimeService() {
+		return timeService ?? (timeService = new TimeService());
 	}
 }
