@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	// The run in the game scene, for a player past the newbie guide: start button, roads, swipes and keys, coins, the
-	// obstacle each level sets in the right lane, the result page, restart and return, the magnet, the accelerator.
+	// obstacle each level sets in the right lane, the result page, restart and return, the magnet, the accelerator, a monster.
 	public class RunTests : GameTest
 	{
 		void StartRun()
@@ -152,6 +152,18 @@ namespace Game.Tests
 			Do("run 4");
 			Assert.Equal(25f, Player.sharedPlayer().roadFollower.speed);
 			Assert.True(Player.sharedPlayer().GetTotalDist() > rushStart + 450f);
+		}
+
+		[Fact]
+		public void JumpingAtAMonsterKillsItAndCountsTheKill()
+		{
+			Random.InitState(1); // the road's first pattern is lv_b1's, with a monster in the middle lane at 80
+			StartRun();
+			Do("run 2", "swipe up", "run 2");
+			Assert.Equal(MonsterState.DIEBACK, Object.FindObjectsOfType<Monster>().OrderBy(m => m.transform.position.z).First().mosterState);
+			Assert.Equal(1, Player.sharedPlayer().ingamedatamanager.getKilledMonsterCount());
+			Assert.Equal(1, PreviewLabs.PlayerPrefs.GetInt("GAME_DATA_BESTKILLCOUNT"));
+			Assert.False(Player.sharedPlayer().inDieAnimation);
 		}
 	}
 }
