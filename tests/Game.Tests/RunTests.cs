@@ -96,6 +96,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void RunningOntoAGapDropsTheRunnerToItsDeath()
+		{
+			Random.InitState(6); // the road's first pattern is lv_a2's, with a gap in the left lane at 70
+			StartRun();
+			Do("swipe left", "run 3.5");
+			Assert.True(Player.sharedPlayer().fallDie);
+			Assert.True(PlayerAt().y < -6f);
+			Assert.True(Player.sharedPlayer().inDieAnimation);
+		}
+
+		[Fact]
 		public void ResultPageShowsScoreDistanceAndCoinsAndTheWalletGetsTheCoins()
 		{
 			Random.InitState(6); // the road's first pattern is lv_a2's: coins in the right lane, then its obstacle
