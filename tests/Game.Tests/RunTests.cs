@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	// The run in the game scene, for a player past the newbie guide: start button, roads, swipes and keys, coins, the
-	// obstacle each level sets in the right lane, the result page, restart and return, the magnet, the accelerator, a monster.
+	// obstacle each level sets in the right lane, a gap, the result page, restart and return, the magnet, the accelerator, a monster.
 	public class RunTests : GameTest
 	{
 		void StartRun()
@@ -145,7 +145,6 @@ namespace Game.Tests
 			Assert.Equal(0f, PlayerAt().x, 3);
 			Assert.Equal(12, Player.sharedPlayer().coin);
 			Do("swipe left", "run 5"); // past the next road's magnet
-
 			Assert.False(Player.sharedPlayer().magnetBuff);
 			Assert.False(Commands.Find("Momo/Player/MagnetTrigger").GetComponent<BoxCollider>().enabled);
 		}
