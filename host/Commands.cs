@@ -1,4 +1,4 @@
-// The start's commands, one per line (see the README): load, run, swipe, key, tap, show, get, pref, screen, quit.
+// The start's commands, one per line (see the README): load, run, swipe, key, tap, show, get, pref, add, screen, quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -41,6 +41,7 @@ namespace Host
 					case "show": Show(Find(arg).transform, 0); break;
 					case "get": case "call": output.WriteLine(arg + " = " + Format(Get(arg))); break;
 					case "pref": Pref(arg); break;
+					case "add": Add(arg); break;
 					case "screen": string[] wh = arg.Split(' '); Screen.width = int.Parse(wh[0]); Screen.height = int.Parse(wh[1]); break;
 					case "quit": Application.Quit(); return false;
 					default: output.WriteLine("unknown command: " + words[0]); break;
@@ -109,6 +110,17 @@ namespace Host
 			}
 			output.WriteLine(line);
 			for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);
+		}
+
+		// A component of a game type on the object at the path (a new root object of that name if there is none), as a
+		// developer drops a tool in a scene; its Start runs in the next frame.
+		void Add(string arg)
+		{
+			int space = arg.LastIndexOf(' ');
+			Type type = FindType(arg.Substring(space + 1)) ?? throw new ArgumentException("no type " + arg.Substring(space + 1));
+			GameObject go;
+			try { go = Find(arg.Substring(0, space)); } catch (ArgumentException) { go = new GameObject(arg.Substring(0, space)); }
+			go.AddComponent(type);
 		}
 
 		void Pref(string key)

@@ -39,7 +39,7 @@ public class EventServiceGetEventTopNTest: MonoBehaviour {
 			Assert.assertEquals("This rank's maxLevel is not equal to the actual maxLevel",99-i,result.rankList[i].user.stats.maxLevel);
 			Assert.assertEquals("This rank's cardCount is not equal to the actual cardCount",99-i,result.rankList[i].user.stats.cardCount);
 			Assert.assertEquals("This rank's maxStar is not equal to the actual maxStar",99-i,result.rankList[i].user.stats.maxStar);
-			Assert.assertEquals("This rank's userId is not equal to the actual userId",99-i,result.rankList[i].user.openId);
+			Assert.assertEquals("This rank's userId is not equal to the actual userId",(99-i)+"",result.rankList[i].user.openId);
 			Assert.assertEquals("This rank's userId is not equal to the actual userId","A"+(99-i),result.rankList[i].user.name);
 		}
 		Debug.Log ("test Success complete");

@@ -31,7 +31,7 @@ public class EventServiceGetRankTest:UnityEngine.MonoBehaviour
 		Assert.assertEquals("This rank's maxLevel is not equal to the actual maxLevel",100,near.userSelf.user.stats.maxLevel);
 		Assert.assertEquals("This rank's cardCount is not equal to the actual cardCount",100,near.userSelf.user.stats.cardCount);
 		Assert.assertEquals("This rank's maxStar is not equal to the actual maxStar",100,near.userSelf.user.stats.maxStar);
-		Assert.assertEquals("This rank's userId is not equal to the actual userId",100,near.userSelf.user.openId);
+		Assert.assertEquals("This rank's userId is not equal to the actual userId",100+"",near.userSelf.user.openId);
 		Assert.assertEquals("This rank's userNmae is not equal to the actual userName","A"+100,near.userSelf.user.name);
 		
 		// Each list needs at least 50 entries or indexing throws and the final log never prints.
@@ -45,7 +45,7 @@ public class EventServiceGetRankTest:UnityEngine.MonoBehaviour
 			Assert.assertEquals("This rank's maxLevel is not equal to the actual maxLevel",101+i,near.higherRanks[i].user.stats.maxLevel);
 			Assert.assertEquals("This rank's cardCount is not equal to the actual cardCount",101+i,near.higherRanks[i].user.stats.cardCount);
 			Assert.assertEquals("This rank's maxStar is not equal to the actual maxStar",101+i,near.higherRanks[i].user.stats.maxStar);
-			Assert.assertEquals("This rank's userId is not equal to the actual userId",101+i,near.higherRanks[i].user.openId);
+			Assert.assertEquals("This rank's userId is not equal to the actual userId",(101+i)+"",near.higherRanks[i].user.openId);
 			// The expected name is "A" followed by the same number as the score, for example
 			// "A101" at entry 0.
 			Assert.assertEquals("This rank's userId is not equal to the actual userId","A"+(101+i),near.higherRanks[i].user.name);
@@ -60,7 +60,7 @@ public class EventServiceGetRankTest:UnityEngine.MonoBehaviour
 			Assert.assertEquals("This rank's maxLevel is not equal to the actual maxLevel",99-i,near.lowerRanks[i].user.stats.maxLevel);
 			Assert.assertEquals("This rank's cardCount is not equal to the actual cardCount",99-i,near.lowerRanks[i].user.stats.cardCount);
 			Assert.assertEquals("This rank's maxStar is not equal to the actual maxStar",99-i,near.lowerRanks[i].user.stats.maxStar);
-			Assert.assertEquals("This rank's userId is not equal to the actual userId",99-i,near.lowerRanks[i].user.openId);
+			Assert.assertEquals("This rank's userId is not equal to the actual userId",(99-i)+"",near.lowerRanks[i].user.openId);
 			Assert.assertEquals("This rank's userId is not equal to the actual userId","A"+(99-i),near.lowerRanks[i].user.name);
 		}
 		UnityEngine.Debug.Log ("test complete");
