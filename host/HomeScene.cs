@@ -174,6 +174,7 @@ namespace Host
 			Button("BuyButton", rebirthPage.transform, rebirth, "Pay");
 			Button("CancelButton", rebirthPage.transform, rebirth, "DiamondRebirthCheckPageHide");
 			PetAndTailPages(root, home);
+			TaskAndBadgePages(root, home);
 			SignInPage(root);
 		}
 
