@@ -37,8 +37,15 @@ public class Assert
 
 	static void check(string message, object expected, object actual) {
 		if (!Equals(expected, actual)) {
-			fail(message + ": expected " + expected + ", was " + actual);
+			fail(message + ": expected " + text(expected) + ", was " + text(actual));
 		}
+	}
+
+	/// <summary>
+	/// A time is shown to the tick, so two times in the same second still show how they differ.
+	/// </summary>
+	static string text(object value) {
+		return value is DateTime ? ((DateTime)value).ToString("o") : value + "";
 	}
 
 	static void fail(string text) {

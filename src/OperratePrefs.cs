@@ -14,6 +14,7 @@ public class OperratePrefs
 
 	public static void SetGameSave(string key) {
 		string path = PrefsFile();
+		PreviewLabs.PlayerPrefs.Flush();
 		ServiceFactory.SharedFactory.GetOperrateService().SetOperrateSave(key, File.Exists(path) ? File.ReadAllText(path) : string.Empty);
 	}
 

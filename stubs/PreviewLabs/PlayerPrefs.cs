@@ -61,6 +61,17 @@ namespace PreviewLabs
 			Write(key, "bool", value ? "true" : "false", saveNow);
 		}
 
+		// Writes the changes kept in memory to the file now.
+		public static void Flush()
+		{
+			lock (gate)
+			{
+				Load();
+				if (unsaved)
+					Save();
+			}
+		}
+
 		public static void DeleteKey(string key)
 		{
 			lock (gate)
