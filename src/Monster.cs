@@ -8,8 +8,16 @@ using UnityEngine;
 /// </summary>
 public class Monster : PoolObjectBehavior {
 	public MonsterState mosterState = MonsterState.IDEL;
+	/// <summary>
+	/// How far along its road the monster stands (PathAwareObjectChildForMonster places it there).
+	/// </summary>
+	public float advanceDistance;
 
 	public override void Reset(Transform bornTransform, Transform localTransform) {
+		Reset();
+	}
+
+	public void Reset() {
 		mosterState = MonsterState.IDEL;
 		transform.GetChild(0).gameObject.SetActive(true);
 	}
@@ -21,6 +29,14 @@ public class Monster : PoolObjectBehavior {
 		JinxAudioService.AudioService.PlaytAudio("MonsterDie", 1f);
 		JinxServiceFactory.SharedRegisterInterface().GetGameStatisticsService().KillMonster();
 		Player.sharedPlayer().ingamedatamanager.addKilledMonsterCount();
+	}
+
+	/// <summary>
+	/// Pushed off a side wall into the next lane, as the runner is (Player.moveBackLeftRight).
+	/// </summary>
+	public void moveBackLeftRight(GameObject sideWall, GameObject monster) {
+		BasicMovement movement = monster.transform.GetChild(0).GetComponent<BasicMovement>();
+		movement.moveBackLeftRight(movement.transform.parent.InverseTransformPoint(sideWall.transform.position), sideWall);
 	}
 
 	public void fallDown() {

@@ -2,10 +2,11 @@ using UnityEngine;
 
 /// <summary>
 /// The tool effects on the player, under its child 4 as the other effects are: a short flash when
-/// a tool is picked up, and the magnet's effect, kept while the magnet lasts.
+/// a tool is picked up or a diamond eaten, and the magnet's and the enlarge's effects, kept while they last.
 /// </summary>
 public class ToolParticleActiveManager : MonoBehaviour {
 	GameObject magnet;
+	GameObject enlarge;
 
 	public void CreateGetToolParticle() {
 		ObjectPool.DefaultObjectPool.returnObjectToPoolWithDelay(Attach("particles/chidaoju"), 0.5f);
@@ -17,6 +18,18 @@ public class ToolParticleActiveManager : MonoBehaviour {
 
 	public void RecycleMagnetParticle() {
 		ObjectPool.DefaultObjectPool.returnObjectToPool(magnet);
+	}
+
+	public void CreateEnlargeParticle() {
+		enlarge = Attach("particles/bianda");
+	}
+
+	public void RecycleEnlargeParticle() {
+		ObjectPool.DefaultObjectPool.returnObjectToPool(enlarge);
+	}
+
+	public void CreateEatDiamondParticle() {
+		ObjectPool.DefaultObjectPool.returnObjectToPoolWithDelay(Attach("particles/chizuanshi"), 0.5f);
 	}
 
 	private GameObject Attach(string particleName) {
