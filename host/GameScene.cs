@@ -38,7 +38,7 @@ namespace Host
 			GameObject target = Make("CameraTarget", momo.transform);
 			GameObject playerObject = Make("Player", momo.transform, typeof(BasicMovement), typeof(CameraManager), typeof(FollowCamera),
 				typeof(FeverModeManager), typeof(DoubleCoinManager), typeof(MagnetManager), typeof(ToolParticleActiveManager), typeof(InGameStats),
-				typeof(SpeedManager), typeof(InputManager), typeof(Player));
+				typeof(SpeedManager), typeof(InputManager), typeof(Player), typeof(PetPositionFix), typeof(ElfPositionFix), typeof(Enlarge), typeof(ObstacleFlyaway));
 			GameObject follower = Make("RoadFollowerTrigger", momo.transform, typeof(BoxCollider), typeof(RoadFollower), typeof(RoadManager),
 				typeof(RoadSelector), typeof(PatternManager), typeof(RoadCreateManager), typeof(TurningCamera), typeof(RoadFollowerCreateRoadTrigger));
 			GameObject fever = Make("FeverFollowerTrigger", momo.transform, typeof(BoxCollider), typeof(RoadFollower));

@@ -414,6 +414,8 @@ public class Player : MonoBehaviour
             RenderSettings.fog = true;
         }
         this.superJumpMagnetTrigger = GameObject.Find("SuperjumpMagnetTrigger").gameObject;
+        base.GetComponent<PetPositionFix>().SetupPetPosition();
+        base.GetComponent<ElfPositionFix>().SetupElfPosition();
 	}
 
 	private void Awake()

@@ -154,6 +154,8 @@ public class UIStartGameCountDown : MonoBehaviour {
 		
 			
 		Player.sharedPlayer ().basicMovement.StartMove (Player.sharedPlayer ().roadFollower.speedBackup);
+		Player.sharedPlayer ().GetComponent<PetPositionFix> ().StartFollowPlayer ();
+		Player.sharedPlayer ().GetComponent<ElfPositionFix> ().StartFollowPlayer ();
 		if (ServiceFactory.SharedFactory.GetTailService().GetUsedTail() != null) {
 		}
 	}

@@ -175,5 +175,18 @@ namespace Game.Tests
 			Assert.Equal(1, PreviewLabs.PlayerPrefs.GetInt("GAME_DATA_BESTKILLCOUNT"));
 			Assert.False(Player.sharedPlayer().inDieAnimation);
 		}
+
+		[Fact]
+		public void EquippedPetRidesWithTheRunnerThenTrailsItAcrossLanes()
+		{
+			ServiceFactory.SharedFactory.GetPetDataService().UsePet(1);
+			StartRun();
+			Transform pet = Commands.Find("Momo/petContainer").transform;
+			Assert.Equal("pet1(Clone)", pet.GetChild(0).name);
+			Do("swipe left", "run 0.2");
+			Assert.InRange(pet.localPosition.x, PlayerAt().x + 0.5f, -0.5f);
+			Do("run 1");
+			Assert.Equal(PlayerAt().x, pet.localPosition.x, 1);
+		}
 	}
 }
