@@ -1141,7 +1141,7 @@ public class Player : MonoBehaviour
 	{
 		// Obstacle must be non-null on this path. Update calls Die(null) only with fallDie set,
 		// which skips this branch. With enlarge invincibility the obstacle's top-level root has
-		// its RoadFollower disabled, and the player does not die.
+		// its RoadFollower disabled and is knocked away, and the player does not die.
 		if (this.enlargeInvincible && !this.fallDie)
 		{
 			if (this.isJumpingByAutoPilot)
@@ -1159,6 +1159,7 @@ public class Player : MonoBehaviour
 				{
 					transform.GetComponentInChildren<RoadFollower>().enabled = false;
 				}
+				base.GetComponent<ObstacleFlyaway>().Flyaway(transform.gameObject);
 			}
 		}
 		else if (this.inShield)

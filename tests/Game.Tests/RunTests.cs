@@ -188,5 +188,20 @@ namespace Game.Tests
 			Do("run 1");
 			Assert.Equal(PlayerAt().x, pet.localPosition.x, 1);
 		}
+
+		[Fact]
+		public void EnlargedRunnerKnocksTheObstacleAwayAndRunsOn()
+		{
+			StartRun();
+			Commands.Find("Momo/Player").GetComponent<Enlarge>().OnEnlarge();
+			Do("swipe right", "run 0.5"); // the level's obstacle in the right lane, 40 into the first road
+			GameObject obstacle = Object.FindObjectsOfType<Demise>().Select(d => d.gameObject).Where(o => o.transform.position.x > 2f).OrderBy(o => o.transform.position.z).First();
+			Do("run 1");
+			Assert.True(obstacle.transform.position.y > 4f && obstacle.transform.position.z > 60f); // up and ahead of the runner
+			Do("run 0.5");
+			Assert.False(obstacle.activeSelf);
+			Assert.False(Player.sharedPlayer().inDieAnimation);
+			Assert.True(Player.sharedPlayer().GetTotalDist() > 50f);
+		}
 	}
 }
