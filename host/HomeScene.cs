@@ -176,6 +176,7 @@ namespace Host
 			PetAndTailPages(root, home);
 			TaskAndBadgePages(root, home);
 			SignInPage(root);
+			CardPages(root, home);
 		}
 
 		// A MyButton whose click sends method to target (its own object when null); its fields are set before it wakes.

@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The game's balance tables, read from "GameData": pet top levels, score multipliers and draw
-/// probabilities per quality, the cost and currency of reaching each pet level per quality (entry 0 is
+/// probabilities per quality, the card draw probabilities per character (cumulative, by currency and
+/// single or five draw), the cost and currency of reaching each pet level per quality (entry 0 is
 /// level 1), and per tail top level the cost, its currency and the multiplier of
 /// each level (entry 0 is level 1).
 /// </summary>
@@ -75,10 +76,10 @@ public class GameDataService : IGameDataService {
 	public int GetCostOfFeedCard(int topStar, int cardLevel) { throw new System.NotSupportedException(); }
 	public float GetCardSkillValue(int cardLevel, int star, int characterId, int skillId) { throw new System.NotSupportedException(); }
 	public float GetCardSkillTopValueMax(int skillId) { throw new System.NotSupportedException(); }
-	public float[] GetBuyCardCoinProbability() { throw new System.NotSupportedException(); }
-	public float[] GetBuyCardFiveCoinProbability() { throw new System.NotSupportedException(); }
-	public float[] GetBuyCardDiamondProbability() { throw new System.NotSupportedException(); }
-	public float[] GetBuyCardFiveDiamondProbability() { throw new System.NotSupportedException(); }
+	public float[] GetBuyCardCoinProbability() { return Floats(data["buyCardCoinProbability"]); }
+	public float[] GetBuyCardFiveCoinProbability() { return Floats(data["buyCardFiveCoinProbability"]); }
+	public float[] GetBuyCardDiamondProbability() { return Floats(data["buyCardDiamondProbability"]); }
+	public float[] GetBuyCardFiveDiamondProbability() { return Floats(data["buyCardFiveDiamondProbability"]); }
 	public float GetTailSkillValue(int tailId, int tailLevel, int skillId) { throw new System.NotSupportedException(); }
 	public float GetTailSkillTopValue(int tailId, int skillId) { throw new System.NotSupportedException(); }
 	public float GetTailSkillTopValueMax(int skillId) { throw new System.NotSupportedException(); }

@@ -27,6 +27,8 @@ public class ServiceFactory {
 	private DownLoadServer downLoadServer;
 	private ISignInService signInService;
 	private ITimeService timeService;
+	private ICardService cardService;
+	private ILineUpService lineUpService;
 
 	public IUserInfoService GetUserInfoService() {
 		return userInfoService ?? (userInfoService = new UserInfoService());
@@ -110,5 +112,13 @@ public class ServiceFactory {
 
 	public ITimeService GetTimeService() {
 		return timeService ?? (timeService = new TimeService());
+	}
+
+	public ICardService GetCardService() {
+		return cardService ?? (cardService = new CardService());
+	}
+
+	public ILineUpService GetLineUpService() {
+		return lineUpService ?? (lineUpService = new LineUpService());
 	}
 }

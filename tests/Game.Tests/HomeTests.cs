@@ -57,7 +57,7 @@ namespace Game.Tests
 		public void TheRoleListPagesWithinItsEndsAndReturnGoesHome()
 		{
 			Do("load UI_0320_Final", "frames 1");
-			Globe.ListPanel = Commands.Find(Root + "HomeAndPlayerPage/PlayerPage/RolePanel");
+			Globe.ListPanel = Commands.Find(Root + "HomeAndPlayerPage/PlayerPage/RolePanelContainer/RolePanel");
 			Globe.list_count = 3;
 			Globe.list_currentIndex = 0;
 			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_PLAYERPAGE_AND_HOME);

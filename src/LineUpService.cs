@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+using PreviewLabs;
+
+/// <summary>
+/// The team's four slots, saved in prefs comma-joined: a card id, -1 for an open empty slot, -2 for a
+/// locked slot. A new player has the first slot open and the others locked.
+/// </summary>
+public class LineUpService : ILineUpService
+{
+	private const string LINE_UP_KEY = "LINE_UP_KEY";
+
+	public int[] GetLineUp ()
+	{
+		string[] slots = (PlayerPrefs.HasKey (LINE_UP_KEY) ? PlayerPrefs.GetString (LINE_UP_KEY) : "-1,-2,-2,-2").Split (',');
+		return System.Array.ConvertAll (slots, int.Parse);
+	}
+
+	private void Save (int[] lineUp)
+	{
+		PlayerPrefs.SetString (LINE_UP_KEY, string.Join (",", lineUp), true);
+	}
+
+	/// <summary>
+	/// The cards of the slots from the first up to the first slot without a card.
+	/// </summary>
+	public int[] GetContinuousLineUp ()
+	{
+		List<int> cards = new List<int> ();
+		foreach (int cardId in GetLineUp ()) {
+			if (cardId < 0) {
+				break;
+			}
+			cards.Add (cardId);
+		}
+		return cards.ToArray ();
+	}
+
+	public void AddToLineup (int cardId) { throw new System.NotSupportedException (); }
+
+	public void RemoveFromLineup (int cardId)
+	{
+		ChangeToLineup (GetCardLineupIndex (cardId), -1);
+	}
+
+	public bool isInLineup (int cardId)
+	{
+		return GetCardLineupIndex (cardId) >= 0;
+	}
+
+	public int GetCardLineupIndex (int cardId)
+	{
+		return System.Array.IndexOf (GetLineUp (), cardId);
+	}
+
+	/// <summary>
+	/// A card already in another slot leaves it, so a card stands in one slot only.
+	/// </summary>
+	public void ChangeToLineup (int slotId, int cardId)
+	{
+		int[] lineUp = GetLineUp ();
+		int oldSlot = System.Array.IndexOf (lineUp, cardId);
+		if (cardId >= 0 && oldSlot >= 0) {
+			lineUp [oldSlot] = -1;
+		}
+		lineUp [slotId] = cardId;
+		Save (lineUp);
+	}
+
+	public bool GetSlotStatusIsUnLock (int slotIdx)
+	{
+		return GetLineUp () [slotIdx] != -2;
+	}
+
+	public void SetSlotStatusToUnLock (int slotIdx)
+	{
+		if (!GetSlotStatusIsUnLock (slotIdx)) {
+			ChangeToLineup (slotIdx, -1);
+		}
+	}
+
+	public void SetSlotStatusToLock (int slotIdx)
+	{
+		ChangeToLineup (slotIdx, -2);
+	}
+
+	public void SetTeamLineup (int one, int tow, int three, int four = -1)
+	{
+		Save (new int[] { one, tow, three, four });
+	}
+
+	public int GetTeamNumber () { throw new System.NotSupportedException (); }
+	public float GetTeamScoreMultiplier (bool isDetailPage = false) { throw new System.NotSupportedException (); }
+}

@@ -1,0 +1,53 @@
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class CardTests : GameTest
+	{
+		const string Player = "UI Root/HomeAndPlayerPage/PlayerPage/", List = Player + "PlayerListPanel/ScrollView/List/";
+
+		static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
+		static string Name(int characterId) { return PlayerDataProvider.getPlayers()[characterId]["name"].ToString(); }
+
+		[Fact]
+		public void BuyingACardForDiamondsTakesItsPriceAndTheResultPageShowsTheOwnedCard()
+		{
+			Do("call ServiceFactory.SharedFactory.GetUserInfoService().AddRealDiamondCount(500)", "load UI_0320_Final",
+				"tap UI Root/HomePage/Home/CardMarketButton", "tap UI Root/4-CardMarket/Page/2", "run 3");
+			Assert.Equal("400", Text("UI Root/TopBar/Diamond"));
+			Card card = Assert.Single(ServiceFactory.SharedFactory.GetCardService().GetAllCards());
+			const string Result = "UI Root/BuyCardPage/BuyCardPageContainer(Clone)/";
+			Assert.Equal(Name(card.characterId), Text(Result + "Cards/PlayerCardBook(Clone)/Name"));
+			Assert.Equal("100", Text(Result + "Price/Label"));
+			Assert.True(Commands.Find(Result + "Continue/2").activeSelf);
+		}
+
+		void OpenSlot(int cards)
+		{
+			for (int i = 0; i < cards; i++) ServiceFactory.SharedFactory.GetCardService().CreateTargetCard(i % 3, i + 1, 1);
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/PlayerButton", "frames 1", "tap " + Player + "LineUp/0", "frames 2");
+		}
+
+		[Fact]
+		public void ASlotsTapShowsTheOwnedCardsInRowsOfThree()
+		{
+			OpenSlot(4);
+			Assert.Equal("1", Text(Player + "PlayerListPanel/Number/Label"));
+			Assert.Equal(Name(2) + " Lv3", Text(List + "Row0/2/Name"));
+			Assert.Equal(Name(0) + " Lv4", Text(List + "Row1/3/Name"));
+			Assert.False(Commands.Find(List + "Row1/Card1").activeSelf);
+			Assert.Equal(-1, Commands.Find(Player + "PlayerListPanel/ScrollView/List").GetComponent<PlayerBagWrapContent>().minIndex);
+		}
+
+		[Fact]
+		public void SelectingACardOfTheListPutsItInThePressedSlotOfTheTeam()
+		{
+			OpenSlot(2);
+			Do("tap " + List + "Row0/1/Select", "frames 1");
+			Assert.Equal(new[] { 1, -2, -2, -2 }, ServiceFactory.SharedFactory.GetLineUpService().GetLineUp());
+			Assert.Equal(Name(1), Text(Player + "LineUp/0/Name"));
+		}
+	}
+}
