@@ -22,6 +22,13 @@ public class RewardService : IRewardService
 	{
 		int id = int.Parse (rewardType.Substring (1));
 		IUserInfoService userInfoService = ServiceFactory.SharedFactory.GetUserInfoService ();
+		// A character card is a new card of that character, at level 1 and star 1 as a bought one.
+		if (rewardType.Substring (0, 1) == "c") {
+			for (int i = 0; i < rewardCount; i++) {
+				ServiceFactory.SharedFactory.GetCardService ().CreateTargetCard (id, 1, 1);
+			}
+			return id;
+		}
 		switch (rewardType.Substring (0, 1) == "t" ? id : -1) {
 		case 0: case 1: case 2: case 3:
 			userInfoService.AddToolCount ((int)rewardTools [id], rewardCount);
