@@ -203,5 +203,18 @@ namespace Game.Tests
 			Assert.False(Player.sharedPlayer().inDieAnimation);
 			Assert.True(Player.sharedPlayer().GetTotalDist() > 50f);
 		}
+
+		[Fact]
+		public void MonsterRunsOffAlongTheRoadWhenTheRunnerNears()
+		{
+			Random.InitState(1); // the road's first pattern is lv_b1's, with a monster in the middle lane at 80
+			StartRun();
+			Monster monster = Object.FindObjectsOfType<Monster>().OrderBy(m => m.transform.position.z).First();
+			Do("run 1");
+			Assert.Equal(80f, monster.transform.position.z, 1); // waits where the level sets it
+			Do("run 2"); // the runner within 30 of it: it runs off along the road at half the runner's speed
+			Assert.True(monster.transform.position.z > 90f);
+			Assert.True(monster.transform.position.z > Player.sharedPlayer().transform.position.z);
+		}
 	}
 }
