@@ -38,7 +38,8 @@ namespace Host
 			GameObject target = Make("CameraTarget", momo.transform);
 			GameObject playerObject = Make("Player", momo.transform, typeof(BasicMovement), typeof(CameraManager), typeof(FollowCamera),
 				typeof(FeverModeManager), typeof(DoubleCoinManager), typeof(MagnetManager), typeof(ToolParticleActiveManager), typeof(InGameStats),
-				typeof(SpeedManager), typeof(InputManager), typeof(Player), typeof(PetPositionFix), typeof(ElfPositionFix), typeof(Enlarge), typeof(ObstacleFlyaway));
+				typeof(SpeedManager), typeof(InputManager), typeof(Player), typeof(PetPositionFix), typeof(ElfPositionFix), typeof(Enlarge), typeof(ObstacleFlyaway),
+				typeof(TailPositionFix), typeof(SelectCharacter));
 			GameObject follower = Make("RoadFollowerTrigger", momo.transform, typeof(BoxCollider), typeof(RoadFollower), typeof(RoadManager),
 				typeof(RoadSelector), typeof(PatternManager), typeof(RoadCreateManager), typeof(TurningCamera), typeof(RoadFollowerCreateRoadTrigger));
 			GameObject fever = Make("FeverFollowerTrigger", momo.transform, typeof(BoxCollider), typeof(RoadFollower));
@@ -57,7 +58,7 @@ namespace Host
 			Make("PlayerNoumenon", playerObject.transform, typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
 			Make("Child1", playerObject.transform);
 			Make("Child2", playerObject.transform);
-			Make("Model", playerObject.transform, typeof(Animation));
+			Make("Character", Make("Model", playerObject.transform, typeof(Animation)).transform);
 			Make("Effects", playerObject.transform);
 			Make("Child5", playerObject.transform);
 			GameObject blood = Make("Blood", playerObject.transform);

@@ -216,5 +216,14 @@ namespace Game.Tests
 			Assert.True(monster.transform.position.z > 90f);
 			Assert.True(monster.transform.position.z > Player.sharedPlayer().transform.position.z);
 		}
+
+		[Fact]
+		public void RunnerWearsTheFirstCharacterModel()
+		{
+			StartRun();
+			Transform role = Commands.Find("Momo/Player/Model/Character").transform.GetChild(0);
+			Assert.Equal("InGameCharacters/character18", role.name);
+			Assert.False(role.GetChild(2).gameObject.activeSelf);
+		}
 	}
 }
