@@ -6,7 +6,8 @@ using Xunit;
 namespace Game.Tests
 {
 	// The run in the game scene, for a player past the newbie guide: start button, roads, swipes and keys, coins, the
-	// obstacle each level sets in the right lane, a gap, the result page, restart and return, the magnet, the accelerator, a monster.
+	// obstacle each level sets in the right lane, a gap, the result page, restart and return, the magnet, the accelerator, a monster,
+	// the equipped pet, an obstacle knocked away while enlarged, a monster running off, the character model, a diamond.
 	public class RunTests : GameTest
 	{
 		void StartRun()
@@ -224,6 +225,16 @@ namespace Game.Tests
 			Transform role = Commands.Find("Momo/Player/Model/Character").transform.GetChild(0);
 			Assert.Equal("InGameCharacters/character18", role.name);
 			Assert.False(role.GetChild(2).gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void DiamondInTheLaneIsPickedUpAndCounted()
+		{
+			Random.InitState(1); // the road's first pattern is lv_b1's, with a diamond in the left lane at 30
+			int diamonds = Player.diamondGetInGame;
+			StartRun();
+			Do("swipe left", "run 1");
+			Assert.Equal(diamonds + 1, Player.diamondGetInGame);
 		}
 	}
 }
