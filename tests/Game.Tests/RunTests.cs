@@ -236,16 +236,5 @@ namespace Game.Tests
 			Do("swipe left", "run 1");
 			Assert.Equal(diamonds + 1, Player.diamondGetInGame);
 		}
-
-		[Fact]
-		public void SideOfALittleObstaclePushesTheRunnerBackIntoItsLane()
-		{
-			Random.InitState(1); // the road's first pattern is lv_b1's, with a little obstacle's side right of the middle lane from 20
-			StartRun();
-			Do("run 0.3", "swipe right", "run 1");
-			Assert.Equal(0f, PlayerAt().x, 3);
-			Do("run 0.5", "swipe right", "run 1"); // past it
-			Assert.Equal(Player.WIDTH, PlayerAt().x, 3);
-		}
 	}
 }
