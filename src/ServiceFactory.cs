@@ -29,6 +29,7 @@ public class ServiceFactory {
 	private ITimeService timeService;
 	private ICardService cardService;
 	private ILineUpService lineUpService;
+	private IEventMarketService eventMarketService;
 
 	public IUserInfoService GetUserInfoService() {
 		return userInfoService ?? (userInfoService = new UserInfoService());
@@ -120,5 +121,9 @@ public class ServiceFactory {
 
 	public ILineUpService GetLineUpService() {
 		return lineUpService ?? (lineUpService = new LineUpService());
+	}
+
+	public IEventMarketService GetEventMarketService() {
+		return eventMarketService ?? (eventMarketService = new EventMarketService());
 	}
 }
