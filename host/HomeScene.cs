@@ -177,6 +177,7 @@ namespace Host
 			TaskAndBadgePages(root, home);
 			SignInPage(root);
 			CardPages(root, home);
+			EventDetailPage(root);
 		}
 
 		// A MyButton whose click sends method to target (its own object when null); its fields are set before it wakes.
