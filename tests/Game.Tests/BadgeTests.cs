@@ -7,7 +7,6 @@ namespace Game.Tests
 	{
 		const string Tasks = "UI Root/TaskPage/", Badges = "UI Root/BadgePage/BadgePageContainerNew(Clone)/ChallangeTask/";
 
-		static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 
 		[Fact]
 		public void CollectingTheCompleteMainTasksRewardPaysItAndShowsTheNextMainTask()

@@ -8,7 +8,6 @@ namespace Game.Tests
 	{
 		const string Player = "UI Root/HomeAndPlayerPage/PlayerPage/", List = Player + "PlayerListPanel/ScrollView/List/";
 
-		static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 		static string Name(int characterId) { return PlayerDataProvider.getPlayers()[characterId]["name"].ToString(); }
 
 		[Fact]

@@ -28,6 +28,8 @@ namespace Game.Tests
 		}
 
 		protected void Do(params string[] lines) { foreach (string line in lines) commands.Run(line); }
+		protected static bool Active(string path) { return Commands.Find(path).activeInHierarchy; }
+		protected static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 
 		public void Dispose()
 		{

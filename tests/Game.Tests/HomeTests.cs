@@ -10,8 +10,6 @@ namespace Game.Tests
 	{
 		const string Root = "UI Root/";
 
-		static bool Active(string path) { return Commands.Find(path).activeInHierarchy; }
-		static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 		static void Open(NavigationStep step) { NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, new Hashtable { { NavigationController.CURRENT_NAVIGATION_KEY, step } }); }
 		static void Close() { NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_NAVIGATION_PAGE_HIDE); }
 		// Types a cheat code on the settings switches: a 0 flips the music switch, a 1 the sound switch.

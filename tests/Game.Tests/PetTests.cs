@@ -8,8 +8,6 @@ namespace Game.Tests
 	{
 		const string Pets = "UI Root/PetPage/Page/", Tails = "UI Root/TailPage/TailPageContainer(Clone)/";
 
-		static bool Active(string path) { return Commands.Find(path).activeInHierarchy; }
-		static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 
 		void OpenPetPage() { Do("call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "load UI_0320_Final", "tap UI Root/HomePage/Home/PetButton"); }
 

@@ -8,8 +8,6 @@ namespace Game.Tests
 	{
 		const string Page = "UI Root/SignInPage/SignInPageContainerSevenDays(Clone)/";
 
-		static bool Active(string path) { return Commands.Find(path).activeInHierarchy; }
-		static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 		static ISignInService SignIn { get { return ServiceFactory.SharedFactory.GetSignInService(); } }
 		// The home screen pops the sign-in page up; its button signs today, and the page closes after the effect.
 		void LoadHomeAndSign() { Do("load UI_0320_Final", "tap " + Page + "SignIn/Button", "run 2"); }
