@@ -20,6 +20,8 @@ namespace Game.Tests
 			Environment.SetEnvironmentVariable("GAME_PREFS_DIR", prefs);
 			EngineHost.Reset();
 			EventServer.Reset();
+			// Each test draws its levels from the same random state, whatever ran before it.
+			UnityEngine.Random.InitState(0);
 			// The services the factories hand out are shared game state: each test starts without them.
 			foreach (Type factory in new[] { typeof(ServiceFactory), typeof(JinxServiceFactory) })
 				foreach (System.Reflection.FieldInfo f in factory.GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)) f.SetValue(null, null);
