@@ -181,11 +181,11 @@ namespace UnityEngine
 	// Finds and calls the method a message names: private too, with no argument or one that takes the value.
 	static class Messages
 	{
-		static readonly Dictionary<(Type, string, bool), MethodInfo> cache = new Dictionary<(Type, string, bool), MethodInfo>();
+		static readonly Dictionary<(Type, string, Type), MethodInfo> cache = new Dictionary<(Type, string, Type), MethodInfo>();
 
 		internal static MethodInfo Find(Type type, string name, object value)
 		{
-			var key = (type, name, value != null);
+			var key = (type, name, value?.GetType());
 			if (cache.TryGetValue(key, out MethodInfo found)) return found;
 			MethodInfo zero = null, one = null;
 			for (Type t = type; t != null && zero == null && one == null; t = t.BaseType)
