@@ -13,6 +13,8 @@ namespace Host
 			EngineHost.RegisterScene("UIMarket", Home);
 			EngineHost.RegisterScene("JinX_0920", Game);
 			EngineHost.RegisterScene("sceneRoadBlock_yu_0320", Game);
+			// The game server's stand-ins, at the address the game reaches them by.
+			EventServer.Start();
 		}
 
 		// An object under parent (or a root), with the given components added in order.

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using LitJson;
+using UnityEngine;
 
 /// <summary>
 /// The client of the event server, at the game server's address (MiDaSiService.HTTP_IP): each request is sent as
@@ -48,8 +49,8 @@ public class EventServiceAsync
 	}
 
 	private T Send<T>(string command, Serializable param) {
-		string answer = EventServer.Post(MiDaSiService.HTTP_IP + "event/" + command, JsonMapper.ToJson(param));
-		return answer == null ? default(T) : (T)Read(JsonMapper.ToObject(answer), typeof(T));
+		WWW answer = new WWW(MiDaSiService.HTTP_IP + "event/" + command, System.Text.Encoding.UTF8.GetBytes(JsonMapper.ToJson(param)));
+		return answer.error != null ? default(T) : (T)Read(JsonMapper.ToObject(answer.text), typeof(T));
 	}
 
 	/// <summary>
