@@ -3,8 +3,11 @@ using UnityEngine;
 public class NormalLevelMapSelectorImpl : LevelMapSelector {
 	public string GetCurrentGameLevelMapName() {
 		string levelMapName = string.Empty;
-		// The normal mode always uses the same map, whatever level is being played.
-		levelMapName =  "level_map";
+		// A pushed map's start (or the cheat's level field) names its map; any other run plays the normal mode's map.
+		levelMapName = PreviewLabs.PlayerPrefs.GetString(UiGuiButton.CHEAT_PUSH_MAP_LOAD_MAP);
+		if (!levelMapName.StartsWith("level_map")) {
+			levelMapName =  "level_map";
+		}
 		return levelMapName;
 	}
 	

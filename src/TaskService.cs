@@ -185,7 +185,11 @@ public class TaskService : ITaskService {
 	public int GetMainTasksStep() { return PlayerPrefs.GetInt(MAIN_TASKS_STEP_KEY); }
 	public void SetMainTasksStep(int detal) { PlayerPrefs.SetInt(MAIN_TASKS_STEP_KEY, detal, true); }
 	public void AddNextAchievementTask(Task task) { throw new System.NotSupportedException(); }
-	public int GetPushMapNormalTaskStep() { throw new System.NotSupportedException(); }
+	/// <summary>
+	/// The step of the last push-map level open to the player: the current main task's, or the last main task's once
+	/// every main task is passed.
+	/// </summary>
+	public int GetPushMapNormalTaskStep() { return Mathf.Min(GetMainTasksStep(), mainTasks.Count - 1); }
 	public void RemoveLastAchievmentTask(Task task) { throw new System.NotSupportedException(); }
 
 	public Task GetTaskWithTaskId(int taskId) {
