@@ -15,6 +15,7 @@ namespace Host
 			EngineHost.RegisterScene("sceneRoadBlock_yu_0320", Game);
 			// The game server's stand-ins, at the address the game reaches them by.
 			EventServer.Start();
+			GameServer.Start();
 		}
 
 		// An object under parent (or a root), with the given components added in order.

@@ -24,7 +24,10 @@ public class LogOutController : MonoBehaviour {
 		controller.SetActive(false);
 	}
 	
+	// Signs out and goes back to the start, where the next sign-in takes place.
 	public void Logout () {
-		
+		MsdkService.SharedMsdkService.Logout();
+		LogOutPageHide();
+		Application.LoadLevel(Application.loadedLevelName);
 	}
 }

@@ -5,12 +5,18 @@ using System.Collections;
 /// The game's side of the sign-in and pay SDK. A payment goes to the SDK with the loading spinner
 /// up; the SDK's answer is posted as UI_SDK_PAY_SUCCESS or UI_SDK_PAY_FAIL. A paid payment puts
 /// the bought diamonds in the wallet; a failed one takes the spinner down and tells the player.
+/// The player signs in as the game starts: the signed-in account becomes the user, unless another
+/// account is saved, when the player chooses between the two (UI_SDK_DIF_ACCOUNT). Logging out
+/// forgets the saved account.
 /// </summary>
 public class MsdkService : MonoBehaviour
 {
 	public static string PAY_DIAMOND_COUNT_KEY = "PAY_DIAMOND_COUNT_KEY";
 
 	private static MsdkService sharedMsdkService;
+
+	// The last sign-in's answer, kept while the player chooses between its account and the saved one.
+	private Msdk.LoginRet signedIn;
 
 	public static MsdkService SharedMsdkService {
 		get {
@@ -56,9 +62,39 @@ public class MsdkService : MonoBehaviour
 		ConmonPop.passShowSimpleMessage (this, Vector3.zero, "支付失败", true);
 	}
 
+	public void Login ()
+	{
+		Msdk.Login (LoginAnswer);
+	}
+
+	private void LoginAnswer (Msdk.LoginRet answer)
+	{
+		signedIn = answer;
+		if (PlayerPrefs.HasKey (UserService.USER_OPEN_ID) && ServiceFactory.SharedFactory.GetUserService ().GetUserOpenID () != answer.openId)
+			NotificationCenter.DefaultCenter.PostNotification (this, NotificationConstant.UI_SDK_DIF_ACCOUNT);
+		else
+			UseSignedIn ();
+	}
+
+	private void UseSignedIn ()
+	{
+		IUserService user = ServiceFactory.SharedFactory.GetUserService ();
+		user.SetUserOpenID (signedIn.openId);
+		user.SetUserNikeName (signedIn.nickName);
+		user.SetUserOpenKey (signedIn.accessToken);
+		user.SetUserPayToken (signedIn.payToken);
+	}
+
+	public void Logout ()
+	{
+		Msdk.Logout ();
+		PlayerPrefs.DeleteKey (UserService.USER_OPEN_ID);
+	}
+
 	public void DiffAccount_UseLogin ()
 	{
 		Msdk.SwitchUser (true);
+		UseSignedIn ();
 	}
 
 	public void DiffAccount_UseLocal ()

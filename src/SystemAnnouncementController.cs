@@ -21,6 +21,8 @@ public class SystemAnnouncementController : UnityEngine.MonoBehaviour
     public void SystemAnnouncementHide()
     {
         announcementController.SetActive(false);
+        HomeControler.popupCount -= 1;
+        NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_HOME_CHECK_ALL_POPUP_FINISH);
     }
     
     public void SystemAnnouncementShow(Notification notif)

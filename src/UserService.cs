@@ -4,7 +4,7 @@ public class UserService : IUserService, IJinxUserService {
 
 	private const string USER_ID_KEY = "USER_ID_KEY";//用户ID KEY
 	private const string USER_NIKE_NAME = "MY_NIKE_NAME";//用户昵称KEY
-	private const string USER_OPEN_ID = "MY_OPEN_ID";//openID的KEY
+	public const string USER_OPEN_ID = "MY_OPEN_ID";//openID的KEY
 
 	private const string USER_OPEN_KEY = "OPEN_KEY";//session 第二步获取openKey
 	private const string USER_PAY_TOKEN = "OPEN_KEY";//支付token人物资产

@@ -21,6 +21,27 @@ public static class Msdk
 		answer(diamondCount, paid);
 	}
 
+	// A sign-in's answer: the account's id and name, and the tokens of this sign-in.
+	public class LoginRet
+	{
+		public string openId, nickName, accessToken, payToken;
+	}
+
+	// A sign-in is answered with the phone's account: the one the MSDK_ACCOUNT setting names, or the one local account
+	// ("local") when it is not set, with fresh tokens.
+	public static void Login(Action<LoginRet> answer)
+	{
+		string account = Environment.GetEnvironmentVariable("MSDK_ACCOUNT") ?? "local";
+		Debug.Log("[Msdk] sign in: " + account);
+		answer(new LoginRet { openId = account, nickName = account,
+			accessToken = Guid.NewGuid().ToString("N"), payToken = Guid.NewGuid().ToString("N") });
+	}
+
+	public static void Logout()
+	{
+		Debug.Log("[Msdk] sign out");
+	}
+
 	// After a sign-in with another account than the saved one: go on with the signed-in one, or the saved one.
 	public static void SwitchUser(bool useSignedIn)
 	{

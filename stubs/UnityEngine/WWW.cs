@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's WWW (its HTTP request): there is no network here, so a request goes to the in-process
-// stand-in of the server at its address (a server stand-in says which address it serves with Serve) and is done at
-// once; a request to an address that no stand-in serves answers an error, as a server that cannot be reached does.
+// stand-in of the server at its address (a server stand-in says which address it serves with Serve; the longest address
+// that the url starts with answers) and is done at once; a request to an address that no stand-in serves answers an
+// error, as a server that cannot be reached does.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -23,8 +24,10 @@ namespace UnityEngine
 		public WWW(string url, byte[] postData)
 		{
 			this.url = url;
-			foreach (KeyValuePair<string, Func<string, byte[], byte[]>> server in servers)
-				if (url.StartsWith(server.Key)) bytes = server.Value(url, postData);
+			string served = null;
+			foreach (string address in servers.Keys)
+				if (url.StartsWith(address) && (served == null || address.Length > served.Length)) served = address;
+			if (served != null) bytes = servers[served](url, postData);
 			if (bytes == null) error = "no answer from " + url;
 		}
 

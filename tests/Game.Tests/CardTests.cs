@@ -13,7 +13,7 @@ namespace Game.Tests
 		[Fact]
 		public void BuyingACardForDiamondsTakesItsPriceAndTheResultPageShowsTheOwnedCard()
 		{
-			Do("call ServiceFactory.SharedFactory.GetUserInfoService().AddRealDiamondCount(500)", "load UI_0320_Final",
+			Do("load UI_0320_Final", "call ServiceFactory.SharedFactory.GetUserInfoService().AddRealDiamondCount(500)", "load UI_0320_Final",
 				"tap UI Root/HomePage/Home/CardMarketButton", "tap UI Root/4-CardMarket/Page/2", "run 3");
 			Assert.Equal("400", Text("UI Root/TopBar/Diamond"));
 			Card card = Assert.Single(ServiceFactory.SharedFactory.GetCardService().GetAllCards());
@@ -25,6 +25,7 @@ namespace Game.Tests
 
 		void OpenSlot(int cards)
 		{
+			Do("load UI_0320_Final");
 			for (int i = 0; i < cards; i++) ServiceFactory.SharedFactory.GetCardService().CreateTargetCard(i % 3, i + 1, 1);
 			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/PlayerButton", "frames 1", "tap " + Player + "LineUp/0", "frames 2");
 		}

@@ -20,6 +20,7 @@ namespace Game.Tests
 			Environment.SetEnvironmentVariable("GAME_PREFS_DIR", prefs);
 			EngineHost.Reset();
 			EventServer.Reset();
+			GameServer.Reset();
 			// Each test draws its levels from the same random state, whatever ran before it.
 			UnityEngine.Random.InitState(0);
 			// The services the factories hand out are shared game state: each test starts without them.

@@ -92,6 +92,8 @@ namespace Game.Tests
 		[Fact]
 		public void WalletLabelsShowTheSavedCountsAndFollowChanges()
 		{
+			// Counts saved after the first start (its sign-in resets the saved data).
+			Do("load UI_0320_Final");
 			IUserInfoService user = ServiceFactory.SharedFactory.GetUserInfoService();
 			user.AddCoinCount(1234);
 			user.AddRealDiamondCount(56);

@@ -9,7 +9,7 @@ namespace Game.Tests
 		const string Pets = "UI Root/PetPage/Page/", Tails = "UI Root/TailPage/TailPageContainer(Clone)/";
 
 
-		void OpenPetPage() { Do("call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "load UI_0320_Final", "tap UI Root/HomePage/Home/PetButton"); }
+		void OpenPetPage() { Do("load UI_0320_Final", "call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "load UI_0320_Final", "tap UI Root/HomePage/Home/PetButton"); }
 
 		[Fact]
 		public void BuyingALockedPetOnThePageTakesItsPriceInCoinsAndTheCardShowsItOwned()
@@ -40,7 +40,7 @@ namespace Game.Tests
 		[Fact]
 		public void BuyingATailTakesTheTablesPriceInItsCurrencyAndEquipsIt()
 		{
-			Do("call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "call ServiceFactory.SharedFactory.GetUserInfoService().AddLocalDiamondCount(150)",
+			Do("load UI_0320_Final", "call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "call ServiceFactory.SharedFactory.GetUserInfoService().AddLocalDiamondCount(150)",
 				"load UI_0320_Final", "tap UI Root/HomePage/Home/TailButton");
 			Assert.Equal("2000", Text(Tails + "Info/BuyButton/Price"));
 			Assert.Equal("jinbi", Commands.Find(Tails + "Info/BuyButton/Type").GetComponent<UISprite>().spriteName);
@@ -59,7 +59,7 @@ namespace Game.Tests
 		[Fact]
 		public void EquippingABoughtTailMakesItTheUsedTailAndChecksItsContainer()
 		{
-			Do("call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(7000)", "load UI_0320_Final", "tap UI Root/HomePage/Home/TailButton",
+			Do("load UI_0320_Final", "call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(7000)", "load UI_0320_Final", "tap UI Root/HomePage/Home/TailButton",
 				"tap " + Tails + "Info/BuyButton", "tap " + Tails + "ScrollView/Grid/2", "tap " + Tails + "Info/BuyButton", "tap " + Tails + "ScrollView/Grid/1");
 			Assert.True(Active(Tails + "Info/EquipButton"));
 			Do("tap " + Tails + "Info/EquipButton");
