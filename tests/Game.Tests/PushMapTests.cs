@@ -23,6 +23,8 @@ namespace Game.Tests
 		[Fact]
 		public void TheFirstLevelsStartSpendsAStaminaAndPlaysItsMapInMode16AndTheResultPageReturnsHome()
 		{
+			// The first start's sign-in resets the saved data: the player's state is set after it.
+			Do("load UI_0320_Final");
 			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
 			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/MapButton", "run 1");
 			Assert.Equal(1, Commands.Find(Page + "Map/ScrollView/Nodes").transform.childCount);
@@ -53,6 +55,7 @@ namespace Game.Tests
 		[Fact]
 		public void WithNoStaminaTheDetailPagesStartShowsTheStaminaShortageAndStartsNothing()
 		{
+			Do("load UI_0320_Final");
 			ServiceFactory.SharedFactory.GetUserInfoService().AddStrengthCount(-Stamina(), true);
 			StartLevel(0);
 			Assert.True(Active("UI Root/Payor/StaminaShortage"));
@@ -66,6 +69,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheMapShowsALevelAStepUpToThePlayersAndAnEarlierLevelPlaysItsOwnMap()
 		{
+			Do("load UI_0320_Final");
 			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
 			ServiceFactory.SharedFactory.GetTaskService().SetMainTasksStep(3);
 			StartLevel(2);
