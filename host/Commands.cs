@@ -1,4 +1,5 @@
-// The start's commands, one per line (see the README): load, run, swipe, key, tap, show, get, pref, add, screen, quit.
+// The start's commands, one per line (see the README): load, run, swipe, key, tap, press, type, show, get, pref, add, screen,
+// quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,6 +39,8 @@ namespace Host
 					case "swipe": Swipe(arg); break;
 					case "key": UnityEngine.Input.QueueKey(arg); EngineHost.Frame(); break;
 					case "tap": Tap(arg); break;
+					case "press": Press(arg); break;
+					case "type": TypeText(arg); break;
 					case "show": Show(Find(arg).transform, 0); break;
 					case "get": case "call": output.WriteLine(arg + " = " + Format(Get(arg))); break;
 					case "pref": Pref(arg); break;
@@ -94,6 +97,27 @@ namespace Host
 			UnityEngine.Input.Queue(new InputFrame { mouseUp = true, mousePosition = at });
 			EngineHost.Frame();
 			EngineHost.Frame();
+		}
+
+		// A GUI button pressed by its label in the next frame (a debug tool's OnGUI draws it).
+		void Press(string label)
+		{
+			GUI.drawn.Clear();
+			GUI.pressed = label;
+			EngineHost.Frame();
+			if (GUI.pressed == null) return;
+			GUI.pressed = null;
+			output.WriteLine("no GUI button \"" + label + "\" was drawn" + (GUI.drawn.Count > 0 ? " (drawn: " + string.Join(", ", GUI.drawn) + ")" : ""));
+		}
+
+		// The text that the next GUI text field drawn answers, in the next frame.
+		void TypeText(string text)
+		{
+			GUI.typed = text;
+			EngineHost.Frame();
+			if (GUI.typed == null) return;
+			GUI.typed = null;
+			output.WriteLine("no GUI text field was drawn");
 		}
 
 		void Show(Transform t, int depth)

@@ -5,7 +5,7 @@ using PreviewLabs;
 /// <summary>
 /// The player's cards, saved in prefs as one JSON list; card ids count up from 0 under their own key.
 /// A card bought is drawn by the game data's cumulative probabilities over the characters of
-/// PlayerData (slot i is character i) and starts at level 1 with star 1.
+/// PlayerData (slot i is character i) and starts at level 1 with star 1; a card's top star is its character's.
 /// </summary>
 public class CardService : ICardService
 {
@@ -49,7 +49,7 @@ public class CardService : ICardService
 		card.characterId = charactorID;
 		card.level = level;
 		card.star = star;
-		card.topStar = star;
+		card.topStar = int.Parse (JsonMapper.ToObject<CharacterData> (PlayerDataProvider.getPlayers () [charactorID].ToJson ()).topStart);
 		cards.Add (card);
 		Save (cards);
 		PlayerPrefs.SetInt (NEXT_CARD_ID_KEY, card.id + 1, true);

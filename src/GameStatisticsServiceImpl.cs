@@ -154,6 +154,13 @@ public class GameStatisticsServiceImpl : MonoBehaviour,GameStatisticsService
         return _sharedInstance;
     }
     /// <summary>
+    /// The counters start from their unset values as soon as the service is created.
+    /// </summary>
+    void Awake()
+    {
+        InitParameter();
+    }
+    /// <summary>
     /// 统计游戏玩家运行数据.
     /// </summary>
     void Start ()

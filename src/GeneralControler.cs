@@ -37,6 +37,7 @@ public class GeneralControler : MonoBehaviour
 
 	void Start()
 	{
+		JinxServiceFactory.SharedRegisterInterface().GetGameStatisticsService().SetStartUITiming();
 		NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.UI_REFRESH_TIME);
 		NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.UI_SHOW_CHALLANGE_BALL);
 		StartCoroutine(FirstRun());

@@ -15,6 +15,7 @@ public class PathAwareObjectChildForMonster : PathAwareObject {
 	/// 1, the path end. It needs a Monster on this object and a first child with BasicMovement.
 	/// </summary>
 	public override void ResetDatas () {
+		JinxServiceFactory.SharedRegisterInterface().GetGameStatisticsService().CreateMonster();
 		RoadFollower roadFollower = gameObject.GetComponentInChildren<RoadFollower>();
 		if(roadFollower != null) {
 			roadFollower.Reset(true);

@@ -15,8 +15,8 @@ public class RewardService : IRewardService
 	private static TOOL_TYPE[] rewardTools = { TOOL_TYPE.MYSTERIOUS_BOX, TOOL_TYPE.DIE_RUSH, TOOL_TYPE.SCORE_MULTIPLIER_UP, TOOL_TYPE.LIFE_RELAY };
 
 	/// <summary>
-	/// Returns the id of what was given: the tool or currency number for a "t" code, else the id
-	/// after the letter.
+	/// Returns the id of what was given: the tool or currency number for a "t" code, the last new card's id for a
+	/// "c" code, else the id after the letter.
 	/// </summary>
 	public int CollectReward (string rewardType, int rewardCount)
 	{
@@ -24,9 +24,19 @@ public class RewardService : IRewardService
 		IUserInfoService userInfoService = ServiceFactory.SharedFactory.GetUserInfoService ();
 		// A character card is a new card of that character, at level 1 and star 1 as a bought one.
 		if (rewardType.Substring (0, 1) == "c") {
+			int cardId = -1;
 			for (int i = 0; i < rewardCount; i++) {
-				ServiceFactory.SharedFactory.GetCardService ().CreateTargetCard (id, 1, 1);
+				cardId = ServiceFactory.SharedFactory.GetCardService ().CreateTargetCard (id, 1, 1);
 			}
+			return cardId;
+		}
+		// A tail or a pet given is owned, or raised a level if it already is.
+		if (rewardType.Substring (0, 1) == "b") {
+			ServiceFactory.SharedFactory.GetTailService ().GiveTail (id);
+			return id;
+		}
+		if (rewardType.Substring (0, 1) == "p") {
+			ServiceFactory.SharedFactory.GetPetDataService ().BuyTargetPet (id);
 			return id;
 		}
 		switch (rewardType.Substring (0, 1) == "t" ? id : -1) {

@@ -46,9 +46,9 @@ namespace Game.Tests
 			Assert.Equal("jinbi", Commands.Find(Tails + "Info/BuyButton/Type").GetComponent<UISprite>().spriteName);
 			Do("tap " + Tails + "Info/BuyButton");
 			Assert.Equal("1000", Text("UI Root/TopBar/Coin"));
-			Assert.True(ServiceFactory.SharedFactory.GetTailService().GetTail(1).isBought);
-			Assert.Equal(1, ServiceFactory.SharedFactory.GetTailService().GetUsedTail().id);
-			Do("tap " + Tails + "ScrollView/Grid/3");
+			Assert.True(ServiceFactory.SharedFactory.GetTailService().GetTail(0).isBought);
+			Assert.Equal(0, ServiceFactory.SharedFactory.GetTailService().GetUsedTail().id);
+			Do("tap " + Tails + "ScrollView/Grid/2");
 			Assert.Equal("baoshi", Commands.Find(Tails + "Info/BuyButton/Type").GetComponent<UISprite>().spriteName);
 			Do("tap " + Tails + "Info/BuyButton");
 			Assert.Equal("50", Text("UI Root/TopBar/Diamond"));
@@ -60,12 +60,12 @@ namespace Game.Tests
 		public void EquippingABoughtTailMakesItTheUsedTailAndChecksItsContainer()
 		{
 			Do("call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(7000)", "load UI_0320_Final", "tap UI Root/HomePage/Home/TailButton",
-				"tap " + Tails + "Info/BuyButton", "tap " + Tails + "ScrollView/Grid/2", "tap " + Tails + "Info/BuyButton", "tap " + Tails + "ScrollView/Grid/1");
+				"tap " + Tails + "Info/BuyButton", "tap " + Tails + "ScrollView/Grid/1", "tap " + Tails + "Info/BuyButton", "tap " + Tails + "ScrollView/Grid/0");
 			Assert.True(Active(Tails + "Info/EquipButton"));
 			Do("tap " + Tails + "Info/EquipButton");
-			Assert.Equal(1, ServiceFactory.SharedFactory.GetTailService().GetUsedTail().id);
-			Assert.True(Active(Tails + "ScrollView/Grid/1/Check"));
-			Assert.False(Active(Tails + "ScrollView/Grid/2/Check"));
+			Assert.Equal(0, ServiceFactory.SharedFactory.GetTailService().GetUsedTail().id);
+			Assert.True(Active(Tails + "ScrollView/Grid/0/Check"));
+			Assert.False(Active(Tails + "ScrollView/Grid/1/Check"));
 			Assert.True(Active(Tails + "Info/Equiped"));
 		}
 	}

@@ -39,14 +39,14 @@ namespace Game.Tests
 		[Fact]
 		public void TailHoldsTheTableValuesAndIsBoughtUpgradedAndEquipped()
 		{
-			Tail tail = Tails.GetTail(2);
+			Tail tail = Tails.GetTail(1);
 			Assert.Equal(new object[] { 5000, "d010", "七种颜色的泡泡", "tail_icon_2" }, new object[] { tail.price, tail.priceTpye, tail.desc, tail.image });
 			Assert.Equal(new List<int> { 2, 3 }, tail.skills);
-			Tails.BuyTail(2);
-			Tails.UpgradeTail(2);
-			Tails.UseTail(2);
+			Tails.BuyTail(1);
+			Tails.UpgradeTail(1);
+			Tails.UseTail(1);
 			Assert.True(tail.isBought);
-			Assert.Equal(2, PreviewLabs.PlayerPrefs.GetInt("TAIL_LEVEL_KEY2"));
+			Assert.Equal(2, PreviewLabs.PlayerPrefs.GetInt("TAIL_LEVEL_KEY1"));
 			Assert.Same(tail, Tails.GetUsedTail());
 			IGameDataService data = ServiceFactory.SharedFactory.GetGameDataService();
 			Assert.Equal(1000, data.GetCostForNextTailLevel(tail.topLevel, tail.level + 1));
