@@ -380,6 +380,7 @@ public class BadgePageControllerNew : MonoBehaviour
 			Debug.Log(firstUnCompleteTaskId + "目前任务");
 			Debug.Log(lastActiveTaskId + "上次的任务");
 			badgeService.SetLastActiveBadgeTaskId(firstUnCompleteTaskId);
+			taskService.AddActiveTask(new List<int> { firstUnCompleteTaskId });
 		}
 		else if (lastActiveTaskId != firstUnCompleteTaskId && lastActiveTaskId != -1 && firstUnCompleteTaskId!=-1)
 		{

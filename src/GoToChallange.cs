@@ -61,6 +61,7 @@ public class GoToChallange : MonoBehaviour
 		if (UserInfoService.SharedUserInfoService.GetDiamondCount() >= 100)
 		{
 			Debug.Log("ininini maitiaozhan22222222211122222");
+			UserInfoService.SharedUserInfoService.AddLocalDiamondCount(-100);
 			UserInfoService.SharedUserInfoService.AddChallengeBallCount(1);
 			int currentBadgeActiveTaskId = ServiceFactory.SharedFactory.GetBadgeService().GetCurrentBadgeActiveTaskId();
 			IDictionary<string, string> articleParams = new Dictionary<string, string>();
