@@ -178,6 +178,7 @@ namespace Host
 			SignInPage(root);
 			CardPages(root, home);
 			EventDetailPage(root);
+			HomePages(root, home);
 		}
 
 		// A MyButton whose click sends method to target (its own object when null); its fields are set before it wakes.

@@ -36,6 +36,7 @@ public class BadgePageControllerNew : MonoBehaviour
 		NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.UI_BADGE_PANEL_SHOW);
 		NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.UI_BADGE_PANEL_HIDE);
 		NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.UI_BADGE_PANEL_HIDE_PUSH_MAP);
+		NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.UI_UPDATE_BADGE_PAGE_SHOW);
 	}
 	// Use this for initialization
 	private void Start ()
@@ -590,9 +591,19 @@ public class BadgePageControllerNew : MonoBehaviour
 		GameStarter.SharedGameStarter.StartGame(GameMode.CHALLANGE, false);
 	}
 
+	// Every badge task of the level done: the page's level-up panel offers the next badge.
+	private void UpdateBadgeLevelPageShow()
+	{
+		badgeActiveController.transform.Find("UpdateBadgeLevel").gameObject.SetActive(true);
+	}
+
+	// The level-up panel's button: the next badge's reward, the badge itself, and the page shown again at the new level.
 	public void UpgradeBadge()
 	{
-		
+		badgeService.GetBadgeChallangeReward();
+		badgeService.UpdateToNextBadge();
+		HomeControler.popupCount--;
+		BadgePanelShow();
 	}
 	
 	/// <summary>

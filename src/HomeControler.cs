@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The home page (its first child): hidden while a page of the navigation stack is open and shown
 /// again when the stack is back at home. popupCount counts the popups open over it. Its pet and tail
-/// buttons open those pages; at the start it pops up the day's sign-in.
+/// buttons open those pages, as its tool button opens the tool upgrade page; at the start it pops up the day's sign-in.
 /// </summary>
 public class HomeControler : MonoBehaviour
 {
@@ -45,11 +45,18 @@ public class HomeControler : MonoBehaviour
 		OpenPage (NavigationStep.TAIL_PAGE, FlurryAgent.TAIL_FLURRY_AGENT_OPEN_TAIL_PAGE);
 	}
 
+	// The tool upgrade page logs no open event.
+	void OpenToolUpgradePage ()
+	{
+		OpenPage (NavigationStep.TOOL_UPGRADE_PAGE, null);
+	}
+
 	private void OpenPage (NavigationStep step, string flurryEvent)
 	{
 		System.Collections.Hashtable data = new System.Collections.Hashtable ();
 		data.Add (NavigationController.CURRENT_NAVIGATION_KEY, step);
 		NotificationCenter.DefaultCenter.PostNotification (this, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, data);
-		FlurryAgent.logEvent (flurryEvent, null, false);
+		if (flurryEvent != null)
+			FlurryAgent.logEvent (flurryEvent, null, false);
 	}
 }

@@ -8,7 +8,8 @@ using UnityEngine;
 /// button index: 0 one card for coins, 1 five for coins, 2 one for diamonds, 3 five for diamonds, at
 /// prices[index]. A single draw takes a free draw of its currency while there is one. The cards bought
 /// go to the result page (BuyCardPageController) under the keys below, CARD_ID + i being the i-th
-/// card's character id.
+/// card's character id. Once a day the shop gives its daily welfare when it opens: a free coin draw (t011), then,
+/// when that panel closes, a free diamond draw (t012), each shown on the daily welfare panel.
 /// </summary>
 public class MarketCardController : MonoBehaviour
 {
@@ -22,16 +23,38 @@ public class MarketCardController : MonoBehaviour
 
 	public int[] prices;
 
+	private static string[] DAILY_WELFARES = { "t011", "t012" };
+
 	void Start ()
 	{
 		NotificationCenter.DefaultCenter.AddObserver (this, NotificationConstant.UI_MARKET_CARD_SHOW);
 		NotificationCenter.DefaultCenter.AddObserver (this, NotificationConstant.UI_MARKET_CARD_HIDE);
+		NotificationCenter.DefaultCenter.AddObserver (this, NotificationConstant.UI_MARKET_CARD_DAILY_WELFARE);
+		foreach (string welfare in DAILY_WELFARES) {
+			ServiceFactory.SharedFactory.GetTimeService ().RegisterDailyAmount (DailyWelfareController.DAILY_WELFARE_TYPE + welfare, 1);
+		}
 	}
 
 	void MarketCardShow ()
 	{
 		transform.GetChild (0).gameObject.SetActive (true);
 		FlurryAgent.logEvent (FlurryAgent.CARD_FLURRY_AGENT_OPEN_CARD_MARKET_PAGE, null, false);
+		CheckCardDailyWelFare ();
+	}
+
+	void CheckCardDailyWelFare ()
+	{
+		ITimeService timeService = ServiceFactory.SharedFactory.GetTimeService ();
+		foreach (string welfare in DAILY_WELFARES) {
+			if (timeService.GetDailyAmount (DailyWelfareController.DAILY_WELFARE_TYPE + welfare) > 0) {
+				timeService.UseDailyAmountCount (DailyWelfareController.DAILY_WELFARE_TYPE + welfare);
+				ServiceFactory.SharedFactory.GetRewardService ().CollectReward (welfare, 1);
+				Hashtable data = new Hashtable ();
+				data.Add (DailyWelfareController.DAILY_WELFARE_TYPE, welfare);
+				NotificationCenter.DefaultCenter.PostNotification (this, NotificationConstant.UI_SHOW_DAILY_WELFARE_PANEL, data);
+				return;
+			}
+		}
 	}
 
 	void MarketCardHide ()

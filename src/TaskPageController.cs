@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -6,7 +7,9 @@ using UnityEngine;
 /// that page (or leaving a shortage popup for the market) brings the task page back.
 /// Its children are the page, shown and hidden with it; its buttons (TaskPageControllerButton) are
 /// among them. The main task shows with its progress and reward; once complete, its reward is collected
-/// through the reward service and the next main task shows.
+/// through the reward service and the next main task shows. The daily tasks (DailyTask, with the repick button) and
+/// the achievements (AchievementTask) show in place of the main task, a row copied from the task row view for each
+/// task, named by its id, whose reward button collects it once complete.
 /// </summary>
 public class TaskPageController : MonoBehaviour
 {
@@ -49,7 +52,9 @@ public class TaskPageController : MonoBehaviour
 
 	public void MainTaskShow ()
 	{
-		transform.Find ("DailyTask").gameObject.SetActive (false);
+		foreach (string panel in new[] { "DailyTask", "AchievementTask", "RepickButton" }) {
+			transform.Find (panel).gameObject.SetActive (false);
+		}
 		RefreshMainTasks ();
 	}
 
@@ -68,15 +73,29 @@ public class TaskPageController : MonoBehaviour
 		if (task == null) {
 			return;
 		}
+		ShowTask (main, task);
+	}
+
+	// A task's description, progress and rewards on its labels and bar.
+	private void ShowTask (Transform view, Task task)
+	{
 		int progress = Mathf.Min (taskService.GetTaskProgressCurrentCount (task.id), task.targetCount);
-		main.Find ("Desc").GetComponent<UILabel> ().text = task.disc;
-		main.Find ("Progress").GetComponent<UILabel> ().text = progress + "/" + task.targetCount;
-		main.Find ("Bar").GetComponent<UISlider> ().value = (float)progress / task.targetCount;
+		view.Find ("Desc").GetComponent<UILabel> ().text = task.disc;
+		view.Find ("Progress").GetComponent<UILabel> ().text = progress + "/" + task.targetCount;
+		view.Find ("Bar").GetComponent<UISlider> ().value = (float)progress / task.targetCount;
 		string rewards = "";
 		foreach (Reward reward in task.rewards) {
 			rewards += RewardService.GetRewardSprite (reward.rewardType, false) [0] + " x" + reward.rewardCount + " ";
 		}
-		main.Find ("Reward").GetComponent<UILabel> ().text = rewards.Trim ();
+		view.Find ("Reward").GetComponent<UILabel> ().text = rewards.Trim ();
+	}
+
+	private void CollectRewards (Task task)
+	{
+		foreach (Reward reward in task.rewards) {
+			ServiceFactory.SharedFactory.GetRewardService ().CollectReward (reward.rewardType, reward.rewardCount);
+		}
+		taskService.SetTaskIsGetReward (task.id, true);
 	}
 
 	/// <summary>
@@ -88,10 +107,7 @@ public class TaskPageController : MonoBehaviour
 		if (task == null || !taskService.GetTaskIsComplete (task.id)) {
 			return;
 		}
-		foreach (Reward reward in task.rewards) {
-			ServiceFactory.SharedFactory.GetRewardService ().CollectReward (reward.rewardType, reward.rewardCount);
-		}
-		taskService.SetTaskIsGetReward (task.id, true);
+		CollectRewards (task);
 		taskService.SetMainTasksStep (taskService.GetMainTasksStep () + 1);
 		RefreshMainTasks ();
 	}
@@ -116,8 +132,68 @@ public class TaskPageController : MonoBehaviour
 		NotificationCenter.DefaultCenter.PostNotification (this, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, data);
 	}
 
-	// The daily and achievement tasks: the task service holds no daily or achievement list yet.
-	public void dailyTaskShow () { throw new System.NotSupportedException (); }
-	public void RepickDailyTasks () { throw new System.NotSupportedException (); }
-	public void RefreshAchievementTask () { throw new System.NotSupportedException (); }
+	public void dailyTaskShow ()
+	{
+		ShowTaskList ("DailyTask", taskService.GetTodayDailyTasks ());
+		transform.Find ("RepickButton").gameObject.SetActive (taskService.GetCanRefreshDailyTasks ());
+	}
+
+	// The day's tasks drawn again, as often a day as the task service allows.
+	public void RepickDailyTasks ()
+	{
+		if (taskService.GetCanRefreshDailyTasks ()) {
+			taskService.RefreshDailyTasks ();
+		}
+		dailyTaskShow ();
+	}
+
+	public void RefreshAchievementTask ()
+	{
+		ShowTaskList ("AchievementTask", taskService.GetAchievementTaskList ());
+	}
+
+	// The panel shows in place of the others, with a row for each task.
+	private void ShowTaskList (string panelName, IList<Task> tasks)
+	{
+		foreach (string panel in new[] { "MainTask", "GetRewardButton", "GoButton", "DailyTask", "AchievementTask", "RepickButton" }) {
+			transform.Find (panel).gameObject.SetActive (panel == panelName);
+		}
+		Transform rows = transform.Find (panelName);
+		foreach (Transform oldRow in rows) {
+			Destroy (oldRow.gameObject);
+		}
+		rows.DetachChildren ();
+		foreach (Task task in tasks) {
+			GameObject row = Instantiate (Resources.Load ("UI/UIPrefab/TaskRow")) as GameObject;
+			row.name = task.id.ToString ();
+			row.transform.parent = rows;
+			row.transform.localScale = Vector3.one;
+			ShowTask (row.transform, task);
+			bool isGetReward = taskService.GetTaskIsGetReward (task.id);
+			GameObject button = row.transform.Find ("GetRewardButton").gameObject;
+			button.SetActive (taskService.GetTaskIsComplete (task.id) && !isGetReward);
+			button.GetComponent<MyButton> ().target = gameObject;
+			row.transform.Find ("Done").gameObject.SetActive (isGetReward);
+		}
+	}
+
+	// A task row's reward button: a collected achievement makes way for the next of its chain.
+	void GetTaskReward (MyButton button)
+	{
+		Task task = taskService.GetTaskWithTaskId (int.Parse (button.transform.parent.name));
+		if (!taskService.GetTaskIsComplete (task.id) || taskService.GetTaskIsGetReward (task.id)) {
+			return;
+		}
+		CollectRewards (task);
+		if (task.taskType == TaskType.ACHIEVEMENT_TASK) {
+			taskService.RemoveLastAchievmentTask (task);
+			taskService.AddNextAchievementTask (task);
+			RefreshAchievementTask ();
+			return;
+		}
+		IDictionary<string, string> parameters = new Dictionary<string, string> ();
+		parameters.Add (FlurryAgent.TASK_FLURRY_AGENT_GET_DAILY_TASK_PRIZE_TASK_ID, task.id.ToString ());
+		FlurryAgent.logEvent (FlurryAgent.TASK_FLURRY_AGENT_GET_DAILY_TASK_PRIZE, parameters, false);
+		dailyTaskShow ();
+	}
 }

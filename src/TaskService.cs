@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using LitJson;
 using UnityEngine;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
@@ -8,6 +9,10 @@ using PlayerPrefs = PreviewLabs.PlayerPrefs;
 /// place among them is its step. A badge task belongs to the badge level in its levelType. Progress,
 /// completion, reward and the active tasks are saved in prefs. OnKPIChanged moves on the current
 /// main task and the active tasks of the target type, and completes those that reach their count.
+/// The day's daily tasks are one of each daily group (taskTypeForDaliy), drawn again each day (TimeService) and, as
+/// often a day as "dailyRefreshes" says, when the player repicks them. Achievements are chains (by levelType): the
+/// list holds the first of each, and a collected one makes way for the next of its chain. Both move on like the main
+/// task.
 /// </summary>
 public class TaskService : ITaskService {
 	public static string TARGET_TYPE_SCORE = "SCORE";
@@ -43,6 +48,9 @@ public class TaskService : ITaskService {
 	private const string MAIN_TASKS_STEP_KEY = "MAIN_TASKS_STEP_KEY";
 	private const string ACHIEVEMENT_KEY = "ACHIEVEMENT_KEY";
 	private const string DAILY_TASK_REFRESH_COUNT_KEY = "DAILY_TASK_REFRESH_COUNT_KEY";
+	private const string DAILY_TASKS_KEY = "DAILY_TASKS_KEY";
+	private const string DAILY_TASKS_REFRESH_KEY = "DAILY_TASKS_REFRESH_KEY";
+	private const string ACHIEVEMENT_TASKS_KEY = "ACHIEVEMENT_TASKS_KEY";
 
 	private IList<Task> tasks;
 	private IList<Task> mainTasks;
@@ -54,7 +62,11 @@ public class TaskService : ITaskService {
 	public void LoadAllTasks() {
 		tasks = new List<Task>();
 		mainTasks = new List<Task>();
-		JsonData records = JsonMapper.ToObject(((TextAsset)Resources.Load("TaskData")).text)["tasks"];
+		JsonData data = JsonMapper.ToObject(((TextAsset)Resources.Load("TaskData")).text);
+		JsonData records = data["tasks"];
+		ITimeService timeService = ServiceFactory.SharedFactory.GetTimeService();
+		timeService.RegisterDailyAmount(DAILY_TASKS_KEY, 1);
+		timeService.RegisterDailyAmount(DAILY_TASKS_REFRESH_KEY, (int)data["dailyRefreshes"]);
 		for (int i = 0; i < records.Count; i++) {
 			JsonData r = records[i];
 			Task task = new Task();
@@ -65,6 +77,7 @@ public class TaskService : ITaskService {
 			task.disc = (string)r["disc"];
 			task.levelType = (int)r["levelType"];
 			task.isDisposable = (bool)r["isDisposable"];
+			task.taskTypeForDaliy = r.ContainsKey("taskTypeForDaliy") ? (int)r["taskTypeForDaliy"] : 0;
 			task.rewards = new List<Reward>();
 			for (int j = 0; j < r["rewards"].Count; j++) {
 				Reward reward = new Reward();
@@ -88,6 +101,11 @@ public class TaskService : ITaskService {
 		Task mainTask = GetMainTasks();
 		if (mainTask != null) {
 			ids.Add(mainTask.id);
+		}
+		foreach (Task task in new List<Task>(GetTodayDailyTasks()).Concat(GetAchievementTaskList())) {
+			if (!ids.Contains(task.id)) {
+				ids.Add(task.id);
+			}
 		}
 		foreach (int id in ids) {
 			Task task = GetTaskWithTaskId(id);
@@ -167,15 +185,63 @@ public class TaskService : ITaskService {
 	public void SetAchievement(int key, int index) { PlayerPrefs.SetInt(ACHIEVEMENT_KEY + key, index, true); }
 	public int GetAchievement(int key) { return PlayerPrefs.GetInt(ACHIEVEMENT_KEY + key); }
 
-	public IList<Task> GetTodayDailyTasks() { throw new System.NotSupportedException(); }
-	public bool CheckDailyTasksAreGetReward() { throw new System.NotSupportedException(); }
-	public void RefreshDailyTasks() { throw new System.NotSupportedException(); }
-	public bool GetCanRefreshDailyTasks() { throw new System.NotSupportedException(); }
+	/// <summary>
+	/// The first call of a day draws the day's tasks.
+	/// </summary>
+	public IList<Task> GetTodayDailyTasks() {
+		if (ServiceFactory.SharedFactory.GetTimeService().GetDailyAmount(DAILY_TASKS_KEY) > 0) {
+			ServiceFactory.SharedFactory.GetTimeService().UseDailyAmountCount(DAILY_TASKS_KEY);
+			PickDailyTasks(new List<Task>());
+		}
+		return TasksWithIds(PlayerPrefs.GetString(DAILY_TASKS_KEY));
+	}
+
+	public bool CheckDailyTasksAreGetReward() {
+		return GetTodayDailyTasks().All(task => GetTaskIsGetReward(task.id));
+	}
+
+	public void RefreshDailyTasks() {
+		ServiceFactory.SharedFactory.GetTimeService().UseDailyAmountCount(DAILY_TASKS_REFRESH_KEY);
+		PickDailyTasks(GetTodayDailyTasks());
+	}
+
+	public bool GetCanRefreshDailyTasks() { return ServiceFactory.SharedFactory.GetTimeService().GetDailyAmount(DAILY_TASKS_REFRESH_KEY) > 0; }
+
+	/// <summary>
+	/// One task of each daily group, another than the one drawn before where the group has another; each starts
+	/// from nothing.
+	/// </summary>
+	private void PickDailyTasks(IList<Task> before) {
+		List<string> ids = new List<string>();
+		foreach (IGrouping<int, Task> group in tasks.Where(task => task.taskType == TaskType.DAILY_TASK).GroupBy(task => task.taskTypeForDaliy)) {
+			List<Task> choice = group.Where(task => !before.Contains(task)).ToList();
+			Task picked = (choice.Count > 0 ? choice : group.ToList())[Random.Range(0, choice.Count > 0 ? choice.Count : group.Count())];
+			SetTaskProgressCurrentCount(picked.id, 0);
+			SetTaskIsComplete(picked.id, false);
+			SetTaskIsGetReward(picked.id, false);
+			ids.Add(picked.id.ToString());
+		}
+		PlayerPrefs.SetString(DAILY_TASKS_KEY, string.Join(",", ids.ToArray()), true);
+	}
+
+	private IList<Task> TasksWithIds(string ids) {
+		return ids.Split(',').Where(id => id.Length > 0).Select(id => GetTaskWithTaskId(int.Parse(id))).ToList();
+	}
 	public int GetDailyTaskRefreshCount() { return PlayerPrefs.GetInt(DAILY_TASK_REFRESH_COUNT_KEY); }
 	public void SetDailyTaskRefreshCount(int detal) { PlayerPrefs.SetInt(DAILY_TASK_REFRESH_COUNT_KEY, detal, true); }
-	public bool GetDailyTaskTipMessage() { throw new System.NotSupportedException(); }
-	public bool GetAchievmentTaskTipMessage() { throw new System.NotSupportedException(); }
-	public IList<Task> GetAchievementTaskList() { throw new System.NotSupportedException(); }
+	public bool GetDailyTaskTipMessage() { return GetTodayDailyTasks().Any(task => GetTaskIsComplete(task.id) && !GetTaskIsGetReward(task.id)); }
+	public bool GetAchievmentTaskTipMessage() { return GetAchievementTaskList().Any(task => GetTaskIsComplete(task.id) && !GetTaskIsGetReward(task.id)); }
+
+	public IList<Task> GetAchievementTaskList() {
+		if (!PlayerPrefs.HasKey(ACHIEVEMENT_TASKS_KEY)) {
+			return tasks.Where(task => task.taskType == TaskType.ACHIEVEMENT_TASK).GroupBy(task => task.levelType).Select(chain => chain.First()).ToList();
+		}
+		return TasksWithIds(PlayerPrefs.GetString(ACHIEVEMENT_TASKS_KEY));
+	}
+
+	private void SaveAchievementTaskList(IEnumerable<Task> list) {
+		PlayerPrefs.SetString(ACHIEVEMENT_TASKS_KEY, string.Join(",", list.Select(task => task.id.ToString()).ToArray()), true);
+	}
 
 	/// <summary>
 	/// The main task at the player's step; null once every main task is passed.
@@ -184,9 +250,17 @@ public class TaskService : ITaskService {
 	public Task GetMainTaskWithStepId(int step) { return step < mainTasks.Count ? mainTasks[step] : null; }
 	public int GetMainTasksStep() { return PlayerPrefs.GetInt(MAIN_TASKS_STEP_KEY); }
 	public void SetMainTasksStep(int detal) { PlayerPrefs.SetInt(MAIN_TASKS_STEP_KEY, detal, true); }
-	public void AddNextAchievementTask(Task task) { throw new System.NotSupportedException(); }
+	/// <summary>
+	/// The achievement after this one in its chain joins the list, if the chain has one.
+	/// </summary>
+	public void AddNextAchievementTask(Task task) {
+		Task next = tasks.Skip(tasks.IndexOf(task) + 1).FirstOrDefault(t => t.taskType == TaskType.ACHIEVEMENT_TASK && t.levelType == task.levelType);
+		if (next != null) {
+			SaveAchievementTaskList(GetAchievementTaskList().Concat(new[] { next }));
+		}
+	}
 	public int GetPushMapNormalTaskStep() { throw new System.NotSupportedException(); }
-	public void RemoveLastAchievmentTask(Task task) { throw new System.NotSupportedException(); }
+	public void RemoveLastAchievmentTask(Task task) { SaveAchievementTaskList(GetAchievementTaskList().Where(t => t != task)); }
 
 	public Task GetTaskWithTaskId(int taskId) {
 		foreach (Task task in tasks) {
