@@ -19,7 +19,7 @@ namespace Host
 				Make("Arrow", go.transform).SetActive(chosen);
 				go.SetActive(false);
 			}
-			// The main tab also shows its list again (the daily list is not there yet).
+			// The main tab also shows its list again (the daily tab shows its own, HomePagesScene.cs).
 			MyButton show = tasks.transform.GetChild(0).gameObject.AddComponent<MyButton>();
 			show.onClickName = "MainTaskShow";
 			show.isHavePictureChange = true;
