@@ -179,6 +179,7 @@ namespace Host
 			CardPages(root, home);
 			EventDetailPage(root);
 			PushMapPage(root, home);
+			HomePages(root, home);
 		}
 
 		// A MyButton whose click sends method to target (its own object when null); its fields are set before it wakes.
