@@ -29,17 +29,50 @@ public class BadgeService : IBadgeService
 		return float.Parse(badges[badgeLevel][key].ToString(), System.Globalization.CultureInfo.InvariantCulture);
 	}
 
-	public int GetBadgeLevel() { return PlayerPrefs.HasKey(BADGE_LEVEL_KEY) ? PlayerPrefs.GetInt(BADGE_LEVEL_KEY) : START_BADGE_LEVEL; }
-	public void SetBadgeLevel(int detal) { PlayerPrefs.SetInt(BADGE_LEVEL_KEY, detal, true); }
-	public float GetBadgeRequiredScoreMultiple(int badgeLevel) { return Float(badgeLevel, "required"); }
-	public float GetBadgeScoreMultiple(int badgeLevel) { return Float(badgeLevel, "multiple"); }
-	public string GetRewardDescription(int badgeLevel) { return (string)badges[badgeLevel]["desc"]; }
-	public string GetBadgeChallangeName(int badgeLevel) { return (string)badges[badgeLevel]["challenge"]; }
-	public string GetNextBadgeName(int badgeLevel) { return (string)badges[badgeLevel]["name"]; }
-	public int GetLastActiveBadgeTaskId() { return PlayerPrefs.HasKey(LAST_ACTIVE_BADGE_TASK_ID_KEY) ? PlayerPrefs.GetInt(LAST_ACTIVE_BADGE_TASK_ID_KEY) : -1; }
-	public void SetLastActiveBadgeTaskId(int id) { PlayerPrefs.SetInt(LAST_ACTIVE_BADGE_TASK_ID_KEY, id, true); }
-	public bool JudgeCompleteBadgeTask() { return PlayerPrefs.GetBool(COMPLETE_BADGE_TASK_KEY); }
-	public void SetCompleteBadgeTask(bool boolean) { PlayerPrefs.SetBool(COMPLETE_BADGE_TASK_KEY, boolean, true); }
+	public int GetBadgeLevel()
+	{
+		return PlayerPrefs.HasKey(BADGE_LEVEL_KEY) ? PlayerPrefs.GetInt(BADGE_LEVEL_KEY) : START_BADGE_LEVEL;
+	}
+	public void SetBadgeLevel(int detal)
+	{
+		PlayerPrefs.SetInt(BADGE_LEVEL_KEY, detal, true);
+	}
+	public float GetBadgeRequiredScoreMultiple(int badgeLevel)
+	{
+		return Float(badgeLevel, "required");
+	}
+	public float GetBadgeScoreMultiple(int badgeLevel)
+	{
+		return Float(badgeLevel, "multiple");
+	}
+	public string GetRewardDescription(int badgeLevel)
+	{
+		return (string)badges[badgeLevel]["desc"];
+	}
+	public string GetBadgeChallangeName(int badgeLevel)
+	{
+		return (string)badges[badgeLevel]["challenge"];
+	}
+	public string GetNextBadgeName(int badgeLevel)
+	{
+		return (string)badges[badgeLevel]["name"];
+	}
+	public int GetLastActiveBadgeTaskId()
+	{
+		return PlayerPrefs.HasKey(LAST_ACTIVE_BADGE_TASK_ID_KEY) ? PlayerPrefs.GetInt(LAST_ACTIVE_BADGE_TASK_ID_KEY) : -1;
+	}
+	public void SetLastActiveBadgeTaskId(int id)
+	{
+		PlayerPrefs.SetInt(LAST_ACTIVE_BADGE_TASK_ID_KEY, id, true);
+	}
+	public bool JudgeCompleteBadgeTask()
+	{
+		return PlayerPrefs.GetBool(COMPLETE_BADGE_TASK_KEY);
+	}
+	public void SetCompleteBadgeTask(bool boolean)
+	{
+		PlayerPrefs.SetBool(COMPLETE_BADGE_TASK_KEY, boolean, true);
+	}
 
 	/// <summary>
 	/// The challenge is open once the player's score multiplier reaches what the badge level needs.
@@ -47,11 +80,26 @@ public class BadgeService : IBadgeService
 	public bool GetCanDoBadgeChallange() {
 		return UserInfoService.SharedUserInfoService.GetBaseScoreMultiplier(false) >= GetBadgeRequiredScoreMultiple(GetBadgeLevel());
 	}
-	public void SetCanDoBadgeChallange(bool boolean) { throw new System.NotSupportedException(); }
-	public bool GetNoticeBadgeChallange() { return PlayerPrefs.GetBool(NOTICE_BADGE_CHALLANGE_KEY); }
-	public void SetNoticeBadgeChallange(bool boolean) { PlayerPrefs.SetBool(NOTICE_BADGE_CHALLANGE_KEY, boolean, true); }
-	public void UpdateBadgeLock() { throw new System.NotSupportedException(); }
-	public void UpdateToNextBadge() { SetBadgeLevel(GetBadgeLevel() + 1); }
+	public void SetCanDoBadgeChallange(bool boolean)
+	{
+		throw new System.NotSupportedException();
+	}
+	public bool GetNoticeBadgeChallange()
+	{
+		return PlayerPrefs.GetBool(NOTICE_BADGE_CHALLANGE_KEY);
+	}
+	public void SetNoticeBadgeChallange(bool boolean)
+	{
+		PlayerPrefs.SetBool(NOTICE_BADGE_CHALLANGE_KEY, boolean, true);
+	}
+	public void UpdateBadgeLock()
+	{
+		throw new System.NotSupportedException();
+	}
+	public void UpdateToNextBadge()
+	{
+		SetBadgeLevel(GetBadgeLevel() + 1);
+	}
 
 	/// <summary>
 	/// Gives the reward of the badge the challenge earns (the next level's), if it has one.

@@ -154,9 +154,18 @@ public class TaskService : ITaskService {
 		SaveActiveTaskIds(ids);
 	}
 
-	public void AddEventMilestoneTask(Task addTask) { throw new System.NotSupportedException(); }
-	public void AddSkillActiveTask(List<int> skilltasksid) { AddActiveTask(skilltasksid); }
-	public void ReduceEventMilestoneTask() { throw new System.NotSupportedException(); }
+	public void AddEventMilestoneTask(Task addTask)
+	{
+		throw new System.NotSupportedException();
+	}
+	public void AddSkillActiveTask(List<int> skilltasksid)
+	{
+		AddActiveTask(skilltasksid);
+	}
+	public void ReduceEventMilestoneTask()
+	{
+		throw new System.NotSupportedException();
+	}
 
 	/// <summary>
 	/// A disposable task must be done within one game: the progress of those not complete starts
@@ -170,20 +179,53 @@ public class TaskService : ITaskService {
 		}
 	}
 
-	public void ResetOneTimeConditionTask() { throw new System.NotSupportedException(); }
+	public void ResetOneTimeConditionTask()
+	{
+		throw new System.NotSupportedException();
+	}
 	public void RemoveSkillTaskWithId(int taskid) { ReduceUnactiveTask(new List<int> { taskid }); }
 
-	public bool GetTaskIsComplete(int id) { return PlayerPrefs.GetBool(TASK_COMPLETE_KEY + id); }
-	public void SetTaskIsComplete(int id, bool boolnumber) { PlayerPrefs.SetBool(TASK_COMPLETE_KEY + id, boolnumber, true); }
-	public bool GetTaskIsGetReward(int id) { return PlayerPrefs.GetBool(TASK_GET_REWARD_KEY + id); }
-	public void SetTaskIsGetReward(int id, bool boolnumber) { PlayerPrefs.SetBool(TASK_GET_REWARD_KEY + id, boolnumber, true); }
-	public int GetTaskProgressCurrentCount(int id) { return PlayerPrefs.GetInt(TASK_PROGRESS_KEY + id); }
-	public void SetTaskProgressCurrentCount(int id, int count) { PlayerPrefs.SetInt(TASK_PROGRESS_KEY + id, count, true); }
+	public bool GetTaskIsComplete(int id)
+	{
+		return PlayerPrefs.GetBool(TASK_COMPLETE_KEY + id);
+	}
+	public void SetTaskIsComplete(int id, bool boolnumber)
+	{
+		PlayerPrefs.SetBool(TASK_COMPLETE_KEY + id, boolnumber, true);
+	}
+	public bool GetTaskIsGetReward(int id)
+	{
+		return PlayerPrefs.GetBool(TASK_GET_REWARD_KEY + id);
+	}
+	public void SetTaskIsGetReward(int id, bool boolnumber)
+	{
+		PlayerPrefs.SetBool(TASK_GET_REWARD_KEY + id, boolnumber, true);
+	}
+	public int GetTaskProgressCurrentCount(int id)
+	{
+		return PlayerPrefs.GetInt(TASK_PROGRESS_KEY + id);
+	}
+	public void SetTaskProgressCurrentCount(int id, int count)
+	{
+		PlayerPrefs.SetInt(TASK_PROGRESS_KEY + id, count, true);
+	}
 
-	public void Initailize() { throw new System.NotSupportedException(); }
-	public Task GetAssignTask(int id) { return GetTaskWithTaskId(id); }
-	public void SetAchievement(int key, int index) { PlayerPrefs.SetInt(ACHIEVEMENT_KEY + key, index, true); }
-	public int GetAchievement(int key) { return PlayerPrefs.GetInt(ACHIEVEMENT_KEY + key); }
+	public void Initailize()
+	{
+		throw new System.NotSupportedException();
+	}
+	public Task GetAssignTask(int id)
+	{
+		return GetTaskWithTaskId(id);
+	}
+	public void SetAchievement(int key, int index)
+	{
+		PlayerPrefs.SetInt(ACHIEVEMENT_KEY + key, index, true);
+	}
+	public int GetAchievement(int key)
+	{
+		return PlayerPrefs.GetInt(ACHIEVEMENT_KEY + key);
+	}
 
 	/// <summary>
 	/// The first call of a day draws the day's tasks.
@@ -205,7 +247,10 @@ public class TaskService : ITaskService {
 		PickDailyTasks(GetTodayDailyTasks());
 	}
 
-	public bool GetCanRefreshDailyTasks() { return ServiceFactory.SharedFactory.GetTimeService().GetDailyAmount(DAILY_TASKS_REFRESH_KEY) > 0; }
+	public bool GetCanRefreshDailyTasks()
+	{
+		return ServiceFactory.SharedFactory.GetTimeService().GetDailyAmount(DAILY_TASKS_REFRESH_KEY) > 0;
+	}
 
 	/// <summary>
 	/// One task of each daily group, another than the one drawn before where the group has another; each starts
@@ -227,10 +272,22 @@ public class TaskService : ITaskService {
 	private IList<Task> TasksWithIds(string ids) {
 		return ids.Split(',').Where(id => id.Length > 0).Select(id => GetTaskWithTaskId(int.Parse(id))).ToList();
 	}
-	public int GetDailyTaskRefreshCount() { return PlayerPrefs.GetInt(DAILY_TASK_REFRESH_COUNT_KEY); }
-	public void SetDailyTaskRefreshCount(int detal) { PlayerPrefs.SetInt(DAILY_TASK_REFRESH_COUNT_KEY, detal, true); }
-	public bool GetDailyTaskTipMessage() { return GetTodayDailyTasks().Any(task => GetTaskIsComplete(task.id) && !GetTaskIsGetReward(task.id)); }
-	public bool GetAchievmentTaskTipMessage() { return GetAchievementTaskList().Any(task => GetTaskIsComplete(task.id) && !GetTaskIsGetReward(task.id)); }
+	public int GetDailyTaskRefreshCount()
+	{
+		return PlayerPrefs.GetInt(DAILY_TASK_REFRESH_COUNT_KEY);
+	}
+	public void SetDailyTaskRefreshCount(int detal)
+	{
+		PlayerPrefs.SetInt(DAILY_TASK_REFRESH_COUNT_KEY, detal, true);
+	}
+	public bool GetDailyTaskTipMessage()
+	{
+		return GetTodayDailyTasks().Any(task => GetTaskIsComplete(task.id) && !GetTaskIsGetReward(task.id));
+	}
+	public bool GetAchievmentTaskTipMessage()
+	{
+		return GetAchievementTaskList().Any(task => GetTaskIsComplete(task.id) && !GetTaskIsGetReward(task.id));
+	}
 
 	public IList<Task> GetAchievementTaskList() {
 		if (!PlayerPrefs.HasKey(ACHIEVEMENT_TASKS_KEY)) {
@@ -246,10 +303,22 @@ public class TaskService : ITaskService {
 	/// <summary>
 	/// The main task at the player's step; null once every main task is passed.
 	/// </summary>
-	public Task GetMainTasks() { return GetMainTaskWithStepId(GetMainTasksStep()); }
-	public Task GetMainTaskWithStepId(int step) { return step < mainTasks.Count ? mainTasks[step] : null; }
-	public int GetMainTasksStep() { return PlayerPrefs.GetInt(MAIN_TASKS_STEP_KEY); }
-	public void SetMainTasksStep(int detal) { PlayerPrefs.SetInt(MAIN_TASKS_STEP_KEY, detal, true); }
+	public Task GetMainTasks()
+	{
+		return GetMainTaskWithStepId(GetMainTasksStep());
+	}
+	public Task GetMainTaskWithStepId(int step)
+	{
+		return step < mainTasks.Count ? mainTasks[step] : null;
+	}
+	public int GetMainTasksStep()
+	{
+		return PlayerPrefs.GetInt(MAIN_TASKS_STEP_KEY);
+	}
+	public void SetMainTasksStep(int detal)
+	{
+		PlayerPrefs.SetInt(MAIN_TASKS_STEP_KEY, detal, true);
+	}
 	/// <summary>
 	/// The achievement after this one in its chain joins the list, if the chain has one.
 	/// </summary>
@@ -263,8 +332,14 @@ public class TaskService : ITaskService {
 	/// The step of the last push-map level open to the player: the current main task's, or the last main task's once
 	/// every main task is passed.
 	/// </summary>
-	public int GetPushMapNormalTaskStep() { return Mathf.Min(GetMainTasksStep(), mainTasks.Count - 1); }
-	public void RemoveLastAchievmentTask(Task task) { SaveAchievementTaskList(GetAchievementTaskList().Where(t => t != task)); }
+	public int GetPushMapNormalTaskStep()
+	{
+		return Mathf.Min(GetMainTasksStep(), mainTasks.Count - 1);
+	}
+	public void RemoveLastAchievmentTask(Task task)
+	{
+		SaveAchievementTaskList(GetAchievementTaskList().Where(t => t != task));
+	}
 
 	public Task GetTaskWithTaskId(int taskId) {
 		foreach (Task task in tasks) {
@@ -285,7 +360,10 @@ public class TaskService : ITaskService {
 		return badgeTasks;
 	}
 
-	public IList<Task> GetMainTask() { return mainTasks; }
+	public IList<Task> GetMainTask()
+	{
+		return mainTasks;
+	}
 
 	/// <summary>
 	/// The step of the main task with this id, or -1 when no main task has it.
