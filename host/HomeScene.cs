@@ -164,9 +164,7 @@ namespace Host
 			}
 			// The clip shows the five rows, centred on the middle one.
 			scroll.GetComponent<UIPanel>().baseClipRegion = new Vector4(0f, -2f * list.itemSize, 600f, 5f * list.itemSize);
-			Button("CloseButton", rankPage.transform, rank, "EventRankPanelHide");
-			// The missing event page's leaderboard button.
-			Button("EventRankButton", root.transform, rank, "EventRankPanelShow");
+			Button("CloseButton", rankPage.transform, null, "PanelClose", typeof(PageClose));
 
 			GameObject rebirth = Make("DiamondRebirthCheckPage", root.transform, typeof(DiamondRebirthCheckPageController));
 			GameObject rebirthPage = MakeInactive("Controller", rebirth.transform);
@@ -177,7 +175,7 @@ namespace Host
 			TaskAndBadgePages(root, home);
 			SignInPage(root);
 			CardPages(root, home);
-			EventDetailPage(root);
+			EventPages(root, home);
 		}
 
 		// A MyButton whose click sends method to target (its own object when null); its fields are set before it wakes.

@@ -22,18 +22,14 @@ public class DownLoadImage : MonoBehaviour
 	IEnumerator DownImages ()
 	{
 		bool isComplete = true;
-		using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient ()) {
-			foreach (string url in imagesDownLists) {
-				System.Threading.Tasks.Task<byte[]> download = client.GetByteArrayAsync (url);
-				while (!download.IsCompleted) {
-					yield return null;
-				}
-				if (download.Status != System.Threading.Tasks.TaskStatus.RanToCompletion) {
-					isComplete = false;
-					break;
-				}
-				File.WriteAllBytes (System.IO.Path.Combine (Application.persistentDataPath, System.IO.Path.GetFileName (url)), download.Result);
+		foreach (string url in imagesDownLists) {
+			WWW download = new WWW (url);
+			yield return download;
+			if (download.error != null) {
+				isComplete = false;
+				break;
 			}
+			File.WriteAllBytes (System.IO.Path.Combine (Application.persistentDataPath, System.IO.Path.GetFileName (url)), download.bytes);
 		}
 		downLoadAllAsseteCompeleteEvent (isComplete);
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The event leaderboard (活动排行榜页): its first child is the page that show and hide toggle. On show it asks the
-/// event server for the top ranks of the event the player is in; the rows of the wrap content list below (Rank, Name
+/// event server for the top ranks of the event whose detail page opened it; the rows of the wrap content list below (Rank, Name
 /// and Score labels) are filled by RefreshRankRow.
 /// </summary>
 public class EventRankPanelActiveController : MonoBehaviour
@@ -20,16 +20,11 @@ public class EventRankPanelActiveController : MonoBehaviour
 		controlActive = transform.GetChild(0).gameObject;
 	}
 
-	public void EventRankPanelShow()
+	public void EventRankPanelShow(Notification notif)
 	{
 		controlActive.SetActive(true);
-		// The event last played, else the first of the active events.
-		IEventLocalService events = ServiceFactory.SharedFactory.GetEventLocalService();
-		int eventId = events.ReadLastUnderwayEventId();
-		if (eventId == 0 && events.GetAllEvents().Count > 0)
-		{
-			eventId = events.GetAllEvents()[0].eventId;
-		}
+		// The event whose detail page opened the leaderboard.
+		int eventId = (int)notif.data[EventActiveController.EVENT_ID_KEY];
 		new EventServiceAsync().getEventTopN(ServiceFactory.SharedFactory.GetUserService().GetUserOpenID(), eventId, topN, GetEventTopN);
 	}
 

@@ -25,6 +25,9 @@ public class GameStarter : MonoBehaviour
 	
 	private static GameStarter _sharedInstance;
 
+	// Whether the run started last is an event's (its result sends the score to the event server).
+	public bool isWeekEvent;
+
     void Start()
     {
     }
@@ -60,6 +63,7 @@ public class GameStarter : MonoBehaviour
 		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(gameMode);
 		ServiceFactory.SharedFactory.GetTaskService().ResetDisposableTasks();
 		SetIsRestartGame(false);
+		this.isWeekEvent = isWeekEvent;
 		StartCoroutine(LoadScene("sceneRoadBlock_yu_0320"));
 	}
 

@@ -45,6 +45,12 @@ public class HomeControler : MonoBehaviour
 		OpenPage (NavigationStep.TAIL_PAGE, FlurryAgent.TAIL_FLURRY_AGENT_OPEN_TAIL_PAGE);
 	}
 
+	// The home page's event button opens the event list.
+	void OpenEventPage ()
+	{
+		OpenPage (NavigationStep.EVENT_PAGE, FlurryAgent.EVENT_FLURRY_AGENT_OPEN_EVENT_PAGE);
+	}
+
 	private void OpenPage (NavigationStep step, string flurryEvent)
 	{
 		System.Collections.Hashtable data = new System.Collections.Hashtable ();

@@ -21,5 +21,48 @@ public class ResultControl : MonoBehaviour {
 		userInfo.SetLatestScore((int)player.score);
 		userInfo.SetLatestDist((int)player.GetTotalDist());
 		coinLabel.text = "" + player.coin;
+		if (GameStarter.SharedGameStarter.isWeekEvent) {
+			UpdateEventScore(player);
+		}
+	}
+
+	// An event run's score goes to the event server (saved first, so that a failed send can be read again); the rank
+	// it answers is kept for the event's detail page.
+	void UpdateEventScore(Player player) {
+		IEventLocalService eventLocalService = ServiceFactory.SharedFactory.GetEventLocalService();
+		UpdateScoreParamJson param = new UpdateScoreParamJson();
+		param.openId = ServiceFactory.SharedFactory.GetUserService().GetUserOpenID();
+		param.eventId = eventLocalService.ReadLastUnderwayEventId();
+		param.score = (int)player.score;
+		param.scoreMultiple = UserInfoService.SharedUserInfoService.GetBaseScoreMultiplier(false);
+		int[] lineUp = ServiceFactory.SharedFactory.GetLineUpService().GetLineUp();
+		param.member1 = lineUp[0];
+		param.member2 = lineUp[1];
+		param.member3 = lineUp[2];
+		param.member4 = lineUp.Length > 3 ? lineUp[3] : -2;
+		Pet pet = ServiceFactory.SharedFactory.GetPetDataService().GetUsedPet();
+		if (pet != null) {
+			param.petId = pet.id;
+			param.petLevel = pet.level;
+		}
+		Tail tail = ServiceFactory.SharedFactory.GetTailService().GetUsedTail();
+		if (tail != null) {
+			param.tailId = tail.id;
+			param.tailLevel = tail.level;
+		}
+		param.badgeId = ServiceFactory.SharedFactory.GetBadgeService().GetBadgeLevel();
+		eventLocalService.SaveUpdateScoreParm(param);
+		eventLocalService.SetLastUpdateScoreParmSuccess(false);
+		new EventServiceAsync().updateScore(eventLocalService.ReadUPdateScoreParm(), UpdateScore);
+	}
+
+	void UpdateScore(UpdateScoreResult result) {
+		if (result == null) {
+			return;
+		}
+		IEventLocalService eventLocalService = ServiceFactory.SharedFactory.GetEventLocalService();
+		eventLocalService.SetUserRankInEvent(result.eventId, result.userRank);
+		eventLocalService.UpdateEventRankDataSuccess(result.eventId);
+		eventLocalService.SetLastUpdateScoreParmSuccess(true);
 	}
 }

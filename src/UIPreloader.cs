@@ -9,4 +9,14 @@ public class UIPreloader : MonoBehaviour
 {
 	public static bool isDownOver = false;
 	public static bool isLastChallenge = false;
+
+	// The start-up loading: the cover stays up while the scene's objects start (one frame), then the downloads that
+	// wait for it (the event poll) may begin.
+	System.Collections.IEnumerator Start ()
+	{
+		transform.GetChild (0).gameObject.SetActive (true);
+		yield return null;
+		transform.GetChild (0).gameObject.SetActive (false);
+		isDownOver = true;
+	}
 }

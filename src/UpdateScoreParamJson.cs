@@ -6,10 +6,7 @@ public class UpdateScoreParamJson
 	public string openId;
 	public int eventId;
 	public int score;
-	/// <summary>
-	/// Sent as an int here, while EventRank.scoreMultiple is a float.
-	/// </summary>
-	public int scoreMultiple;
+	public float scoreMultiple;
 	public int member1;
 	public int member2;
 	public int member3;

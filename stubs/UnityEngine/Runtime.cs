@@ -63,7 +63,7 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static string loadedLevelName { get { return EngineHost.LoadedScene; } }
 		public static int loadedLevel { get { return EngineHost.SceneIndex(EngineHost.LoadedScene); } }
-		public static string persistentDataPath { get { return PlayerPrefs.Folder(); } }
+		public static string persistentDataPath { get { System.IO.Directory.CreateDirectory(PlayerPrefs.Folder()); return PlayerPrefs.Folder(); } }
 		public static string dataPath { get { return AppContext.BaseDirectory; } }
 		public static string temporaryCachePath { get { return System.IO.Path.GetTempPath(); } }
 		public static string version = "1.0";

@@ -25,6 +25,8 @@ namespace Game.Tests
 			// The services the factories hand out are shared game state: each test starts without them.
 			foreach (Type factory in new[] { typeof(ServiceFactory), typeof(JinxServiceFactory) })
 				foreach (System.Reflection.FieldInfo f in factory.GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)) f.SetValue(null, null);
+			// Nor has the event list come yet, so the home screen's poll asks for it.
+			EventLocalService.netStat = false;
 			Scenes.Register();
 			commands = new Commands(output);
 		}

@@ -1,0 +1,157 @@
+using System.Linq;
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The event pages as a player reaches them: home's event button, after the poll brought the server's active events.
+	public class EventPageTests : GameTest
+	{
+		const string Detail = "UI Root/EventDetailPage/Detail/";
+
+		static string Event(int id, string end, string more = "") => "call EventServer.AddEvent(\"{'eventId':" + id + ",'name':'Week" + id
+			+ "','desc':'Run far','startDate':'2000-01-01T00:00:00','endDate':'" + end + "','eventBackGroundName':'pic" + id + "'" + more + "}\")";
+
+		// Other players' best scores in an event, as the server holds them.
+		static void Scores(int eventId, params int[] scores)
+		{
+			for (int i = 0; i < scores.Length; i++)
+				new EventServiceAsync().updateScore(new UpdateScoreParam { openId = "p" + eventId + i, eventId = eventId, score = scores[i] }, r => { });
+		}
+
+		void OpenDetail(int eventId) { Do("load UI_0320_Final", "run 12", "tap UI Root/HomePage/Home/EventButton", "tap UI Root/EventPage/Page/List/" + eventId); }
+
+		// A run of the event (joined from the detail page) that ends on the first road's obstacle, then home.
+		void PlayEvent(int eventId)
+		{
+			Do("call JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1)");
+			OpenDetail(eventId);
+			Do("tap UI Root/EventDetailPage/StartEventButton");
+			Random.InitState(6); // the road's first pattern is lv_a2's: coins in the right lane, then its obstacle
+			Do("tap UI Root/EventDetailPage/PreGo/GoButton", "run 1", "frames 3",
+				"tap UI Root/StartGameCountDown/StartButton", "run 4.3", "swipe right", "run 10", "tap UI Root/ResultPage/Page/ReturnButton", "run 1");
+		}
+
+		[Fact]
+		public void HomesEventButtonListsThePolledActiveEventsAndARowOpensItsDetailWithItsPicture()
+		{
+			Do(Event(7, "2099-01-01T00:00:00", ",'eventLandMarkPrize':[{'markCount':500,'markPrize':[{'type':'t009','count':100}]}]"), Event(8, "2001-01-01T00:00:00"));
+			OpenDetail(7);
+			Assert.Contains("[EventServer] http://localhost:8080/images/pic7.png: picture", output.ToString());
+			Transform list = Commands.Find("UI Root/EventPage/Page/List").transform;
+			Assert.Equal(new[] { "7" }, Enumerable.Range(1, list.childCount - 1).Select(i => list.GetChild(i).name));
+			Assert.False(Active("UI Root/EventPage/Page"));
+			Assert.Equal(new[] { "Week7", "2000-01-01 ~ 2099-01-01", "Run far", "500", "t009 x100", "0", "-" },
+				new[] { "Name", "Dates", "Desc", "Milestones/Milestone0/Mark", "Milestones/Milestone0/Prize", "Score", "Rank" }.Select(p => Text(Detail + p)));
+			Assert.Equal("pic7", Commands.Find(Detail + "Picture").GetComponent<UITexture>().mainTexture.name);
+			Do("tap " + Detail + "CloseButton");
+			Assert.True(Active("UI Root/EventPage/Page"));
+			Assert.False(Active("UI Root/EventDetailPage"));
+		}
+
+		[Fact]
+		public void StartingTheEventJoinsItWithThePlayersNameAndThePreGoStepShowsTheGroup()
+		{
+			Do(Event(7, "2099-01-01T00:00:00"));
+			OpenDetail(7);
+			Do("tap UI Root/EventDetailPage/StartEventButton");
+			Assert.Contains("[EventServer] joinEvent: {\"groupId\":1}", output.ToString());
+			Assert.Equal("1", Text("UI Root/EventDetailPage/PreGo/Group"));
+			Assert.False(Active(Detail.TrimEnd('/')));
+			Do("tap UI Root/EventDetailPage/ReturnButton", "tap UI Root/EventDetailPage/StartEventButton");
+			Assert.Equal(EventDetailStep.PRE_GO, EventDetailActiveController.eventDetailStep);
+			// Already in a group: no second join.
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(output.ToString(), "joinEvent"));
+		}
+
+		[Fact]
+		public void AnEventRunSendsItsScoreAndTheDetailShowsTheRankTheServerAnswered()
+		{
+			Do(Event(7, "2099-01-01T00:00:00", ",'eventLandMarkPrize':[{'markCount':1,'markPrize':[]},{'markCount':100000,'markPrize':[]}]"));
+			Scores(7, 100000, 1);
+			PlayEvent(7);
+			Assert.Equal(GameMode.NORMAL, ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode());
+			int score = ServiceFactory.SharedFactory.GetUserInfoService().GetLatestScore();
+			Assert.InRange(score, 2, 99999);
+			Assert.Contains("[EventServer] updateScore: {\"userRank\":2,\"eventId\":7}", output.ToString());
+			Do("tap UI Root/HomePage/Home/EventButton", "tap UI Root/EventPage/Page/List/7");
+			Assert.Equal(score.ToString(), Text(Detail + "Score"));
+			Assert.Equal("2", Text(Detail + "Rank"));
+			Assert.True(Active(Detail + "Milestones/Milestone0/Reached"));
+			Assert.False(Active(Detail + "Milestones/Milestone1/Reached"));
+		}
+
+		[Fact]
+		public void TheLeaderboardOpensFromAnEventsDetailAndShowsThatEventsPlayersBestFirst()
+		{
+			Do(Event(7, "2099-01-01T00:00:00"), Event(9, "2099-01-01T00:00:00"));
+			Scores(7, 900);
+			Scores(9, 300, 700, 100, 500, 600, 200, 400);
+			OpenDetail(9);
+			Do("tap " + Detail + "RankButton");
+			string list = "UI Root/EventRankPanel/Page/ScrollView/Content/List";
+			string[] Rows() => Enumerable.Range(0, 5).Select(i => Text(list + "/Row" + i + "/Rank") + " " + Text(list + "/Row" + i + "/Score")).ToArray();
+			Assert.Equal(new[] { "1 700", "2 600", "3 500", "4 400", "5 300" }, Rows());
+			// Centred on index 5, the three rows that left the top come round below: ranks 6 and 7, then one past the end.
+			Do("frames 2", "call " + list + ":EventRankListWrapContent.UiWrapWithLong(5)");
+			Assert.Equal(new[] { "6 200", "7 100", " ", "4 400", "5 300" }, Rows());
+			Do("tap UI Root/EventRankPanel/Page/CloseButton");
+			Assert.False(Active("UI Root/EventRankPanel/Page"));
+			Assert.Equal("Week9", Text(Detail + "Name"));
+		}
+
+		[Fact]
+		public void EventCoinsBuyAGoodInTheEventMarketAndAShortBalanceIsRefused()
+		{
+			Do(Event(7, "2099-01-01T00:00:00"), "call ServiceFactory.SharedFactory.GetUserInfoService().AddEventCoinCount(400)");
+			OpenDetail(7);
+			Do("tap " + Detail + "MarketButton");
+			Assert.Equal("400", Text("UI Root/EventMarketPage/Page/EventCoin"));
+			Assert.Equal("500", Text("UI Root/EventMarketPage/Page/Slots/1/BuyButton/Price"));
+			Do("tap UI Root/EventMarketPage/Page/Slots/1/BuyButton");
+			Assert.Equal("赛事币不足", Text("UI Root/ConmonPop/SimplePanel/Content/Text"));
+			Assert.Equal(400, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
+			Do("run 2", "tap UI Root/EventMarketPage/Page/Slots/3/BuyButton");
+			Assert.Equal(0, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
+			Assert.True(ServiceFactory.SharedFactory.GetPetDataService().GetPet(1).owned);
+			// The bought pet's card shows, the buttons waiting for its animation.
+			Assert.Equal("小海龟", Text("UI Root/BuyCardPage/BuyCardPageContainer(Clone)/Cards/PetCardBook(Clone)/Name"));
+			Do("run 2");
+			Assert.False(MyButton.isFreeze);
+		}
+
+		[Fact]
+		public void TheScoreMultiplierPopupShowsWhatTheUsedPetAddsAndTheWhole()
+		{
+			Do(Event(7, "2099-01-01T00:00:00"), "call ServiceFactory.SharedFactory.GetPetDataService().BuyTargetPet(0)", "call ServiceFactory.SharedFactory.GetPetDataService().UsePet(0)");
+			OpenDetail(7);
+			Do("tap " + Detail + "ScoreMultipleButton");
+			Pet pet = ServiceFactory.SharedFactory.GetPetDataService().GetPet(0);
+			float added = ServiceFactory.SharedFactory.GetGameDataService().GetPetScoreMultiplier(pet.quality, pet.level);
+			Assert.True(added > 0f);
+			Assert.Equal(new[] { "+" + added.ToString("f1"), "+0.0", "x" + (1f + added).ToString("f1") },
+				new[] { "Pet", "Tail", "Total" }.Select(l => Text("UI Root/ScoreMultipleDetail/Panel/" + l)));
+			Do("tap UI Root/ScoreMultipleDetail/Panel/CloseButton");
+			Assert.False(Active("UI Root/ScoreMultipleDetail/Panel"));
+		}
+
+		[Fact]
+		public void AClosedEventsFinalRankPrizeIsGivenOnThePrizePageOnce()
+		{
+			string prizes = ",'eventFinalRankPrize':[{'rankStart':1,'rankEnd':1,'rankPrize':[{'type':'t017','count':900}]},{'rankStart':2,'rankEnd':10,'rankPrize':[{'type':'t017','count':500}]}]";
+			Do(Event(7, "2099-01-01T00:00:00", prizes));
+			Scores(7, 100000);
+			PlayEvent(7);
+			Assert.False(Active("UI Root/EventPrizeRewardPage/Panel"));
+			Do(Event(7, "2001-01-01T00:00:00", prizes), "load UI_0320_Final", "run 1");
+			Assert.Equal(new[] { "X500", "Week7 第2名奖励" }, new[] { "Prize0/Count", "Desc" }.Select(p => Text("UI Root/EventPrizeRewardPage/Panel/" + p)));
+			Assert.Equal(500, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
+			Do("tap UI Root/EventPrizeRewardPage/Panel/CloseButton", "run 1");
+			Assert.False(Active("UI Root/EventPrizeRewardPage/Panel"));
+			Do("load UI_0320_Final", "run 1");
+			Assert.False(Active("UI Root/EventPrizeRewardPage/Panel"));
+			Assert.Equal(500, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
+		}
+	}
+}
