@@ -6,8 +6,8 @@ using System.Collections.Generic;
 /// 活动界面控制器: loads the event pages as the navigation reaches them. Its first child is the event list (a row
 /// per active event of the poll, copied from the hidden first row of its list); a row's tap opens that event's
 /// detail page (detailPage) and from there its leaderboard. EVENT_ID_KEY carries the event id in the navigation's
-/// data. On the home page's start (and whenever UI_GIVE_CLOSE_EVENT_MILESTONE_PRIZE is posted) the final rank prize of
-/// the event the player last played is given, once that event has closed.
+/// data. On the home page's start (and whenever UI_GIVE_CLOSE_EVENT_MILESTONE_PRIZE is posted) the prizes of the event
+/// the player last played are given: its milestones reached, and its final rank prize once it has closed.
 /// </summary>
 public class EventActiveController : MonoBehaviour
 {
@@ -100,53 +100,101 @@ public class EventActiveController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The event last played, once it has ended by the server's clock: its final rank prize (the prizes of the rank
-	/// range the player's rank falls in), given once, on the prize page.
+	/// The player's score in the event: that of the last run sent to the server, if it was of this event.
 	/// </summary>
-	void CheckGiveEventMileStonePrize ()
+	public static int LastScore (int eventId)
 	{
 		IEventLocalService eventLocalService = ServiceFactory.SharedFactory.GetEventLocalService ();
-		int eventId = eventLocalService.ReadLastUnderwayEventId ();
-		if (eventLocalService.GetUserRankInEvent (eventId) == 0 || eventLocalService.GetEventRankPrizeIsGetReward (eventId)) {
+		UpdateScoreParam lastScore = eventLocalService.GetUpdateEventRankDataSuccess (eventId) ? eventLocalService.ReadUPdateScoreParm () : null;
+		return lastScore != null && lastScore.eventId == eventId ? lastScore.score : 0;
+	}
+
+	void CheckGiveEventMileStonePrize ()
+	{
+		CheckEventPrize (ServiceFactory.SharedFactory.GetEventLocalService ().ReadLastUnderwayEventId ());
+	}
+
+	/// <summary>
+	/// The prizes of the event last played, one at a time on the prize page (closing it checks again): first each
+	/// milestone the player's score has reached (kept as done among the tasks, under the milestone's task id), then,
+	/// once the event has ended by the server's clock, the final rank prize (the prizes of the rank range the player's
+	/// rank falls in), each given once.
+	/// </summary>
+	void CheckEventPrize (int eventId)
+	{
+		IEventLocalService eventLocalService = ServiceFactory.SharedFactory.GetEventLocalService ();
+		ITaskService taskService = ServiceFactory.SharedFactory.GetTaskService ();
+		EventInfo current = eventLocalService.GetAssignEventInfo (eventId);
+		List<int> reached = new List<int> ();
+		for (int i = 0; current != null && current.eventLandMarkPrize != null && i < current.eventLandMarkPrize.Count; i++) {
+			if (current.eventLandMarkPrize [i].markCount <= LastScore (eventId) && !taskService.GetTaskIsComplete (eventLocalService.GetEventTaskIdByEventId (eventId, i))) {
+				reached.Add (i);
+			}
+		}
+		if (reached.Count > 0) {
+			EventLandMarkPrize landMark = current.eventLandMarkPrize [reached [0]];
+			taskService.SetTaskIsComplete (eventLocalService.GetEventTaskIdByEventId (eventId, reached [0]), true);
+			// While another milestone waits, closing the prize page calls back for it.
+			GivePrize (eventId, current.name + " 里程碑" + landMark.markCount + "奖励", landMark.markPrize, reached.Count > 1);
+			Dictionary<string, string> dict = new Dictionary<string, string> ();
+			dict.Add (FlurryAgent.EVENT_FLURRY_AGENT_GET_EVENT_MILESTONE_PRIZE_EVENT_ID, eventId.ToString ());
+			dict.Add (FlurryAgent.EVENT_FLURRY_AGENT_GET_EVENT_MILESTONE_PRIZE_MARK_INDEX, reached [0].ToString ());
+			FlurryAgent.logEvent (FlurryAgent.EVENT_FLURRY_AGENT_GET_EVENT_MILESTONE_PRIZE, dict, false);
+			if (reached.Count > 1) {
+				return;
+			}
+		}
+		int rank = eventLocalService.GetUserRankInEvent (eventId);
+		if (rank == 0 || eventLocalService.GetEventRankPrizeIsGetReward (eventId)) {
 			return;
 		}
 		new EventServiceAsync ().getAllEventInfo (eventId, eventInfo => new EventServiceAsync ().getServerTime (serverTime => {
-			if (eventInfo != null && serverTime != null && eventInfo.endDate <= serverTime.nowTime) {
-				GiveEventRankPrize (eventInfo);
+			if (eventInfo == null || serverTime == null || eventInfo.endDate > serverTime.nowTime) {
+				return;
+			}
+			foreach (EventFinalRankPrize rankPrize in eventInfo.eventFinalRankPrize ?? new List<EventFinalRankPrize> ()) {
+				if (rankPrize.rankStart <= rank && rank <= rankPrize.rankEnd) {
+					eventLocalService.GiveEventRankPrize (eventId);
+					GivePrize (eventId, eventInfo.name + " 第" + rank + "名奖励", rankPrize.rankPrize, false);
+					Dictionary<string, string> dict = new Dictionary<string, string> ();
+					dict.Add (FlurryAgent.EVENT_FLURRY_AGENT_GET_EVENT_RANK_PRIZE_EVENT_ID, eventId.ToString ());
+					FlurryAgent.logEvent (FlurryAgent.EVENT_FLURRY_AGENT_GET_EVENT_RANK_PRIZE, dict, false);
+					return;
+				}
 			}
 		}));
 	}
 
-	void GiveEventRankPrize (EventInfo eventInfo)
+	// The prize page calls back as it closes, and hides itself after (leaving the buttons to the callback): the
+	// buttons wake and the next prize is checked in the next frame.
+	void RetryMileStonePrize (int eventId)
 	{
-		IEventLocalService eventLocalService = ServiceFactory.SharedFactory.GetEventLocalService ();
-		int rank = eventLocalService.GetUserRankInEvent (eventInfo.eventId);
-		foreach (EventFinalRankPrize rankPrize in eventInfo.eventFinalRankPrize ?? new List<EventFinalRankPrize> ()) {
-			if (rank < rankPrize.rankStart || rank > rankPrize.rankEnd || rankPrize.rankPrize == null || rankPrize.rankPrize.Count == 0) {
-				continue;
-			}
-			eventLocalService.GiveEventRankPrize (eventInfo.eventId);
-			foreach (EventPrize prize in rankPrize.rankPrize) {
-				ServiceFactory.SharedFactory.GetRewardService ().CollectReward (prize.type, prize.count);
-			}
-			EventPrize first = rankPrize.rankPrize [0];
-			bool isSingle = rankPrize.rankPrize.Count < 3;
-			Hashtable prizeParams = new Hashtable ();
-			prizeParams.Add (EventPrizeRewardPageController.PRIZE_LINE_IS_SINGLE_KEY, isSingle);
-			prizeParams.Add (EventPrizeRewardPageController.PRIZE_LINE_DESC_KEY, eventInfo.name + " 第" + rank + "名奖励");
-			string[] typeKeys = { EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE0_KEY, EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE1_KEY, EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE2_KEY };
-			string[] countKeys = { EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE0_COUNT_KEY, EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE1_COUNT_KEY, EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE2_COUNT_KEY };
-			for (int i = 0; i < 3; i++) {
-				EventPrize prize = isSingle ? first : rankPrize.rankPrize [i];
-				prizeParams.Add (typeKeys [i], prize.type);
-				prizeParams.Add (countKeys [i], prize.count);
-			}
-			prizeParams.Add (EventPrizeRewardPageController.PRIZE_LINE_PRIZE_IS_NEED_RECALL_KEY, false);
-			NotificationCenter.DefaultCenter.PostNotification (this, NotificationConstant.UI_GET_REWARD_PANEL_SHOW, prizeParams);
-			Dictionary<string, string> dict = new Dictionary<string, string> ();
-			dict.Add (FlurryAgent.EVENT_FLURRY_AGENT_GET_EVENT_RANK_PRIZE_EVENT_ID, eventInfo.eventId.ToString ());
-			FlurryAgent.logEvent (FlurryAgent.EVENT_FLURRY_AGENT_GET_EVENT_RANK_PRIZE, dict, false);
-			return;
+		DoOnMainThread.ExecuteOnMainThread.Enqueue (() => {
+			MyButton.isFreeze = false;
+			CheckEventPrize (eventId);
+		});
+	}
+
+	// The prizes go to the player and show on the prize page: the first alone, unless there are three.
+	void GivePrize (int eventId, string desc, IList<EventPrize> prizes, bool needRecall)
+	{
+		foreach (EventPrize prize in prizes) {
+			ServiceFactory.SharedFactory.GetRewardService ().CollectReward (prize.type, prize.count);
 		}
+		bool isSingle = prizes.Count < 3;
+		Hashtable prizeParams = new Hashtable ();
+		prizeParams.Add (EventPrizeRewardPageController.PRIZE_LINE_IS_SINGLE_KEY, isSingle);
+		prizeParams.Add (EventPrizeRewardPageController.PRIZE_LINE_DESC_KEY, desc);
+		string[] typeKeys = { EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE0_KEY, EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE1_KEY, EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE2_KEY };
+		string[] countKeys = { EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE0_COUNT_KEY, EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE1_COUNT_KEY, EventPrizeRewardPageController.PRIZE_LINE_PRIZE_TYPE2_COUNT_KEY };
+		for (int i = 0; i < 3; i++) {
+			EventPrize prize = prizes [isSingle ? 0 : i];
+			prizeParams.Add (typeKeys [i], prize.type);
+			prizeParams.Add (countKeys [i], prize.count);
+		}
+		prizeParams.Add (EventPrizeRewardPageController.PRIZE_LINE_PRIZE_IS_NEED_RECALL_KEY, needRecall);
+		prizeParams.Add (EventPrizeRewardPageController.PRIZE_LINE_PRIZE_DELEGATE_KEY, (OnRetryMileStonePrize)RetryMileStonePrize);
+		prizeParams.Add (EventPrizeRewardPageController.PRIZE_LINE_PRIZE_EVENT_ID_KEY, eventId);
+		NotificationCenter.DefaultCenter.PostNotification (this, NotificationConstant.UI_GET_REWARD_PANEL_SHOW, prizeParams);
 	}
 }

@@ -61,8 +61,7 @@ public class EventDetailActiveController : MonoBehaviour
 			row.SetActive (true);
 		}
 		// The score of the player's last run in this event, and the rank the server answered for it.
-		UpdateScoreParam lastScore = eventLocalService.GetUpdateEventRankDataSuccess (eventInfo.eventId) ? eventLocalService.ReadUPdateScoreParm () : null;
-		score = lastScore != null && lastScore.eventId == eventInfo.eventId ? lastScore.score : 0;
+		score = EventActiveController.LastScore (eventInfo.eventId);
 		int rank = eventLocalService.GetUserRankInEvent (eventInfo.eventId);
 		scoreLabel.text = "" + score;
 		rankLabel.text = rank > 0 ? "" + rank : "-";

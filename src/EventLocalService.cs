@@ -23,7 +23,9 @@ public class EventLocalService : IEventLocalService
 
 	private IList<EventInfo> events = new List<EventInfo>();
 
-	public int GetEventTaskIdByEventId(int eventId, int landmark) { throw new System.NotSupportedException(); }
+	// A milestone's task id, below zero apart from the game's own tasks: its event's id and its index among the event's
+	// milestones (fewer than a hundred).
+	public int GetEventTaskIdByEventId(int eventId, int landmark) { return -(eventId * 100 + landmark + 1); }
 	public void SetEventList(IList<EventInfo> events) { this.events = events; }
 	public IList<EventInfo> GetAllEvents() { return events; }
 	public int GetEventLimitCount(EventInfo eventInstance, bool isDateChange) { throw new System.NotSupportedException(); }

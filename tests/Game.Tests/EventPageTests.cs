@@ -136,22 +136,31 @@ namespace Game.Tests
 			Assert.False(Active("UI Root/ScoreMultipleDetail/Panel"));
 		}
 
+		// Back home from the run, each milestone reached is given on the prize page; once the event has ended, the final
+		// rank prize of the player's rank range; each once.
 		[Fact]
-		public void AClosedEventsFinalRankPrizeIsGivenOnThePrizePageOnce()
+		public void EachMilestoneReachedAndThenAClosedEventsFinalRankPrizeAreGivenOnThePrizePageOnce()
 		{
-			string prizes = ",'eventFinalRankPrize':[{'rankStart':1,'rankEnd':1,'rankPrize':[{'type':'t017','count':900}]},{'rankStart':2,'rankEnd':10,'rankPrize':[{'type':'t017','count':500}]}]";
+			string prizes = ",'eventLandMarkPrize':[{'markCount':1,'markPrize':[{'type':'t017','count':50}]},{'markCount':2,'markPrize':[{'type':'t017','count':20}]},"
+				+ "{'markCount':100000,'markPrize':[{'type':'t017','count':70}]}]"
+				+ ",'eventFinalRankPrize':[{'rankStart':1,'rankEnd':1,'rankPrize':[{'type':'t017','count':900}]},{'rankStart':2,'rankEnd':10,'rankPrize':[{'type':'t017','count':500}]}]";
+			string page = "UI Root/EventPrizeRewardPage/Panel";
 			Do(Event(7, "2099-01-01T00:00:00", prizes));
 			Scores(7, 100000);
 			PlayEvent(7);
-			Assert.False(Active("UI Root/EventPrizeRewardPage/Panel"));
+			Assert.Equal(new[] { "X50", "Week7 里程碑1奖励" }, new[] { "Prize0/Count", "Desc" }.Select(p => Text(page + "/" + p)));
+			// The second milestone reached follows as the page closes.
+			Do("tap " + page + "/CloseButton", "run 1");
+			Assert.Equal(new[] { "X20", "Week7 里程碑2奖励" }, new[] { "Prize0/Count", "Desc" }.Select(p => Text(page + "/" + p)));
+			Do("tap " + page + "/CloseButton", "run 1");
+			Assert.False(Active(page));
+			Assert.Equal(70, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
 			Do(Event(7, "2001-01-01T00:00:00", prizes), "load UI_0320_Final", "run 1");
-			Assert.Equal(new[] { "X500", "Week7 第2名奖励" }, new[] { "Prize0/Count", "Desc" }.Select(p => Text("UI Root/EventPrizeRewardPage/Panel/" + p)));
-			Assert.Equal(500, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
-			Do("tap UI Root/EventPrizeRewardPage/Panel/CloseButton", "run 1");
-			Assert.False(Active("UI Root/EventPrizeRewardPage/Panel"));
-			Do("load UI_0320_Final", "run 1");
-			Assert.False(Active("UI Root/EventPrizeRewardPage/Panel"));
-			Assert.Equal(500, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
+			Assert.Equal(new[] { "X500", "Week7 第2名奖励" }, new[] { "Prize0/Count", "Desc" }.Select(p => Text(page + "/" + p)));
+			Assert.Equal(570, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
+			Do("tap " + page + "/CloseButton", "run 1", "load UI_0320_Final", "run 1");
+			Assert.False(Active(page));
+			Assert.Equal(570, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
 		}
 	}
 }
