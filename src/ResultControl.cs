@@ -26,8 +26,8 @@ public class ResultControl : MonoBehaviour {
 		}
 	}
 
-	// An event run's score goes to the event server (saved first, so that a failed send can be read again); the rank
-	// it answers is kept for the event's detail page.
+	// An event run's score goes to the event server (saved, and marked sent once the server answers); the rank it
+	// answers is kept for the event's detail page.
 	void UpdateEventScore(Player player) {
 		IEventLocalService eventLocalService = ServiceFactory.SharedFactory.GetEventLocalService();
 		UpdateScoreParamJson param = new UpdateScoreParamJson();

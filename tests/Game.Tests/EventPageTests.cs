@@ -38,7 +38,7 @@ namespace Game.Tests
 		{
 			Do(Event(7, "2099-01-01T00:00:00", ",'eventLandMarkPrize':[{'markCount':500,'markPrize':[{'type':'t009','count':100}]}]"), Event(8, "2001-01-01T00:00:00"));
 			OpenDetail(7);
-			Assert.Contains("[EventServer] http://localhost:8080/images/pic7.png: picture", output.ToString());
+			Assert.Contains("[EventServer] " + EventServer.Address + "images/pic7.png: picture", output.ToString());
 			Transform list = Commands.Find("UI Root/EventPage/Page/List").transform;
 			Assert.Equal(new[] { "7" }, Enumerable.Range(1, list.childCount - 1).Select(i => list.GetChild(i).name));
 			Assert.False(Active("UI Root/EventPage/Page"));
