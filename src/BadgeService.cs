@@ -33,42 +33,52 @@ public class BadgeService : IBadgeService
 	{
 		return PlayerPrefs.HasKey(BADGE_LEVEL_KEY) ? PlayerPrefs.GetInt(BADGE_LEVEL_KEY) : START_BADGE_LEVEL;
 	}
+
 	public void SetBadgeLevel(int detal)
 	{
 		PlayerPrefs.SetInt(BADGE_LEVEL_KEY, detal, true);
 	}
+
 	public float GetBadgeRequiredScoreMultiple(int badgeLevel)
 	{
 		return Float(badgeLevel, "required");
 	}
+
 	public float GetBadgeScoreMultiple(int badgeLevel)
 	{
 		return Float(badgeLevel, "multiple");
 	}
+
 	public string GetRewardDescription(int badgeLevel)
 	{
 		return (string)badges[badgeLevel]["desc"];
 	}
+
 	public string GetBadgeChallangeName(int badgeLevel)
 	{
 		return (string)badges[badgeLevel]["challenge"];
 	}
+
 	public string GetNextBadgeName(int badgeLevel)
 	{
 		return (string)badges[badgeLevel]["name"];
 	}
+
 	public int GetLastActiveBadgeTaskId()
 	{
 		return PlayerPrefs.HasKey(LAST_ACTIVE_BADGE_TASK_ID_KEY) ? PlayerPrefs.GetInt(LAST_ACTIVE_BADGE_TASK_ID_KEY) : -1;
 	}
+
 	public void SetLastActiveBadgeTaskId(int id)
 	{
 		PlayerPrefs.SetInt(LAST_ACTIVE_BADGE_TASK_ID_KEY, id, true);
 	}
+
 	public bool JudgeCompleteBadgeTask()
 	{
 		return PlayerPrefs.GetBool(COMPLETE_BADGE_TASK_KEY);
 	}
+
 	public void SetCompleteBadgeTask(bool boolean)
 	{
 		PlayerPrefs.SetBool(COMPLETE_BADGE_TASK_KEY, boolean, true);
@@ -80,22 +90,27 @@ public class BadgeService : IBadgeService
 	public bool GetCanDoBadgeChallange() {
 		return UserInfoService.SharedUserInfoService.GetBaseScoreMultiplier(false) >= GetBadgeRequiredScoreMultiple(GetBadgeLevel());
 	}
+
 	public void SetCanDoBadgeChallange(bool boolean)
 	{
 		throw new System.NotSupportedException();
 	}
+
 	public bool GetNoticeBadgeChallange()
 	{
 		return PlayerPrefs.GetBool(NOTICE_BADGE_CHALLANGE_KEY);
 	}
+
 	public void SetNoticeBadgeChallange(bool boolean)
 	{
 		PlayerPrefs.SetBool(NOTICE_BADGE_CHALLANGE_KEY, boolean, true);
 	}
+
 	public void UpdateBadgeLock()
 	{
 		throw new System.NotSupportedException();
 	}
+
 	public void UpdateToNextBadge()
 	{
 		SetBadgeLevel(GetBadgeLevel() + 1);

@@ -158,10 +158,12 @@ public class TaskService : ITaskService {
 	{
 		throw new System.NotSupportedException();
 	}
+
 	public void AddSkillActiveTask(List<int> skilltasksid)
 	{
 		AddActiveTask(skilltasksid);
 	}
+
 	public void ReduceEventMilestoneTask()
 	{
 		throw new System.NotSupportedException();
@@ -183,28 +185,34 @@ public class TaskService : ITaskService {
 	{
 		throw new System.NotSupportedException();
 	}
+
 	public void RemoveSkillTaskWithId(int taskid) { ReduceUnactiveTask(new List<int> { taskid }); }
 
 	public bool GetTaskIsComplete(int id)
 	{
 		return PlayerPrefs.GetBool(TASK_COMPLETE_KEY + id);
 	}
+
 	public void SetTaskIsComplete(int id, bool boolnumber)
 	{
 		PlayerPrefs.SetBool(TASK_COMPLETE_KEY + id, boolnumber, true);
 	}
+
 	public bool GetTaskIsGetReward(int id)
 	{
 		return PlayerPrefs.GetBool(TASK_GET_REWARD_KEY + id);
 	}
+
 	public void SetTaskIsGetReward(int id, bool boolnumber)
 	{
 		PlayerPrefs.SetBool(TASK_GET_REWARD_KEY + id, boolnumber, true);
 	}
+
 	public int GetTaskProgressCurrentCount(int id)
 	{
 		return PlayerPrefs.GetInt(TASK_PROGRESS_KEY + id);
 	}
+
 	public void SetTaskProgressCurrentCount(int id, int count)
 	{
 		PlayerPrefs.SetInt(TASK_PROGRESS_KEY + id, count, true);
@@ -214,14 +222,17 @@ public class TaskService : ITaskService {
 	{
 		throw new System.NotSupportedException();
 	}
+
 	public Task GetAssignTask(int id)
 	{
 		return GetTaskWithTaskId(id);
 	}
+
 	public void SetAchievement(int key, int index)
 	{
 		PlayerPrefs.SetInt(ACHIEVEMENT_KEY + key, index, true);
 	}
+
 	public int GetAchievement(int key)
 	{
 		return PlayerPrefs.GetInt(ACHIEVEMENT_KEY + key);
@@ -272,18 +283,22 @@ public class TaskService : ITaskService {
 	private IList<Task> TasksWithIds(string ids) {
 		return ids.Split(',').Where(id => id.Length > 0).Select(id => GetTaskWithTaskId(int.Parse(id))).ToList();
 	}
+
 	public int GetDailyTaskRefreshCount()
 	{
 		return PlayerPrefs.GetInt(DAILY_TASK_REFRESH_COUNT_KEY);
 	}
+
 	public void SetDailyTaskRefreshCount(int detal)
 	{
 		PlayerPrefs.SetInt(DAILY_TASK_REFRESH_COUNT_KEY, detal, true);
 	}
+
 	public bool GetDailyTaskTipMessage()
 	{
 		return GetTodayDailyTasks().Any(task => GetTaskIsComplete(task.id) && !GetTaskIsGetReward(task.id));
 	}
+
 	public bool GetAchievmentTaskTipMessage()
 	{
 		return GetAchievementTaskList().Any(task => GetTaskIsComplete(task.id) && !GetTaskIsGetReward(task.id));
@@ -307,18 +322,22 @@ public class TaskService : ITaskService {
 	{
 		return GetMainTaskWithStepId(GetMainTasksStep());
 	}
+
 	public Task GetMainTaskWithStepId(int step)
 	{
 		return step < mainTasks.Count ? mainTasks[step] : null;
 	}
+
 	public int GetMainTasksStep()
 	{
 		return PlayerPrefs.GetInt(MAIN_TASKS_STEP_KEY);
 	}
+
 	public void SetMainTasksStep(int detal)
 	{
 		PlayerPrefs.SetInt(MAIN_TASKS_STEP_KEY, detal, true);
 	}
+
 	/// <summary>
 	/// The achievement after this one in its chain joins the list, if the chain has one.
 	/// </summary>
@@ -328,6 +347,7 @@ public class TaskService : ITaskService {
 			SaveAchievementTaskList(GetAchievementTaskList().Concat(new[] { next }));
 		}
 	}
+
 	/// <summary>
 	/// The step of the last push-map level open to the player: the current main task's, or the last main task's once
 	/// every main task is passed.
@@ -336,6 +356,7 @@ public class TaskService : ITaskService {
 	{
 		return Mathf.Min(GetMainTasksStep(), mainTasks.Count - 1);
 	}
+
 	public void RemoveLastAchievmentTask(Task task)
 	{
 		SaveAchievementTaskList(GetAchievementTaskList().Where(t => t != task));

@@ -64,32 +64,98 @@ public class UserInfoService : IUserInfoService {
 		PlayerPrefs.SetString(key, value.ToString(CultureInfo.InvariantCulture), true);
 	}
 
-	public int GetCoinCount() { return Get(COIN_COUNT_KEY); }
-	public void AddCoinCount(int delta) { Add(COIN_COUNT_KEY, delta); }
+	public int GetCoinCount()
+	{
+		return Get(COIN_COUNT_KEY);
+	}
+
+	public void AddCoinCount(int delta)
+	{
+		Add(COIN_COUNT_KEY, delta);
+	}
 
 	/// <summary>
 	/// The diamonds a player can spend: the local ones and the real (paid) ones together.
 	/// </summary>
-	public int GetDiamondCount() { return GetLocalDiamondCount() + GetRealDiamondCount(); }
-	public int GetLocalDiamondCount() { return Get(LOCAL_DIAMOND_COUNT_KEY); }
-	public int GetRealDiamondCount() { return Get(REAL_DIAMOND_COUNT_KEY); }
-	public void AddRealDiamondCount(int delta) { Add(REAL_DIAMOND_COUNT_KEY, delta); }
-	public void AddLocalDiamondCount(int delta) { Add(LOCAL_DIAMOND_COUNT_KEY, delta); }
-	public void SetRealDiamondCount(int realDiamondCount) { PlayerPrefs.SetInt(REAL_DIAMOND_COUNT_KEY, realDiamondCount, true); }
+	public int GetDiamondCount()
+	{
+		return GetLocalDiamondCount() + GetRealDiamondCount();
+	}
 
-	public int GetEventCoinCount() { return Get(EVENT_COIN_COUNT_KEY); }
-	public void AddEventCoinCount(int delta) { Add(EVENT_COIN_COUNT_KEY, delta); }
+	public int GetLocalDiamondCount()
+	{
+		return Get(LOCAL_DIAMOND_COUNT_KEY);
+	}
 
-	public int GetToolCount(int toolId) { return Get(TOOL_COUNT_KEY + toolId); }
-	public void AddToolCount(int toolId, int delta) { Add(TOOL_COUNT_KEY + toolId, delta); }
+	public int GetRealDiamondCount()
+	{
+		return Get(REAL_DIAMOND_COUNT_KEY);
+	}
 
-	public bool GetXiangIntroLeft() { throw new System.NotSupportedException(); }
-	public bool GetXiangIntroRight() { throw new System.NotSupportedException(); }
-	public void UseXiangIntroLeft() { throw new System.NotSupportedException(); }
-	public void UseXiangIntroRight() { throw new System.NotSupportedException(); }
+	public void AddRealDiamondCount(int delta)
+	{
+		Add(REAL_DIAMOND_COUNT_KEY, delta);
+	}
 
-	public bool IsPlayMainTaskPanle(int taskId) { return PlayerPrefs.GetBool(MAIN_TASK_PANLE_KEY + taskId); }
-	public void SetMainTaskPanle(int taskId) { PlayerPrefs.SetBool(MAIN_TASK_PANLE_KEY + taskId, true, true); }
+	public void AddLocalDiamondCount(int delta)
+	{
+		Add(LOCAL_DIAMOND_COUNT_KEY, delta);
+	}
+
+	public void SetRealDiamondCount(int realDiamondCount)
+	{
+		PlayerPrefs.SetInt(REAL_DIAMOND_COUNT_KEY, realDiamondCount, true);
+	}
+
+	public int GetEventCoinCount()
+	{
+		return Get(EVENT_COIN_COUNT_KEY);
+	}
+
+	public void AddEventCoinCount(int delta)
+	{
+		Add(EVENT_COIN_COUNT_KEY, delta);
+	}
+
+	public int GetToolCount(int toolId)
+	{
+		return Get(TOOL_COUNT_KEY + toolId);
+	}
+
+	public void AddToolCount(int toolId, int delta)
+	{
+		Add(TOOL_COUNT_KEY + toolId, delta);
+	}
+
+	public bool GetXiangIntroLeft()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public bool GetXiangIntroRight()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public void UseXiangIntroLeft()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public void UseXiangIntroRight()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public bool IsPlayMainTaskPanle(int taskId)
+	{
+		return PlayerPrefs.GetBool(MAIN_TASK_PANLE_KEY + taskId);
+	}
+
+	public void SetMainTaskPanle(int taskId)
+	{
+		PlayerPrefs.SetBool(MAIN_TASK_PANLE_KEY + taskId, true, true);
+	}
 
 	public bool IsSlotLocked(int slotId) {
 		return !UnlockedSlots().Contains(slotId.ToString());
@@ -108,20 +174,70 @@ public class UserInfoService : IUserInfoService {
 		return new System.Collections.Generic.List<string>(PlayerPrefs.GetString(SOLTS_KEY).Split(','));
 	}
 
-	public int GetStrengthCount() { return Get(STRENGTH_COUNT_KEY, START_STRENGTH_COUNT); }
-	public void AddStrengthCount(int delta, bool type) { Add(STRENGTH_COUNT_KEY, delta, START_STRENGTH_COUNT); }
-	public int GetStrengthRecoverySeconds() { throw new System.NotSupportedException(); }
+	public int GetStrengthCount()
+	{
+		return Get(STRENGTH_COUNT_KEY, START_STRENGTH_COUNT);
+	}
 
-	public int GetMaxScore(int eventId) { return Get(MAX_SCORE_KEY + eventId); }
-	public void SetMaxScore(int score, int eventId) { PlayerPrefs.SetInt(MAX_SCORE_KEY + eventId, score, true); }
-	public int GetLatestScore() { return Get(LATEST_SCORE_KEY); }
-	public void SetLatestScore(int score) { PlayerPrefs.SetInt(LATEST_SCORE_KEY, score, true); }
-	public int GetLatestCoinGain() { return Get(LATEST_COIN_GAIN_KEY); }
-	public void SetLatestCoinGain(int coinGain) { PlayerPrefs.SetInt(LATEST_COIN_GAIN_KEY, coinGain, true); }
-	public int GetLatestDist() { return Get(LATEST_DIST_KEY); }
-	public void SetLatestDist(int dist) { PlayerPrefs.SetInt(LATEST_DIST_KEY, dist, true); }
-	public float GetLatestInGameScoreMultiplier() { return GetFloat(LATEST_SCORE_MULTIPLIER_KEY); }
-	public void SetLatestInGameScoreMultiplier(float scoreMultiplier) { SetFloat(LATEST_SCORE_MULTIPLIER_KEY, scoreMultiplier); }
+	public void AddStrengthCount(int delta, bool type)
+	{
+		Add(STRENGTH_COUNT_KEY, delta, START_STRENGTH_COUNT);
+	}
+
+	public int GetStrengthRecoverySeconds()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public int GetMaxScore(int eventId)
+	{
+		return Get(MAX_SCORE_KEY + eventId);
+	}
+
+	public void SetMaxScore(int score, int eventId)
+	{
+		PlayerPrefs.SetInt(MAX_SCORE_KEY + eventId, score, true);
+	}
+
+	public int GetLatestScore()
+	{
+		return Get(LATEST_SCORE_KEY);
+	}
+
+	public void SetLatestScore(int score)
+	{
+		PlayerPrefs.SetInt(LATEST_SCORE_KEY, score, true);
+	}
+
+	public int GetLatestCoinGain()
+	{
+		return Get(LATEST_COIN_GAIN_KEY);
+	}
+
+	public void SetLatestCoinGain(int coinGain)
+	{
+		PlayerPrefs.SetInt(LATEST_COIN_GAIN_KEY, coinGain, true);
+	}
+
+	public int GetLatestDist()
+	{
+		return Get(LATEST_DIST_KEY);
+	}
+
+	public void SetLatestDist(int dist)
+	{
+		PlayerPrefs.SetInt(LATEST_DIST_KEY, dist, true);
+	}
+
+	public float GetLatestInGameScoreMultiplier()
+	{
+		return GetFloat(LATEST_SCORE_MULTIPLIER_KEY);
+	}
+
+	public void SetLatestInGameScoreMultiplier(float scoreMultiplier)
+	{
+		SetFloat(LATEST_SCORE_MULTIPLIER_KEY, scoreMultiplier);
+	}
 
 	/// <summary>
 	/// The score multiplier the player brings into a run: one, plus what the pet and the tail in use add.
@@ -139,57 +255,239 @@ public class UserInfoService : IUserInfoService {
 		}
 		return multiplier;
 	}
-	public bool GetScoreMultiplierIsChange() { throw new System.NotSupportedException(); }
-	public void SetLastScoreMultiplier(float lastScoreMultiplier) { throw new System.NotSupportedException(); }
-	public int GetLastGameGainCion() { throw new System.NotSupportedException(); }
 
-	public int GetFreeCoinPetCount() { return Get(FREE_COIN_PET_COUNT_KEY); }
-	public int GetFreeDiamondPetCount() { return Get(FREE_DIAMOND_PET_COUNT_KEY); }
-	public int GetCostCoinPetCount() { return Get(COST_COIN_PET_COUNT_KEY); }
-	public int GetCostDiamondPetCount() { return Get(COST_DIAMOND_PET_COUNT_KEY); }
-	public void AddFreeCoinPetCount(int delta, bool type) { Add(FREE_COIN_PET_COUNT_KEY, delta); }
-	public void AddFreeDiamondPetCount(int delta, bool type) { Add(FREE_DIAMOND_PET_COUNT_KEY, delta); }
-	public void ReduceFreeCoinPetCount() { Add(FREE_COIN_PET_COUNT_KEY, -1); }
-	public void ReduceFreeDiamondPetCount() { Add(FREE_DIAMOND_PET_COUNT_KEY, -1); }
-	public void ReduceCostCoinPetCount() { Add(COST_COIN_PET_COUNT_KEY, -1); }
-	public void ReduceCostDiamondPetCount() { Add(COST_DIAMOND_PET_COUNT_KEY, -1); }
-	public int GetCurrentFreeDiamondPetCooldown() { throw new System.NotSupportedException(); }
-	public int GetCurrentFreeCoinPetCooldown() { throw new System.NotSupportedException(); }
-	public int GetCostCoinPetPrice() { throw new System.NotSupportedException(); }
-	public int GetCostDiamondPetPrice() { throw new System.NotSupportedException(); }
+	public bool GetScoreMultiplierIsChange()
+	{
+		throw new System.NotSupportedException();
+	}
 
-	public int GetFreeCoinCardCount() { return Get(FREE_COIN_CARD_COUNT_KEY); }
-	public int GetFreeDiamondCardCount() { return Get(FREE_DIAMOND_CARD_COUNT_KEY); }
-	public void AddFreeCoinCardCount(int delta, bool type) { Add(FREE_COIN_CARD_COUNT_KEY, delta); }
-	public void AddFreeDiamondCardCount(int delta, bool type) { Add(FREE_DIAMOND_CARD_COUNT_KEY, delta); }
-	public int GetCostCoinCardPrice() { throw new System.NotSupportedException(); }
-	public int GetCostDiamondCardPrice() { throw new System.NotSupportedException(); }
-	public int GetTenTimesCostCoinCardPrice() { throw new System.NotSupportedException(); }
-	public int GetTenTimesCostDiamondCardPrice() { throw new System.NotSupportedException(); }
+	public void SetLastScoreMultiplier(float lastScoreMultiplier)
+	{
+		throw new System.NotSupportedException();
+	}
 
-	public int GetChallangeBallCount() { return Get(CHALLANGE_BALL_COUNT_KEY); }
-	public void SetChallangeBallCount(int count) { PlayerPrefs.SetInt(CHALLANGE_BALL_COUNT_KEY, count, true); }
-	public void AddChallengeBallCount(int delta) { Add(CHALLANGE_BALL_COUNT_KEY, delta); }
-	public void ReduceChallengeBallCount() { Add(CHALLANGE_BALL_COUNT_KEY, -1); }
-	public int GetCurrentChallangeBallCooldown() { throw new System.NotSupportedException(); }
-	public float GetChallangeBallRate() { return GetFloat(CHALLANGE_BALL_RATE_KEY); }
-	public void SetChallangeBallRate(float rate) { SetFloat(CHALLANGE_BALL_RATE_KEY, rate); }
-	public void AddChallangeBallRate(float delta) { SetFloat(CHALLANGE_BALL_RATE_KEY, GetChallangeBallRate() + delta); }
-	public string GetLastChallangeBallCoolDown() { return PlayerPrefs.GetString(LAST_CHALLANGE_BALL_COOLDOWN_KEY); }
-	public void SetLastChallangeBallCoolDown(string cd) { PlayerPrefs.SetString(LAST_CHALLANGE_BALL_COOLDOWN_KEY, cd, true); }
+	public int GetLastGameGainCion()
+	{
+		throw new System.NotSupportedException();
+	}
 
-	public void SetMusicStutas(int key) { PlayerPrefs.SetInt(MUSIC_STUTAS_KEY, key, true); }
-	public void SetAudioStutas(int key) { PlayerPrefs.SetInt(AUDIO_STUTAS_KEY, key, true); }
-	public int GetMusicStutas() { return Get(MUSIC_STUTAS_KEY, 1); }
-	public int GetAudioStutas() { return Get(AUDIO_STUTAS_KEY, 1); }
+	public int GetFreeCoinPetCount()
+	{
+		return Get(FREE_COIN_PET_COUNT_KEY);
+	}
 
-	public void UseFirstCoinBuyFiveTime() { PlayerPrefs.SetBool(FIRST_COIN_BUY_FIVE_TIME_KEY, true, true); }
-	public void UseFirstDiamondBuyFiveTime() { PlayerPrefs.SetBool(FIRST_DIAMOND_BUY_FIVE_TIME_KEY, true, true); }
-	public void UseFirstDiamondOnce() { PlayerPrefs.SetBool(FIRST_DIAMOND_ONCE_KEY, true, true); }
-	public bool GetUseFirstCoinBuyFiveTime() { return PlayerPrefs.GetBool(FIRST_COIN_BUY_FIVE_TIME_KEY); }
-	public bool GetUseFirstDiamondBuyFiveTime() { return PlayerPrefs.GetBool(FIRST_DIAMOND_BUY_FIVE_TIME_KEY); }
-	public bool GetUseFirstDiamondOnce() { return PlayerPrefs.GetBool(FIRST_DIAMOND_ONCE_KEY); }
+	public int GetFreeDiamondPetCount()
+	{
+		return Get(FREE_DIAMOND_PET_COUNT_KEY);
+	}
 
-	public void StopPulse() { throw new System.NotSupportedException(); }
-	public void Stop() { throw new System.NotSupportedException(); }
+	public int GetCostCoinPetCount()
+	{
+		return Get(COST_COIN_PET_COUNT_KEY);
+	}
+
+	public int GetCostDiamondPetCount()
+	{
+		return Get(COST_DIAMOND_PET_COUNT_KEY);
+	}
+
+	public void AddFreeCoinPetCount(int delta, bool type)
+	{
+		Add(FREE_COIN_PET_COUNT_KEY, delta);
+	}
+
+	public void AddFreeDiamondPetCount(int delta, bool type)
+	{
+		Add(FREE_DIAMOND_PET_COUNT_KEY, delta);
+	}
+
+	public void ReduceFreeCoinPetCount()
+	{
+		Add(FREE_COIN_PET_COUNT_KEY, -1);
+	}
+
+	public void ReduceFreeDiamondPetCount()
+	{
+		Add(FREE_DIAMOND_PET_COUNT_KEY, -1);
+	}
+
+	public void ReduceCostCoinPetCount()
+	{
+		Add(COST_COIN_PET_COUNT_KEY, -1);
+	}
+
+	public void ReduceCostDiamondPetCount()
+	{
+		Add(COST_DIAMOND_PET_COUNT_KEY, -1);
+	}
+
+	public int GetCurrentFreeDiamondPetCooldown()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public int GetCurrentFreeCoinPetCooldown()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public int GetCostCoinPetPrice()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public int GetCostDiamondPetPrice()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public int GetFreeCoinCardCount()
+	{
+		return Get(FREE_COIN_CARD_COUNT_KEY);
+	}
+
+	public int GetFreeDiamondCardCount()
+	{
+		return Get(FREE_DIAMOND_CARD_COUNT_KEY);
+	}
+
+	public void AddFreeCoinCardCount(int delta, bool type)
+	{
+		Add(FREE_COIN_CARD_COUNT_KEY, delta);
+	}
+
+	public void AddFreeDiamondCardCount(int delta, bool type)
+	{
+		Add(FREE_DIAMOND_CARD_COUNT_KEY, delta);
+	}
+
+	public int GetCostCoinCardPrice()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public int GetCostDiamondCardPrice()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public int GetTenTimesCostCoinCardPrice()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public int GetTenTimesCostDiamondCardPrice()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public int GetChallangeBallCount()
+	{
+		return Get(CHALLANGE_BALL_COUNT_KEY);
+	}
+
+	public void SetChallangeBallCount(int count)
+	{
+		PlayerPrefs.SetInt(CHALLANGE_BALL_COUNT_KEY, count, true);
+	}
+
+	public void AddChallengeBallCount(int delta)
+	{
+		Add(CHALLANGE_BALL_COUNT_KEY, delta);
+	}
+
+	public void ReduceChallengeBallCount()
+	{
+		Add(CHALLANGE_BALL_COUNT_KEY, -1);
+	}
+
+	public int GetCurrentChallangeBallCooldown()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public float GetChallangeBallRate()
+	{
+		return GetFloat(CHALLANGE_BALL_RATE_KEY);
+	}
+
+	public void SetChallangeBallRate(float rate)
+	{
+		SetFloat(CHALLANGE_BALL_RATE_KEY, rate);
+	}
+
+	public void AddChallangeBallRate(float delta)
+	{
+		SetFloat(CHALLANGE_BALL_RATE_KEY, GetChallangeBallRate() + delta);
+	}
+
+	public string GetLastChallangeBallCoolDown()
+	{
+		return PlayerPrefs.GetString(LAST_CHALLANGE_BALL_COOLDOWN_KEY);
+	}
+
+	public void SetLastChallangeBallCoolDown(string cd)
+	{
+		PlayerPrefs.SetString(LAST_CHALLANGE_BALL_COOLDOWN_KEY, cd, true);
+	}
+
+	public void SetMusicStutas(int key)
+	{
+		PlayerPrefs.SetInt(MUSIC_STUTAS_KEY, key, true);
+	}
+
+	public void SetAudioStutas(int key)
+	{
+		PlayerPrefs.SetInt(AUDIO_STUTAS_KEY, key, true);
+	}
+
+	public int GetMusicStutas()
+	{
+		return Get(MUSIC_STUTAS_KEY, 1);
+	}
+
+	public int GetAudioStutas()
+	{
+		return Get(AUDIO_STUTAS_KEY, 1);
+	}
+
+	public void UseFirstCoinBuyFiveTime()
+	{
+		PlayerPrefs.SetBool(FIRST_COIN_BUY_FIVE_TIME_KEY, true, true);
+	}
+
+	public void UseFirstDiamondBuyFiveTime()
+	{
+		PlayerPrefs.SetBool(FIRST_DIAMOND_BUY_FIVE_TIME_KEY, true, true);
+	}
+
+	public void UseFirstDiamondOnce()
+	{
+		PlayerPrefs.SetBool(FIRST_DIAMOND_ONCE_KEY, true, true);
+	}
+
+	public bool GetUseFirstCoinBuyFiveTime()
+	{
+		return PlayerPrefs.GetBool(FIRST_COIN_BUY_FIVE_TIME_KEY);
+	}
+
+	public bool GetUseFirstDiamondBuyFiveTime()
+	{
+		return PlayerPrefs.GetBool(FIRST_DIAMOND_BUY_FIVE_TIME_KEY);
+	}
+
+	public bool GetUseFirstDiamondOnce()
+	{
+		return PlayerPrefs.GetBool(FIRST_DIAMOND_ONCE_KEY);
+	}
+
+	public void StopPulse()
+	{
+		throw new System.NotSupportedException();
+	}
+
+	public void Stop()
+	{
+		throw new System.NotSupportedException();
+	}
 }
