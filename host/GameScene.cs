@@ -139,6 +139,7 @@ namespace Host
 			Make("Child2", guide.transform);
 			Make("Child3", guide.transform);
 			Make("Effects", guide.transform);
+			GameSpecial(momo, player);
 			momo.SetActive(true);
 		}
 
