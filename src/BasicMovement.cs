@@ -213,8 +213,9 @@ public class BasicMovement : MonoBehaviour {
 		} else if (isJumping) {
 			velocityY += gravity * dt;
 			p.y += velocityY * dt;
-			// The ground is under the object only while it follows the road.
-			if (moving && velocityY <= 0 && p.y <= groundLevel) {
+			// The ground is under the object only while it follows the road; an upward gravity (a down glide's end,
+			// PlayerDownEnd) brings it back up to the ground.
+			if (moving && (velocityY <= 0 && p.y <= groundLevel || gravity > 0 && p.y >= groundLevel)) {
 				p.y = groundLevel;
 				velocityY = 0;
 				isJumping = false;

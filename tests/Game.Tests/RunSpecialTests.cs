@@ -1,3 +1,4 @@
+using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -5,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	// The run's special sections, met in the levels of the level map's last big group (after three levels of the others,
-	// run in the middle lane): fever.
+	// run in the middle lane): fever, glide zones, falling and shaking roads, lane freezing.
 	public class RunSpecialTests : GameTest
 	{
 		void StartRun(int seed)
@@ -20,8 +21,8 @@ namespace Game.Tests
 		[Fact]
 		public void FeverGateTakesTheRunToTheFeverRoadsAndBackAfterTheFeverTime()
 		{
-			StartRun(0); // lv_s1 after lv_a2, lv_b2, lv_c1 and lv_a1: the fever gate in its first road
-			Do("run 57");
+			StartRun(9); // lv_s1 after lv_a2, lv_b2, lv_c1 and lv_a1: the fever gate in its first road
+			Do("run 65");
 			Player player = Player.sharedPlayer();
 			Assert.True(player.isFever);
 			Assert.Equal(4000f, MomoAt().x, 1);
@@ -32,6 +33,53 @@ namespace Game.Tests
 			Assert.Equal(0f, MomoAt().x, 1);
 			Assert.True(player.GetTotalDist() > distance + 30f);
 			Assert.False(player.inDieAnimation);
+		}
+
+		[Fact]
+		public void GlideZoneTakesNoSwipeUntilItsEnd()
+		{
+			StartRun(0); // lv_s2 after lv_a2, lv_b2, lv_c1 and lv_a1: an up glide zone from 10 to 40 of its first road, a down one from 55 to 85
+			Do("run 56.5", "swipe left", "run 0.5");
+			Player player = Player.sharedPlayer();
+			Assert.True(player.upFactorSwitch);
+			Assert.Equal(0f, player.transform.localPosition.x, 3);
+			Do("run 1.5", "swipe down", "run 0.5");
+			Assert.True(player.downFactorSwitch);
+			Assert.Equal(1f, player.transform.localPosition.y, 3);
+			Do("run 1.5", "swipe left", "run 0.5");
+			Assert.False(player.downFactorSwitch);
+			Assert.Equal(1f, player.transform.localPosition.y, 3);
+			Assert.Equal(-Player.WIDTH, player.transform.localPosition.x, 3);
+		}
+
+		[Fact]
+		public void FallingAndShakingRoadsShakeAsTheRunnerNears()
+		{
+			StartRun(0); // lv_s2: a falling road section at 150, a shaking one at 280
+			Do("run 57");
+			RoadFallDown fall = Object.FindObjectsOfType<RoadFallDown>().Single();
+			RoadShakeDown shake = Object.FindObjectsOfType<RoadShakeDown>().Single();
+			Assert.True(fall.transform.GetChild(2).gameObject.activeSelf);
+			Assert.True(fall.transform.GetChild(1).GetChild(0).localPosition.y < 0f);
+			Assert.False(shake.transform.GetChild(2).gameObject.activeSelf);
+			Assert.Equal(Vector3.zero, shake.transform.GetChild(1).GetChild(0).localPosition);
+			Do("run 5");
+			Assert.True(shake.transform.GetChild(2).gameObject.activeSelf);
+			Assert.True(shake.transform.GetChild(1).GetChild(0).localPosition.x < 0f);
+			Assert.False(fall.transform.GetChild(2).gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void FreezerStopsLaneChangesUntilTheDefreezer()
+		{
+			StartRun(0); // lv_s2: the freezer at 220, the defreezer at 300
+			Do("run 64", "swipe left", "run 0.5");
+			Player player = Player.sharedPlayer();
+			Assert.True(player.isFreezeLeftRight());
+			Assert.Equal(0f, player.transform.localPosition.x, 3);
+			Do("run 3", "swipe left", "run 0.5");
+			Assert.False(player.isFreezeLeftRight());
+			Assert.Equal(-Player.WIDTH, player.transform.localPosition.x, 3);
 		}
 	}
 }
