@@ -1,5 +1,7 @@
 // The game scene's parts for the run's special sections: the fever follower builds the fever roads as the road follower
-// builds the normal ones, and Momo's "fish-far" (Player's fever switches hide and show its second child).
+// builds the normal ones, Momo's "fish-far" (Player's fever switches hide and show its second child), and what a relay point
+// (MemberSwitcher) finds: the aura and the multiplier pop-up it restarts (child 0 of each; the pop-up's label four levels
+// down) and the HUD's multiplier animation.
 using UnityEngine;
 
 namespace Host
@@ -15,6 +17,10 @@ namespace Host
 			GameObject fish = Make("fish-far", momo.transform);
 			Make("Fish", fish.transform);
 			Make("Bubbles", fish.transform);
+			Make("Aura", Make("paishoujieli_container", null).transform);
+			Transform ui = GameObject.Find("UI Root").transform;
+			Make("Label", Make("Text", Make("Panel", Make("Pop", Make("paishoubomb_controller", ui).transform).transform).transform).transform, typeof(UILabel));
+			Make("beishu_ui", ui, typeof(Animation));
 		}
 	}
 }

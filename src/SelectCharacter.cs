@@ -34,6 +34,16 @@ public class SelectCharacter : MonoBehaviour {
         seqInEnlarge.Append(HOTween.To(Player.sharedPlayer().transform.GetChild(3), 0.15f, new TweenParms().Prop("localScale", new Vector3(2.5f, 2.5f, 2.5f))));
 
         characterNumber = 0;
+        // The team runs in line-up order: each member's character model (PlayerData "model"); member 0 runs first, as
+        // character18, and a line-up without cards is that one member.
+        int[] team = ServiceFactory.SharedFactory.GetLineUpService().GetContinuousLineUp();
+        characterCount = Mathf.Max(team.Length, 1);
+        characterChange = new string[characterCount];
+        characterChange[0] = "InGameCharacters/character18";
+        for (int i = 1; i < team.Length; i++) {
+            int characterId = ServiceFactory.SharedFactory.GetCardService().GetCard(team[i]).characterId;
+            characterChange[i] = (string)PlayerDataProvider.getPlayers()[characterId]["model"];
+        }
 
         // Index 0 starts with character18 rather than an entry of characterChange.
         playingRole = ObjectPool.DefaultObjectPool.GetObjectFromPool("InGameCharacters/character18");

@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	// The run's special sections, met in the levels of the level map's last big group (after three levels of the others,
-	// run in the middle lane): fever, glide zones, falling and shaking roads, lane freezing.
+	// run in the middle lane): fever, glide zones, falling and shaking roads, lane freezing, the team relay.
 	public class RunSpecialTests : GameTest
 	{
 		void StartRun(int seed)
@@ -21,8 +21,8 @@ namespace Game.Tests
 		[Fact]
 		public void FeverGateTakesTheRunToTheFeverRoadsAndBackAfterTheFeverTime()
 		{
-			StartRun(9); // lv_s1 after lv_a2, lv_b2, lv_c1 and lv_a1: the fever gate in its first road
-			Do("run 65");
+			StartRun(23); // lv_s1 after lv_a2, lv_b2, lv_c1 and lv_a1: the fever gate in its first road
+			Do("run 57");
 			Player player = Player.sharedPlayer();
 			Assert.True(player.isFever);
 			Assert.Equal(4000f, MomoAt().x, 1);
@@ -80,6 +80,23 @@ namespace Game.Tests
 			Do("run 3", "swipe left", "run 0.5");
 			Assert.False(player.isFreezeLeftRight());
 			Assert.Equal(-Player.WIDTH, player.transform.localPosition.x, 3);
+		}
+
+		[Fact]
+		public void RelayPointSwitchesToTheNextTeamMemberAndRaisesTheMultiplier()
+		{
+			ICardService cards = ServiceFactory.SharedFactory.GetCardService();
+			ServiceFactory.SharedFactory.GetLineUpService().ChangeToLineup(0, cards.CreateTargetCard(0, 1, 1));
+			ServiceFactory.SharedFactory.GetLineUpService().ChangeToLineup(1, cards.CreateTargetCard(1, 1, 1));
+			StartRun(0); // lv_s2: a relay point at 330
+			Do("run 67");
+			Player player = Player.sharedPlayer();
+			Transform character = Commands.Find("Momo/Player/Model/Character").transform;
+			Assert.Equal("InGameCharacters/character18", character.GetChild(0).name);
+			float multiplier = player.currentScoreMultiplier;
+			Do("run 5");
+			Assert.Equal("InGameCharacters/character19", character.GetChild(0).name);
+			Assert.Equal(multiplier + Player.TEAM_SCORE_MULTIPLIER_DELTA, player.currentScoreMultiplier, 3);
 		}
 	}
 }
