@@ -41,7 +41,7 @@ namespace Host
 				typeof(SpeedManager), typeof(InputManager), typeof(Player), typeof(PetPositionFix), typeof(ElfPositionFix), typeof(Enlarge), typeof(ObstacleFlyaway),
 				typeof(TailPositionFix), typeof(SelectCharacter));
 			GameObject follower = Make("RoadFollowerTrigger", momo.transform, typeof(BoxCollider), typeof(RoadFollower), typeof(RoadManager),
-				typeof(RoadSelector), typeof(PatternManager), typeof(RoadCreateManager), typeof(TurningCamera), typeof(RoadFollowerCreateRoadTrigger));
+				typeof(RoadSelector), typeof(PatternManager), typeof(RoadCreateManager), typeof(TurningCamera));
 			GameObject fever = Make("FeverFollowerTrigger", momo.transform, typeof(BoxCollider), typeof(RoadFollower));
 			Make("Child4", momo.transform);
 			// The road's obstacle manager, which lays the level's objects (coins, the guide's triggers) along the roads,
@@ -55,7 +55,7 @@ namespace Host
 
 			Player player = playerObject.GetComponent<Player>();
 			playerObject.transform.localPosition = new Vector3(0f, 1f, 0f);
-			Make("PlayerNoumenon", playerObject.transform, typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+			Make("PlayerNoumenon", playerObject.transform, typeof(BoxCollider), typeof(RoadFollowerCreateRoadTrigger)).GetComponent<BoxCollider>().isTrigger = true;
 			Make("Child1", playerObject.transform);
 			Make("Child2", playerObject.transform);
 			Make("Character", Make("Model", playerObject.transform, typeof(Animation)).transform);

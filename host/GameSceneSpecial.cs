@@ -11,7 +11,7 @@ namespace Host
 		static void GameSpecial(GameObject momo, Player player)
 		{
 			GameObject fever = momo.transform.Find("FeverFollowerTrigger").gameObject;
-			foreach (System.Type type in new[] { typeof(RoadManager), typeof(FeverRoadSelector), typeof(PatternManager), typeof(RoadCreateManager), typeof(TurningCamera), typeof(RoadFollowerCreateRoadTrigger) })
+			foreach (System.Type type in new[] { typeof(RoadManager), typeof(FeverRoadSelector), typeof(PatternManager), typeof(RoadCreateManager), typeof(TurningCamera) })
 				fever.AddComponent(type);
 			player.GetComponent<FeverModeManager>().feverTime = 10f;
 			GameObject fish = Make("fish-far", momo.transform);

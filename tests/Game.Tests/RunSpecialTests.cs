@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	// The run's special sections, met in the levels of the level map's last big group (after three levels of the others,
-	// run in the middle lane): fever, glide zones, falling and shaking roads, lane freezing, the team relay.
+	// run in the middle lane): a split road's branch, fever, glide zones, falling and shaking roads, lane freezing, the team relay.
 	public class RunSpecialTests : GameTest
 	{
 		void StartRun(int seed)
@@ -97,6 +97,22 @@ namespace Game.Tests
 			Do("run 5");
 			Assert.Equal("InGameCharacters/character19", character.GetChild(0).name);
 			Assert.Equal(multiplier + Player.TEAM_SCORE_MULTIPLIER_DELTA, player.currentScoreMultiplier, 3);
+		}
+
+		[Fact]
+		public void SwipeBeforeASplitTakesThatBranchAndTheRunnerStaysInItsLaneOnIt()
+		{
+			StartRun(6); // lv_a1's roads, then lv_a2's: a split at 348, its left lane's gap at 302 passed
+			Do("run 15.9", "swipe left", "run 3");
+			Player player = Player.sharedPlayer();
+			Assert.True(player.roadFollower.pathScript.isLeft);
+			Do("swipe right", "run 1.5");
+			Assert.True(player.roadFollower.pathScript.isLeft);
+			Assert.Equal(0f, player.transform.localPosition.x, 3);
+			Assert.True(player.transform.position.x < -4f); // the branch swings out left
+			Do("run 4");
+			Assert.False(player.roadFollower.pathScript.isLeft); // on the road after the branch
+			Assert.False(player.inDieAnimation);
 		}
 	}
 }
