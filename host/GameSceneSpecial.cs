@@ -1,7 +1,8 @@
 // The game scene's parts for the run's special sections: the fever follower builds the fever roads as the road follower
 // builds the normal ones, Momo's "fish-far" (Player's fever switches hide and show its second child), and what a relay point
 // (MemberSwitcher) finds: the aura and the multiplier pop-up it restarts (child 0 of each; the pop-up's label four levels
-// down) and the HUD's multiplier animation.
+// down) and the HUD's multiplier animation; the boss that follows the runner (its Animator driven by BossSwitchLaneAnimation) and
+// the playing UI that BossPlayingUiOutorInScreen moves out and in, dug into by child index.
 using UnityEngine;
 
 namespace Host
@@ -21,6 +22,11 @@ namespace Host
 			Transform ui = GameObject.Find("UI Root").transform;
 			Make("Label", Make("Text", Make("Panel", Make("Pop", Make("paishoubomb_controller", ui).transform).transform).transform).transform, typeof(UILabel));
 			Make("beishu_ui", ui, typeof(Animation));
+			Make("Boss", momo.transform, typeof(Animator), typeof(BossSwitchLaneAnimation));
+			GameObject playing = Make("PlayingUi", ui, typeof(BossPlayingUiOutorInScreen));
+			foreach (string panel in new[] { "Pause", "ScoreAnchor", "Child2", "CoinAnchor", "BeishuController", "Child5", "Child6", "Child7", "Child8", "Child9",
+				"ChallengePlayingUi", "MainTaskPanel", "MainTaskPanelNormal", "EventMileStoneFinish", "EventTarget", "PushMapTaskPanel" })
+				Make(panel, playing.transform);
 		}
 	}
 }

@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	// The run's special sections, met in the levels of the level map's last big group (after three levels of the others,
-	// run in the middle lane): a split road's branch, fever, glide zones, falling and shaking roads, lane freezing, the team relay.
+	// run in the middle lane): a split road's branch, fever, glide zones, falling and shaking roads, lane freezing, the team relay, the boss.
 	public class RunSpecialTests : GameTest
 	{
 		void StartRun(int seed)
@@ -112,6 +112,26 @@ namespace Game.Tests
 			Assert.True(player.transform.position.x < -4f); // the branch swings out left
 			Do("run 4");
 			Assert.False(player.roadFollower.pathScript.isLeft); // on the road after the branch
+			Assert.False(player.inDieAnimation);
+		}
+
+		[Fact]
+		public void BossComesAttacksAndGoes()
+		{
+			StartRun(0); // lv_s2: a boss section from 360 to 490, its attackers at 400, 430 and 460
+			Do("run 70");
+			Player player = Player.sharedPlayer();
+			Assert.True(player.GetIsBossMod());
+			Assert.Equal("entry", Commands.Find("Momo/Boss").GetComponent<Animator>().state);
+			Assert.False(Active("UI Root/PlayingUi/MainTaskPanel"));
+			Transform attacker = Object.FindObjectsOfType<BossAttackerAppear>().Select(a => a.transform).OrderBy(a => a.position.z).First();
+			Assert.True(attacker.GetChild(0).gameObject.activeSelf);
+			Assert.True(attacker.GetChild(0).GetChild(0).GetComponent<Animation>().IsPlaying("youyu_S_suofang"));
+			Do("run 6");
+			Assert.False(player.GetIsBossMod());
+			Assert.Equal("escape", Commands.Find("Momo/Boss").GetComponent<Animator>().state);
+			Assert.Empty(Object.FindObjectsOfType<BossAttackerAppear>());
+			Assert.True(Active("UI Root/PlayingUi/MainTaskPanel"));
 			Assert.False(player.inDieAnimation);
 		}
 	}
