@@ -1,0 +1,138 @@
+using System.Linq;
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The run's special sections, met in the levels of the level map's last big group (after three levels of the others,
+	// run in the middle lane): a split road's branch, fever, glide zones, falling and shaking roads, lane freezing, the team relay, the boss.
+	public class RunSpecialTests : GameTest
+	{
+		void StartRun(int seed)
+		{
+			Random.InitState(seed);
+			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
+			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 5");
+		}
+
+		Vector3 MomoAt() { return Commands.Find("Momo").transform.position; }
+
+		[Fact]
+		public void FeverGateTakesTheRunToTheFeverRoadsAndBackAfterTheFeverTime()
+		{
+			StartRun(23); // lv_s1 after lv_a2, lv_b2, lv_c1 and lv_a1: the fever gate in its first road
+			Do("run 57");
+			Player player = Player.sharedPlayer();
+			Assert.True(player.isFever);
+			Assert.Equal(4000f, MomoAt().x, 1);
+			Assert.Equal("fever_road_1", player.levelManager.GetCurrentLevel());
+			float distance = player.GetTotalDist();
+			Do("run 12");
+			Assert.False(player.isFever);
+			Assert.Equal(0f, MomoAt().x, 1);
+			Assert.True(player.GetTotalDist() > distance + 30f);
+			Assert.False(player.inDieAnimation);
+		}
+
+		[Fact]
+		public void GlideZoneTakesNoSwipeUntilItsEnd()
+		{
+			StartRun(0); // lv_s2 after lv_a2, lv_b2, lv_c1 and lv_a1: an up glide zone from 10 to 40 of its first road, a down one from 55 to 85
+			Do("run 56.5", "swipe left", "run 0.5");
+			Player player = Player.sharedPlayer();
+			Assert.True(player.upFactorSwitch);
+			Assert.Equal(0f, player.transform.localPosition.x, 3);
+			Do("run 1.5", "swipe down", "run 0.5");
+			Assert.True(player.downFactorSwitch);
+			Assert.Equal(1f, player.transform.localPosition.y, 3);
+			Do("run 1.5", "swipe left", "run 0.5");
+			Assert.False(player.downFactorSwitch);
+			Assert.Equal(1f, player.transform.localPosition.y, 3);
+			Assert.Equal(-Player.WIDTH, player.transform.localPosition.x, 3);
+		}
+
+		[Fact]
+		public void FallingAndShakingRoadsShakeAsTheRunnerNears()
+		{
+			StartRun(0); // lv_s2: a falling road section at 150, a shaking one at 280
+			Do("run 57");
+			RoadFallDown fall = Object.FindObjectsOfType<RoadFallDown>().Single();
+			RoadShakeDown shake = Object.FindObjectsOfType<RoadShakeDown>().Single();
+			Assert.True(fall.transform.GetChild(2).gameObject.activeSelf);
+			Assert.True(fall.transform.GetChild(1).GetChild(0).localPosition.y < 0f);
+			Assert.False(shake.transform.GetChild(2).gameObject.activeSelf);
+			Assert.Equal(Vector3.zero, shake.transform.GetChild(1).GetChild(0).localPosition);
+			Do("run 5");
+			Assert.True(shake.transform.GetChild(2).gameObject.activeSelf);
+			Assert.True(shake.transform.GetChild(1).GetChild(0).localPosition.x < 0f);
+			Assert.False(fall.transform.GetChild(2).gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void FreezerStopsLaneChangesUntilTheDefreezer()
+		{
+			StartRun(0); // lv_s2: the freezer at 220, the defreezer at 300
+			Do("run 64", "swipe left", "run 0.5");
+			Player player = Player.sharedPlayer();
+			Assert.True(player.isFreezeLeftRight());
+			Assert.Equal(0f, player.transform.localPosition.x, 3);
+			Do("run 3", "swipe left", "run 0.5");
+			Assert.False(player.isFreezeLeftRight());
+			Assert.Equal(-Player.WIDTH, player.transform.localPosition.x, 3);
+		}
+
+		[Fact]
+		public void RelayPointSwitchesToTheNextTeamMemberAndRaisesTheMultiplier()
+		{
+			ICardService cards = ServiceFactory.SharedFactory.GetCardService();
+			ServiceFactory.SharedFactory.GetLineUpService().ChangeToLineup(0, cards.CreateTargetCard(0, 1, 1));
+			ServiceFactory.SharedFactory.GetLineUpService().ChangeToLineup(1, cards.CreateTargetCard(1, 1, 1));
+			StartRun(0); // lv_s2: a relay point at 330
+			Do("run 67");
+			Player player = Player.sharedPlayer();
+			Transform character = Commands.Find("Momo/Player/Model/Character").transform;
+			Assert.Equal("InGameCharacters/character18", character.GetChild(0).name);
+			float multiplier = player.currentScoreMultiplier;
+			Do("run 5");
+			Assert.Equal("InGameCharacters/character19", character.GetChild(0).name);
+			Assert.Equal(multiplier + Player.TEAM_SCORE_MULTIPLIER_DELTA, player.currentScoreMultiplier, 3);
+		}
+
+		[Fact]
+		public void SwipeBeforeASplitTakesThatBranchAndTheRunnerStaysInItsLaneOnIt()
+		{
+			StartRun(6); // lv_a1's roads, then lv_a2's: a split at 348, its left lane's gap at 302 passed
+			Do("run 15.9", "swipe left", "run 3");
+			Player player = Player.sharedPlayer();
+			Assert.True(player.roadFollower.pathScript.isLeft);
+			Do("swipe right", "run 1.5");
+			Assert.True(player.roadFollower.pathScript.isLeft);
+			Assert.Equal(0f, player.transform.localPosition.x, 3);
+			Assert.True(player.transform.position.x < -4f); // the branch swings out left
+			Do("run 4");
+			Assert.False(player.roadFollower.pathScript.isLeft); // on the road after the branch
+			Assert.False(player.inDieAnimation);
+		}
+
+		[Fact]
+		public void BossComesAttacksAndGoes()
+		{
+			StartRun(0); // lv_s2: a boss section from 360 to 490, its attackers at 400, 430 and 460
+			Do("run 70");
+			Player player = Player.sharedPlayer();
+			Assert.True(player.GetIsBossMod());
+			Assert.Equal("entry", Commands.Find("Momo/Boss").GetComponent<Animator>().state);
+			Assert.False(Active("UI Root/PlayingUi/MainTaskPanel"));
+			Transform attacker = Object.FindObjectsOfType<BossAttackerAppear>().Select(a => a.transform).OrderBy(a => a.position.z).First();
+			Assert.True(attacker.GetChild(0).gameObject.activeSelf);
+			Assert.True(attacker.GetChild(0).GetChild(0).GetComponent<Animation>().IsPlaying("youyu_S_suofang"));
+			Do("run 6");
+			Assert.False(player.GetIsBossMod());
+			Assert.Equal("escape", Commands.Find("Momo/Boss").GetComponent<Animator>().state);
+			Assert.Empty(Object.FindObjectsOfType<BossAttackerAppear>());
+			Assert.True(Active("UI Root/PlayingUi/MainTaskPanel"));
+			Assert.False(player.inDieAnimation);
+		}
+	}
+}
