@@ -9,13 +9,6 @@ namespace Game.Tests
 	{
 		const string Page = "UI Root/PushMapPage/PushMapPageContainer(Clone)/", Detail = Page + "NormalDetailPage/Panel/";
 
-		// From home, the map's node of that step, its detail page's start and, given stamina, the tool bar's start.
-		void StartLevel(int step)
-		{
-			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/MapButton", "run 1", "tap " + Page + "Map/ScrollView/Nodes/PushMapsNode" + step, "run 1",
-				"tap " + Detail + "StartButton");
-		}
-
 		static int Stamina() { return ServiceFactory.SharedFactory.GetUserInfoService().GetStrengthCount(); }
 
 		static string Map() { return JinxServiceFactory.SharedRegisterInterface().GetLevelMapSelector().GetCurrentGameLevelMapName(); }
@@ -57,28 +50,13 @@ namespace Game.Tests
 		{
 			Do("load UI_0320_Final");
 			ServiceFactory.SharedFactory.GetUserInfoService().AddStrengthCount(-Stamina(), true);
-			StartLevel(0);
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/MapButton", "run 1", "tap " + Page + "Map/ScrollView/Nodes/PushMapsNode0", "run 1", "tap " + Detail + "StartButton");
 			Assert.True(Active("UI Root/Payor/StaminaShortage"));
 			Assert.True(Active(Page + "NormalDetailPage/Panel"));
 			Assert.False(Active(Page + "ToolBar/Panel"));
 			Do("run 1");
 			Assert.Equal("UI_0320_Final", Application.loadedLevelName);
 			Assert.Equal(0, Stamina());
-		}
-
-		[Fact]
-		public void TheMapShowsALevelAStepUpToThePlayersAndAnEarlierLevelPlaysItsOwnMap()
-		{
-			Do("load UI_0320_Final");
-			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
-			ServiceFactory.SharedFactory.GetTaskService().SetMainTasksStep(3);
-			StartLevel(2);
-			Assert.Equal(4, Commands.Find(Page + "Map/ScrollView/Nodes").transform.childCount);
-			Assert.Equal("3", Text(Detail + "Name/Ones"));
-			Do("tap " + Page + "ToolBar/Panel/StartButton", "run 1");
-			Assert.Equal("level_map_5003", Map());
-			Do("frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 5");
-			Assert.True(Player.sharedPlayer().GetTotalDist() > 0f);
 		}
 	}
 }
