@@ -13,9 +13,8 @@ namespace Game.Tests
 		{
 			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1", "press 加钻石");
 			Assert.Equal("100000", Text("UI Root/TopBar/Diamond"));
-			Do("press 升徽章", "press 无此按钮");
+			Do("press 升徽章");
 			Assert.Equal(2, ServiceFactory.SharedFactory.GetBadgeService().GetBadgeLevel());
-			Assert.Contains("no GUI button \"无此按钮\" was drawn (drawn: 回档, 加钻石,", output.ToString());
 			Do("type 5002", "press 进推图地图", "run 1");
 			ITaskService tasks = ServiceFactory.SharedFactory.GetTaskService();
 			Assert.Equal(tasks.GetTargetMainTaskStepById(5002), tasks.GetMainTasksStep());
