@@ -124,9 +124,9 @@ namespace Game.Tests
 		{
 			Do("load UI_0320_Final"); // the first start's sign-in resets the saved data
 			User.AddRealDiamondCount(150);
-			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/BadgeButton", "run 1", "tap " + Badges + "CloseButton");
-			User.SetChallangeBallCount(0); // both balls spent on challenges
-			Do("tap UI Root/HomePage/Home/BadgeButton", "run 1", "tap " + Row + "3-ChallangeMessage/4-GoToBuyStami/Button", "tap UI Root/ConmonPop/Ensure/Dialog/OkButton");
+			for (int i = 0; i < 2; i++) // both balls spent on challenges
+				Do("load UI_0320_Final", "tap UI Root/HomePage/Home/BadgeButton", "run 1", "tap " + Row + "2-GoToChallange/Button", "run 1");
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/BadgeButton", "run 1", "tap " + Row + "3-ChallangeMessage/4-GoToBuyStami/Button", "tap UI Root/ConmonPop/Ensure/Dialog/OkButton");
 			Assert.Equal(1, User.GetChallangeBallCount());
 			Assert.Equal(50, User.GetDiamondCount());
 		}
