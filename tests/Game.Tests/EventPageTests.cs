@@ -125,10 +125,12 @@ namespace Game.Tests
 		[Fact]
 		public void TheScoreMultiplierPopupShowsWhatTheUsedPetAddsAndTheWhole()
 		{
-			Do(Event(7, "2099-01-01T00:00:00"), "load UI_0320_Final", "call ServiceFactory.SharedFactory.GetPetDataService().BuyTargetPet(0)", "call ServiceFactory.SharedFactory.GetPetDataService().UsePet(0)");
+			// A pet bought and equipped on the pet page.
+			Do(Event(7, "2099-01-01T00:00:00"), "load UI_0320_Final", "call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)",
+				"load UI_0320_Final", "tap UI Root/HomePage/Home/PetButton", "tap UI Root/PetPage/Page/Info/BuyButton", "tap UI Root/PetPage/Page/Info/EquipButton");
 			OpenDetail(7);
 			Do("tap " + Detail + "ScoreMultipleButton");
-			Pet pet = ServiceFactory.SharedFactory.GetPetDataService().GetPet(0);
+			Pet pet = ServiceFactory.SharedFactory.GetPetDataService().GetUsedPet();
 			float added = ServiceFactory.SharedFactory.GetGameDataService().GetPetScoreMultiplier(pet.quality, pet.level);
 			Assert.True(added > 0f);
 			Assert.Equal(new[] { "+" + added.ToString("f1"), "+0.0", "x" + (1f + added).ToString("f1") },
