@@ -39,7 +39,7 @@ public class ResultControl : MonoBehaviour {
 		param.member1 = lineUp[0];
 		param.member2 = lineUp[1];
 		param.member3 = lineUp[2];
-		param.member4 = lineUp.Length > 3 ? lineUp[3] : -2;
+		param.member4 = lineUp[3];
 		Pet pet = ServiceFactory.SharedFactory.GetPetDataService().GetUsedPet();
 		if (pet != null) {
 			param.petId = pet.id;
