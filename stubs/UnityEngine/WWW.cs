@@ -15,7 +15,6 @@ namespace UnityEngine
 		// A server stand-in answers every request whose url starts with address: the answer's body, or null for none.
 		public static void Serve(string address, Func<string, byte[], byte[]> server) { servers[address] = server; }
 
-		public readonly string url;
 		public readonly byte[] bytes;
 		public readonly string error;
 
@@ -23,7 +22,6 @@ namespace UnityEngine
 
 		public WWW(string url, byte[] postData)
 		{
-			this.url = url;
 			string served = null;
 			foreach (string address in servers.Keys)
 				if (url.StartsWith(address) && (served == null || address.Length > served.Length)) served = address;
@@ -31,7 +29,6 @@ namespace UnityEngine
 			if (bytes == null) error = "no answer from " + url;
 		}
 
-		public bool isDone { get { return true; } }
 		public string text { get { return bytes == null ? "" : Encoding.UTF8.GetString(bytes); } }
 	}
 }
