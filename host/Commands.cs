@@ -159,12 +159,16 @@ namespace Host
 
 		static object Walk(object current, Type type, List<string> members)
 		{
-			const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
 			foreach (string raw in members)
 			{
 				bool call = raw.EndsWith(")");
 				string name = call ? raw.Substring(0, raw.IndexOf('(')) : raw;
 				Type t = current != null ? current.GetType() : type;
+				// No reflection through the walk: it would reach the stand-ins' non-public members (the pay answer).
+				if (typeof(MemberInfo).IsAssignableFrom(t) || t.Namespace == "System.Reflection") throw new ArgumentException("no reflection: " + name);
+				// The game's own non-public members, and only the public ones of the stand-ins and libraries.
+				BindingFlags all = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy
+					| (t.Assembly == typeof(NotificationCenter).Assembly ? BindingFlags.NonPublic : 0);
 				if (call)
 				{
 					// Literal arguments: ints, floats, "strings", true/false.

@@ -7,8 +7,8 @@ public static class Msdk
 {
 	static bool nextPaid;
 
-	// For tests: the next payment is answered paid.
-	public static void AnswerNextPayPaid()
+	// For tests only (internal, visible to tests/Game.Tests): the next payment is answered paid.
+	internal static void AnswerNextPayPaid()
 	{
 		nextPaid = true;
 	}
