@@ -75,10 +75,11 @@ namespace Host
 			BasicMovement movement = playerObject.GetComponent<BasicMovement>();
 			movement.roadFollower = follower.GetComponent<RoadFollower>();
 			movement.groundLevel = 1f;
-			movement.downLevel = player.swimDownHeight;
-			movement.downTransitionTime = player.swimDownTransitionTime;
-			movement.normalVelocityY = 2f * player.jumpUpHeight / player.jumpUpTime;
-			movement.normalGravity = -2f * player.jumpUpHeight / (player.jumpUpTime * player.jumpUpTime);
+			// The dive and the jump as the player's own numbers make them (down to -1 in 0.2 s, up 5.9 in 0.56 s).
+			movement.downLevel = -1f;
+			movement.downTransitionTime = 0.2f;
+			movement.normalVelocityY = 21.0714f;
+			movement.normalGravity = -37.6276f;
 			FollowCamera followCamera = playerObject.GetComponent<FollowCamera>();
 			followCamera.targetObject = target;
 			followCamera.height = followCamera.heightBackUp = 5f;

@@ -16,12 +16,18 @@ namespace Host
 			// The general controller (statics, cheat taps, the event list poll) and the queue the poll's answer runs on.
 			Make("GeneralControler", root.transform, typeof(GeneralControler));
 			Make("DoOnMainThread", root.transform, typeof(DoOnMainThread));
-			UIAudioController audio = Make("UIAudioController", root.transform).AddComponent<UIAudioController>();
+			// The sounds with their (placeholder) clips, as the scene saves them: the music loops and plays on awake, the others wait.
+			GameObject sounds = MakeInactive("UIAudioController", root.transform);
+			UIAudioController audio = sounds.AddComponent<UIAudioController>();
 			foreach (string field in new[] { "backgroundMusic", "PushMapGetRewardAudio", "SignInSuccessAudio", "buySuccessAudio", "petAndTailUpgradeAudio",
 				"toolUpgradeAudio", "prizePanelAudio", "buyCardOrPetOnceAudio", "buyCardFiveTimesAudio" })
-				typeof(UIAudioController).GetField(field).SetValue(audio, audio.gameObject.AddComponent<AudioSource>());
-			audio.backgroundMusic.loop = true;
-			audio.backgroundMusic.Play();
+			{
+				AudioSource source = sounds.AddComponent<AudioSource>();
+				source.clip = Resources.Load<AudioClip>("sounds/" + field);
+				source.playOnAwake = source.loop = field == "backgroundMusic";
+				typeof(UIAudioController).GetField(field).SetValue(audio, source);
+			}
+			sounds.SetActive(true);
 			MakeInactive("Cover", Make("UIPreLoader", root.transform, typeof(UIPreloader)).transform);
 
 			GameObject payor = MakeInactive("Payor", root.transform);

@@ -56,11 +56,12 @@ namespace UnityEngine
 		}
 		public void SetActiveRecursively(bool value) { foreach (Transform t in transform.GetComponentsInChildren<Transform>(true)) t.gameObject.SetActive(value); }
 
-		// Awake / OnEnable for the behaviours of this subtree as it becomes active.
+		// Awake / OnEnable for the behaviours of this subtree as it becomes active; an audio source with a clip set to play on awake plays.
 		internal void Activate()
 		{
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour b && !b.destroyed) b.Activated();
+				else if (c is AudioSource a && a.playOnAwake && a.clip != null && a.enabled) a.Play();
 			foreach (Transform child in transform.Children())
 				if (child.gameObject.selfActive) child.gameObject.Activate();
 		}

@@ -196,6 +196,7 @@ namespace Game.Tests
 			Assert.Equal(0, ServiceFactory.SharedFactory.GetUserInfoService().GetMusicStutas());
 			Do("load UI_0320_Final", "frames 1");
 			Assert.Equal(0f, UIAudioController.sharedUIAudio().backgroundMusic.volume);
+			Assert.True(UIAudioController.sharedUIAudio().backgroundMusic.isPlaying);
 			Do("tap UI Root/HomePage/Home/SettingButton", "frames 1");
 			Assert.True(Active(Root + "SettingPanel/Panel/Music/Off"));
 			Assert.False(Active(Root + "SettingPanel/Panel/Music/On"));
