@@ -3,34 +3,36 @@ using UnityEngine;
 
 public class FirstRoadBootstrap : MonoBehaviour {
     private bool started = false;
+    private bool initPlayer = false;
+    private bool initComplete = false;
 
     void Start () {
     }
 
     /// <summary>
-    /// Runs on the first frame only: moves the player's parent to the origin and initialises the
-    /// player (Init shows the road's obstacle manager), then posts the first child's Path as the
-    /// next road, for that obstacle manager.
+    /// The first branch runs on the first frame only. It posts the first child's Path as the next
+    /// road.
     /// </summary>
     void Update () {
         if (!started) {
             started = true;
-            Debug.Log("put momo to zero, before zPos init");
-            Player.sharedPlayer().transform.parent.transform.position = Vector3.zero;
+            initPlayer = true;
             Player.sharedPlayer().Init();
             Hashtable data = new Hashtable();
             data[ObstacleManager.NEXT_ROAD_KEY] = gameObject.transform.GetChild(0).GetComponent<Path>();
             NotificationCenter.DefaultCenter.PostNotification(new Notification(this, NotificationConstant.INGAME_ON_SWITCH_TO_NEXT_ROAD,data));
-            StartCoroutine(PostGameInitComplete());
         }
-    }
+        else if (!initComplete) {
+            // The next frame: the follower, moved to the origin, has entered the first road's trigger; the game is ready.
+            initComplete = true;
+            NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.INGAME_GAME_INIT_COMPLETE);
+        }
 
-    /// <summary>
-    /// The follower, now at the origin, enters this road's trigger on the next frame's physics
-    /// step; the game is ready after that.
-    /// </summary>
-    IEnumerator PostGameInitComplete () {
-        yield return null;
-        NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.INGAME_GAME_INIT_COMPLETE);
+        // Runs in that same first frame, after the post, moving the player's parent to the origin.
+        if (initPlayer) {
+            initPlayer = false;
+            Debug.Log("put momo to zero, before zPos init");
+            Player.sharedPlayer().transform.parent.transform.position = Vector3.zero;
+        }
     }
 }

@@ -181,7 +181,7 @@ public class NewbieGuideService : INewbieGuideService
 
     public int GetStepCountOfGuideIndex(int idx)
     {
-        return guideDatas[idx].Count;
+        return guideDatas[GetGuideIndex()].Count;
     }
 
     /// <summary>
