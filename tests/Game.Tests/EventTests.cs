@@ -1,4 +1,3 @@
-using Host;
 using UnityEngine;
 using Xunit;
 
@@ -6,8 +5,6 @@ namespace Game.Tests
 {
 	public class EventTests : GameTest
 	{
-		static bool Active(string path) { return Commands.Find(path).activeInHierarchy; }
-
 		// The detail page's start button goes to the step before the event starts; the return button goes back to the
 		// detail view.
 		[Fact]

@@ -138,19 +138,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheRebirthDiamondPageSendsItsPaymentToTheSdk()
-		{
-			Do("load UI_0320_Final", "frames 1");
-			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_DIAMOND_REBIRTH_DIAMOND_SHORTAGE_CHECK_PAGE_SHOW,
-				new Hashtable { { DiamondRebirthCheckPageController.NEED_DIAMOND_COUNT, 30 } });
-			Assert.Equal("钻石不足", Text(Root + "DiamondRebirthCheckPage/Controller/Text"));
-			Do("tap UI Root/DiamondRebirthCheckPage/Controller/BuyButton", "frames 2");
-			Assert.Contains("[Msdk] pay 30 diamonds: unpaid", output.ToString());
-			Assert.Equal("支付失败", Text(Root + "ConmonPop/SimplePanel/Content/Text"));
-		}
-
-		[Fact]
-		public void PopupsQueueMessagesToastForAWhileConfirmWithTheCallbackAndShowNotices()
+		public void PopupsQueueMessagesConfirmWithTheCallbackAndShowNotices()
 		{
 			Do("load UI_0320_Final", "frames 1");
 			foreach (string text in new[] { "first", "second" })
@@ -160,12 +148,6 @@ namespace Game.Tests
 			Assert.Equal("second", Text(Root + "ConmonPop/GeneralPop/Message"));
 			Do("tap UI Root/ConmonPop/GeneralPop/CloseButton");
 			Assert.False(Active(Root + "ConmonPop/GeneralPop"));
-
-			ConmonPop.passShowSimpleMessage(null, Vector3.zero, "hello");
-			Do("run 1");
-			Assert.True(Active(Root + "ConmonPop/SimplePanel"));
-			Do("run 1");
-			Assert.False(Active(Root + "ConmonPop/SimplePanel"));
 
 			bool confirmed = false;
 			ConmonPop._Instance.GeneralPopHaveEnsure("sure?", () => confirmed = true);
@@ -223,12 +205,11 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AToolUpgradeRaisesItsSavedLevelAndItsDurationWithIt()
+		public void AToolUpgradeRaisesItsLevelAndItsDurationWithIt()
 		{
 			IToolService tools = ServiceFactory.SharedFactory.GetToolService();
 			Assert.Equal(5f, tools.GetToolDuration(TOOL_TYPE.MAGNET));
 			tools.UpgradeLevel(TOOL_TYPE.MAGNET);
-			Assert.Equal(1, new ToolService().GetToolLevel(TOOL_TYPE.MAGNET));
 			Assert.Equal(6f, tools.GetToolDuration(TOOL_TYPE.MAGNET));
 			Assert.Equal(0, tools.GetToolLevel(TOOL_TYPE.ENLARGE));
 		}

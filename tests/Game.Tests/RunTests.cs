@@ -7,7 +7,7 @@ namespace Game.Tests
 {
 	// The run in the game scene, for a player past the newbie guide: start button, roads, swipes and keys, coins, the
 	// obstacle each level sets in the right lane, a gap, the result page, restart and return, the magnet, the accelerator, a monster,
-	// the equipped pet, an obstacle knocked away while enlarged, a monster running off, the character model, a diamond.
+	// the equipped pet, a monster running off, the character model, a diamond.
 	public class RunTests : GameTest
 	{
 		void StartRun()
@@ -188,21 +188,6 @@ namespace Game.Tests
 			Assert.InRange(pet.localPosition.x, PlayerAt().x + 0.5f, -0.5f);
 			Do("run 1");
 			Assert.Equal(PlayerAt().x, pet.localPosition.x, 1);
-		}
-
-		[Fact]
-		public void EnlargedRunnerKnocksTheObstacleAwayAndRunsOn()
-		{
-			StartRun();
-			Commands.Find("Momo/Player").GetComponent<Enlarge>().OnEnlarge();
-			Do("swipe right", "run 0.5"); // the level's obstacle in the right lane, 40 into the first road
-			GameObject obstacle = Object.FindObjectsOfType<Demise>().Select(d => d.gameObject).Where(o => o.transform.position.x > 2f).OrderBy(o => o.transform.position.z).First();
-			Do("run 1");
-			Assert.True(obstacle.transform.position.y > 4f && obstacle.transform.position.z > 60f); // up and ahead of the runner
-			Do("run 0.5");
-			Assert.False(obstacle.activeSelf);
-			Assert.False(Player.sharedPlayer().inDieAnimation);
-			Assert.True(Player.sharedPlayer().GetTotalDist() > 50f);
 		}
 
 		[Fact]

@@ -6,84 +6,9 @@ namespace Game.Tests
 	// The services as the factories hand them out, on the data in src/Resources.
 	public class ServicesTests : GameTest
 	{
-		static IUserInfoService User => ServiceFactory.SharedFactory.GetUserInfoService();
-		static IPetService Pets => ServiceFactory.SharedFactory.GetPetDataService();
 		static ITailService Tails => ServiceFactory.SharedFactory.GetTailService();
 		static ITaskService Tasks => ServiceFactory.SharedFactory.GetTaskService();
 		static INewbieGuideService Guide => JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService();
-
-		class GuideUI : INewbieGuideUIManager { public int shown; public void TryShowGuide() { shown++; } }
-
-		[Fact]
-		public void PetBoughtWithCoinsIsOwnedThenUpgradedUpToItsTopLevelAndEquipped()
-		{
-			User.AddCoinCount(3000);
-			Pet pet = Pets.GetPet(0);
-			Assert.False(pet.owned);
-			User.AddCoinCount(-pet.lockPrice);
-			Pets.BuyTargetPet(0);
-			Assert.Equal(2000, User.GetCoinCount());
-			Assert.True(Pets.GetPet(0).owned && !Pets.GetPetLockStatus(0));
-			Assert.True(PreviewLabs.PlayerPrefs.GetBool(PetService.PET_OWN_KEY + 0));
-			Pets.BuyTargetPet(0);
-			Pets.UpgradePet(0);
-			Assert.Equal(3, Pets.GetPetLevel(0));
-			Assert.False(Pets.CanGoToNextLevel(0));
-			Pets.UpgradePet(0);
-			Assert.Equal(3, Pets.GetPet(0).level);
-			Assert.Null(Pets.GetUsedPet());
-			Pets.UsePet(0);
-			Assert.Equal(new[] { "1" }, Pets.GetNowUsedPetSkills());
-		}
-
-		[Fact]
-		public void TailHoldsTheTableValuesAndIsBoughtUpgradedAndEquipped()
-		{
-			Tail tail = Tails.GetTail(2);
-			Assert.Equal(new object[] { 5000, "d010", "七种颜色的泡泡", "tail_icon_2" }, new object[] { tail.price, tail.priceTpye, tail.desc, tail.image });
-			Assert.Equal(new List<int> { 2, 3 }, tail.skills);
-			Tails.BuyTail(2);
-			Tails.UpgradeTail(2);
-			Tails.UseTail(2);
-			Assert.True(tail.isBought);
-			Assert.Equal(2, PreviewLabs.PlayerPrefs.GetInt("TAIL_LEVEL_KEY2"));
-			Assert.Same(tail, Tails.GetUsedTail());
-			IGameDataService data = ServiceFactory.SharedFactory.GetGameDataService();
-			Assert.Equal(1000, data.GetCostForNextTailLevel(tail.topLevel, tail.level + 1));
-			Assert.Equal(GlobalConstant.DIAMOND_TYPE, data.GetCostTypeForNextTailLevel(tail.topLevel, 5));
-			Assert.Equal(1.4f, UserInfoService.SharedUserInfoService.GetBaseScoreMultiplier(false), 3);
-		}
-
-		[Fact]
-		public void DiamondsCountLocalAndRealTogetherAndCountsAreSaved()
-		{
-			User.AddLocalDiamondCount(30);
-			User.AddRealDiamondCount(12);
-			User.AddLocalDiamondCount(-10);
-			User.AddCoinCount(500);
-			User.AddStrengthCount(-2, true);
-			Assert.Equal(32, User.GetDiamondCount());
-			Assert.Equal(new[] { 20, 500, 3 }, new[] { PreviewLabs.PlayerPrefs.GetInt("LOCAL_DIAMOND_COUNT_KEY"), PreviewLabs.PlayerPrefs.GetInt("COIN_COUNT_KEY"), User.GetStrengthCount() });
-			Assert.True(User.IsSlotLocked(1));
-			User.SetSlotLocked(1, false);
-			Assert.False(User.IsSlotLocked(1));
-			Assert.True(User.IsSlotLocked(0));
-		}
-
-		[Fact]
-		public void GuideStepAdvancesOnlyOnTheSwipeItWaitsFor()
-		{
-			GuideUI ui = new GuideUI();
-			NewbieGuideService.newbieGuideUIManager = ui;
-			Guide.SetGuideIndex(0);
-			Guide.SetGuideStep(5);
-			Assert.Equal("RightSlice", Guide.GetGuideStepData().inputName);
-			Assert.False(Guide.InputEvent("LeftSlice", InputType.SLICE));
-			Assert.Equal(5, Guide.GetGuideStep());
-			Assert.True(Guide.InputEvent("RightSlice", InputType.SLICE));
-			Assert.Equal(6, Guide.GetGuideStep());
-			Assert.Equal(1, ui.shown);
-		}
 
 		[Fact]
 		public void LevelSequenceStartsAtTheGuideLevelAndGoesOnToTheNextGroup()

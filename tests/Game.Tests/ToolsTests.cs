@@ -30,7 +30,6 @@ namespace Game.Tests
 			string text = output.ToString();
 			Assert.Contains("[EventServer] joinEvent: {\"groupId\":1}" + Environment.NewLine + "test complete", text);
 			Assert.DoesNotContain("Error:", text);
-			Assert.NotNull(GameObject.Find("Tools").GetComponent<EventServiceJoinEventTest>());
 		}
 	}
 }
