@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UICamera (the UI library is not in the repository): keeps the selected object and delivers a tap or
-// a drag to an object as the NGUI event messages OnPress, OnDrag and OnClick.
+// Stand-in for NGUI's UICamera (the UI library is not in the repository): keeps the selected object and delivers a tap
+// to an object as the NGUI event messages OnPress and OnClick.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -7,7 +7,7 @@ public class UICamera : MonoBehaviour
 	// The object the last press went to; it stays selected until another press.
 	public static GameObject selectedObject;
 
-	// How far the drag being delivered moves, in UI units.
+	// How far the drag being delivered moves, in UI units (the start delivers taps only, so none).
 	public static Vector2 currentDelta;
 
 	// The object held down by the touch being delivered, if any.
@@ -32,18 +32,5 @@ public class UICamera : MonoBehaviour
 		mPressed = null;
 		Notify(go, "OnPress", false);
 		Notify(go, "OnClick", null);
-	}
-
-	// A touch that presses on the object, moves by delta and releases (no click follows a drag).
-	public static void Drag(GameObject go, Vector2 delta)
-	{
-		selectedObject = go;
-		mPressed = go;
-		Notify(go, "OnPress", true);
-		currentDelta = delta;
-		Notify(go, "OnDrag", delta);
-		currentDelta = Vector2.zero;
-		mPressed = null;
-		Notify(go, "OnPress", false);
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UIDragScrollView (the UI library is not in the repository): passes presses and drags on its object
-// to the scroll view it belongs to.
+// Stand-in for NGUI's UIDragScrollView (the UI library is not in the repository): passes presses on its object to the
+// scroll view it belongs to.
 using UnityEngine;
 
 public class UIDragScrollView : MonoBehaviour
@@ -24,10 +24,5 @@ public class UIDragScrollView : MonoBehaviour
 	protected void OnPress(bool pressed)
 	{
 		if (scrollView && NGUITools.GetActive(this)) scrollView.Press(pressed);
-	}
-
-	protected void OnDrag(Vector2 delta)
-	{
-		if (scrollView && NGUITools.GetActive(this)) scrollView.Drag();
 	}
 }

@@ -5,9 +5,7 @@ public class UILabel : UIWidget
 {
 	public enum Effect
 	{
-		None,
-		Shadow,
-		Outline
+		None
 	}
 
 	[SerializeField] string mText = "";

@@ -25,9 +25,7 @@ namespace UnityEngine
 
 		public static bool Quitting { get { return Application.quitting; } }
 		public static void RegisterScene(string name, Action build) { builders[name] = build; if (!sceneNames.Contains(name)) sceneNames.Add(name); }
-		public static bool HasScene(string name) { return builders.ContainsKey(name); }
 		internal static int SceneIndex(string name) { return sceneNames.IndexOf(name); }
-		internal static string SceneName(int index) { return index >= 0 && index < sceneNames.Count ? sceneNames[index] : null; }
 
 		internal static void Register(GameObject go) { objects.Add(go); }
 		internal static IEnumerable<GameObject> AllObjects() { return objects.FindAll(g => !g.destroyed); }

@@ -16,7 +16,7 @@ namespace UnityEngine
 		public TouchPhase phase { get; set; }
 	}
 
-	public enum KeyCode { None = 0, Space = 32, A = 97, D = 100, S = 115, W = 119, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Escape = 27, Return = 13 }
+	public enum KeyCode { None = 0, A = 97, W = 119 }
 
 	// What the player does during one frame.
 	public sealed class InputFrame
@@ -32,7 +32,6 @@ namespace UnityEngine
 		static readonly Queue<InputFrame> queued = new Queue<InputFrame>();
 		static InputFrame now = new InputFrame();
 		static readonly List<string> keysUp = new List<string>();
-		public static bool multiTouchEnabled = true;
 
 		public static void Queue(InputFrame frame) { queued.Enqueue(frame); }
 
@@ -67,19 +66,12 @@ namespace UnityEngine
 		static string Key(KeyCode code) { return Key(code.ToString()); }
 
 		public static int touchCount { get { return now.touches.Count; } }
-		public static Touch[] touches { get { return now.touches.ToArray(); } }
 		public static Touch GetTouch(int index) { return now.touches[index]; }
 		public static Vector3 mousePosition { get { return now.mousePosition; } }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && now.mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && now.mouseUp; }
 		public static bool GetMouseButton(int button) { return button == 0 && now.mouseHeld; }
 		public static bool GetKeyDown(string name) { return now.keysDown.Contains(Key(name)); }
-		public static bool GetKeyDown(KeyCode key) { return now.keysDown.Contains(Key(key)); }
-		public static bool GetKey(string name) { return GetKeyDown(name); }
-		public static bool GetKey(KeyCode key) { return GetKeyDown(key); }
-		public static bool GetKeyUp(string name) { return keysUp.Contains(Key(name)); }
 		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(Key(key)); }
-		public static bool anyKeyDown { get { return now.keysDown.Count > 0 || now.mouseDown; } }
-		public static float GetAxis(string axis) { return 0f; }
 	}
 }

@@ -10,7 +10,6 @@ namespace UnityEngine
 		internal bool enabledSelf = true;
 		public bool enabled { get { return enabledSelf; } set { enabledSelf = value; } }
 		public bool isTrigger;
-		public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
 		internal virtual Vector3 LocalCenter { get { return Vector3.zero; } }
 		internal virtual Vector3 LocalSize { get { return Vector3.one; } }
 		public Bounds bounds
@@ -50,14 +49,6 @@ namespace UnityEngine
 		internal override Vector3 LocalSize { get { return new Vector3(radius * 2f, height, radius * 2f); } }
 	}
 
-	public class MeshCollider : Collider { public Mesh sharedMesh; }
-
-	public class Rigidbody : Component
-	{
-		public bool isKinematic, useGravity = true;
-		public Vector3 velocity;
-	}
-
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
@@ -66,18 +57,9 @@ namespace UnityEngine
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
-	public struct LayerMask
-	{
-		public int value;
-		public static implicit operator int(LayerMask m) { return m.value; }
-		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
-		public static int NameToLayer(string name) { return -1; }
-	}
-
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
-		public const int DefaultRaycastLayers = -5;
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		static List<Collider> Live(IEnumerable<GameObject> objects)
@@ -130,10 +112,6 @@ namespace UnityEngine
 			}
 			return hit.collider != null;
 		}
-		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray, out hit, maxDistance, DefaultRaycastLayers); }
-		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.PositiveInfinity, DefaultRaycastLayers); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask) { return Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) { return Raycast(new Ray(origin, direction), out hit, maxDistance, DefaultRaycastLayers); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return Raycast(new Ray(origin, direction), out RaycastHit hit, maxDistance, layerMask); }
 	}
 }

@@ -21,7 +21,6 @@ namespace UnityEngine
 		internal void AttachTo(Transform p) { parentTransform = p; p.children.Add(this); }
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (p == parentTransform) return;
@@ -47,10 +46,7 @@ namespace UnityEngine
 		public Transform GetChild(int index) { return children[index]; }
 		public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
 		public void SetSiblingIndex(int index) { if (parentTransform == null) return; List<Transform> l = parentTransform.children; l.Remove(this); l.Insert(Mathf.Clamp(index, 0, l.Count), this); }
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
-		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 		public void DetachChildren() { foreach (Transform c in Children()) c.SetParent(null, true); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentTransform) if (t == p) return true; return false; }
 		public IEnumerator GetEnumerator() { return Children().GetEnumerator(); }
 
 		public Transform Find(string path)
@@ -96,29 +92,16 @@ namespace UnityEngine
 		}
 
 		public Vector3 TransformPoint(Vector3 p) { Vector3 q = ToParent(p); return parentTransform == null ? q : parentTransform.TransformPoint(q); }
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 		public Vector3 InverseTransformPoint(Vector3 p) { return FromParent(parentTransform == null ? p : parentTransform.InverseTransformPoint(p)); }
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Inverse(rotation) * d; }
 		public Vector3 TransformVector(Vector3 v) { return TransformPoint(v) - TransformPoint(Vector3.zero); }
-		public Vector3 InverseTransformVector(Vector3 v) { return InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero); }
 
-		public void Translate(Vector3 t) { Translate(t, Space.Self); }
 		public void Translate(Vector3 t, Space space) { position += space == Space.Self ? TransformDirection(t) : t; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
-		public void Translate(Vector3 t, Transform relativeTo) { position += relativeTo != null ? relativeTo.TransformDirection(t) : t; }
 		public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
 		public void Rotate(Vector3 euler, Space space)
 		{
 			Quaternion q = Quaternion.Euler(euler);
-			if (space == Space.Self) localRotation = localRotation * q; else rotation = q * rotation;
-		}
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-		public void Rotate(Vector3 axis, float angle, Space space)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
 			if (space == Space.Self) localRotation = localRotation * q; else rotation = q * rotation;
 		}
 		public void LookAt(Transform target) { LookAt(target.position); }
@@ -130,18 +113,12 @@ namespace UnityEngine
 			T[] all = GetComponentsInChildren<T>(includeInactive);
 			return all.Length > 0 ? all[0] : default(T);
 		}
-		public new Component GetComponentInChildren(System.Type type)
-		{
-			foreach (Transform t in Subtree(false)) { Component c = t.gameObject.GetComponent(type); if (c != null) return c; }
-			return null;
-		}
 		public new T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			List<T> found = new List<T>();
 			foreach (Transform t in Subtree(includeInactive)) found.AddRange(t.gameObject.GetComponents<T>());
 			return found.ToArray();
 		}
-		public new T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public new T GetComponentInParent<T>()
 		{
 			for (Transform t = this; t != null; t = t.parentTransform)

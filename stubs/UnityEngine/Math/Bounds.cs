@@ -21,13 +21,6 @@ namespace UnityEngine
 			Vector3 lo = min, hi = max;
 			SetMinMax(new Vector3(Math.Min(lo.x, p.x), Math.Min(lo.y, p.y), Math.Min(lo.z, p.z)), new Vector3(Math.Max(hi.x, p.x), Math.Max(hi.y, p.y), Math.Max(hi.z, p.z)));
 		}
-		public void Encapsulate(Bounds b) { Encapsulate(b.min); Encapsulate(b.max); }
-
-		public bool Contains(Vector3 p)
-		{
-			Vector3 lo = min, hi = max;
-			return p.x >= lo.x && p.x <= hi.x && p.y >= lo.y && p.y <= hi.y && p.z >= lo.z && p.z <= hi.z;
-		}
 
 		// Boxes that touch count as intersecting.
 		public bool Intersects(Bounds b)
@@ -35,8 +28,6 @@ namespace UnityEngine
 			Vector3 lo = min, hi = max, blo = b.min, bhi = b.max;
 			return lo.x <= bhi.x && hi.x >= blo.x && lo.y <= bhi.y && hi.y >= blo.y && lo.z <= bhi.z && hi.z >= blo.z;
 		}
-
-		public bool IntersectRay(Ray ray) => IntersectRay(ray, out _);
 
 		// Slab test. distance is where the ray enters the box; it is negative when the origin is inside the box.
 		public bool IntersectRay(Ray ray, out float distance)
@@ -60,9 +51,6 @@ namespace UnityEngine
 			distance = tNear;
 			return true;
 		}
-
-		public static bool operator ==(Bounds a, Bounds b) => a.center == b.center && a.extents == b.extents;
-		public static bool operator !=(Bounds a, Bounds b) => !(a == b);
 
 		public override bool Equals(object other) => other is Bounds b && center.Equals(b.center) && extents.Equals(b.extents);
 		public override int GetHashCode() => HashCode.Combine(center, extents);

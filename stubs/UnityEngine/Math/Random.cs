@@ -7,7 +7,6 @@ namespace UnityEngine
 		static int currentSeed = System.Environment.TickCount;
 		static System.Random rng = new System.Random(currentSeed);
 
-		public static int seed { get => currentSeed; set => InitState(value); }
 		public static void InitState(int newSeed) { lock (gate) { currentSeed = newSeed; rng = new System.Random(newSeed); } }
 
 		// In [0, 1], both ends included.
