@@ -42,7 +42,7 @@ namespace UnityEngine
 		public static bool isPlaying { get { return true; } }
 		public static int targetFrameRate = -1;
 		public static string loadedLevelName { get { return EngineHost.LoadedScene; } }
-		public static string persistentDataPath { get { return PlayerPrefs.Folder(); } }
+		public static string persistentDataPath { get { System.IO.Directory.CreateDirectory(PlayerPrefs.Folder()); return PlayerPrefs.Folder(); } }
 		public static string version = "1.0";
 
 		public static void LoadLevel(string name) { EngineHost.LoadScene(name); }

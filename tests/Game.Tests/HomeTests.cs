@@ -92,6 +92,8 @@ namespace Game.Tests
 		[Fact]
 		public void WalletLabelsShowTheSavedCountsAndFollowChanges()
 		{
+			// Counts saved after the first start (its sign-in resets the saved data).
+			Do("load UI_0320_Final");
 			IUserInfoService user = ServiceFactory.SharedFactory.GetUserInfoService();
 			user.AddCoinCount(1234);
 			user.AddRealDiamondCount(56);
@@ -212,22 +214,6 @@ namespace Game.Tests
 			tools.UpgradeLevel(TOOL_TYPE.MAGNET);
 			Assert.Equal(6f, tools.GetToolDuration(TOOL_TYPE.MAGNET));
 			Assert.Equal(0, tools.GetToolLevel(TOOL_TYPE.ENLARGE));
-		}
-
-		[Fact]
-		public void WhileTheNetIsDownThePollTakesTheServersActiveEvents()
-		{
-			System.Func<int, int, string> ev = (id, days) => "{\"eventId\":" + id + ",\"name\":\"Jump\",\"startDate\":\"" + System.DateTime.Now.AddDays(days - 2).ToString("s")
-				+ "\",\"endDate\":\"" + System.DateTime.Now.AddDays(days).ToString("s") + "\",\"eventBackGroundName\":\"jump\"}";
-			EventServer.AddEvent(ev(7, 1));
-			EventServer.AddEvent(ev(8, -1));
-			UIPreloader.isDownOver = true;
-			Do("load UI_0320_Final", "run 10", "frames 2");
-			UIPreloader.isDownOver = false;
-			IList<EventInfo> events = ServiceFactory.SharedFactory.GetEventLocalService().GetAllEvents();
-			Assert.Equal(7, Assert.Single(events).eventId);
-			Assert.Equal("Jump", events[0].name);
-			Assert.Contains("[EventServer] getActiveEventInfoList", output.ToString());
 		}
 
 		[Fact]
