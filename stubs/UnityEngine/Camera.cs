@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's Camera, RenderSettings and immediate-mode GUI (the engine is not in the
-// repository): the main camera is the enabled one tagged MainCamera; GUI draws nothing, but answers true once for
-// the button the start presses (keeping the labels drawn while the press waits), and hands the next text field the
-// text the start types.
+// repository): a camera keeps its settings, and the main camera is the enabled one tagged MainCamera; GUI draws
+// nothing, but answers true once for the button the start presses (keeping the labels drawn while the press waits),
+// and hands the next text field the text the start types.
 namespace UnityEngine
 {
 	public class Camera : Behaviour

@@ -126,7 +126,7 @@ namespace Game.Tests
 			Assert.False(Active("UI Root/PlayingUi/MainTaskPanel"));
 			Transform attacker = Object.FindObjectsOfType<BossAttackerAppear>().Select(a => a.transform).OrderBy(a => a.position.z).First();
 			Assert.True(attacker.GetChild(0).gameObject.activeSelf);
-			Assert.True(attacker.GetChild(0).GetChild(0).GetComponent<Animation>().IsPlaying("youyu_S_suofang"));
+			Assert.True(attacker.GetChild(0).GetChild(0).GetComponent<Animation>().playing == "youyu_S_suofang");
 			Do("run 6");
 			Assert.False(player.GetIsBossMod());
 			Assert.Equal("escape", Commands.Find("Momo/Boss").GetComponent<Animator>().state);
