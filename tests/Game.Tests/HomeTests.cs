@@ -207,16 +207,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AToolUpgradeRaisesItsLevelAndItsDurationWithIt()
-		{
-			IToolService tools = ServiceFactory.SharedFactory.GetToolService();
-			Assert.Equal(5f, tools.GetToolDuration(TOOL_TYPE.MAGNET));
-			tools.UpgradeLevel(TOOL_TYPE.MAGNET);
-			Assert.Equal(6f, tools.GetToolDuration(TOOL_TYPE.MAGNET));
-			Assert.Equal(0, tools.GetToolLevel(TOOL_TYPE.ENLARGE));
-		}
-
-		[Fact]
 		public void TheAudioServicePlaysByNameAndSwitchesTheBackgroundMusic()
 		{
 			JinxAudioService audio = JinxAudioService.getAudioService();

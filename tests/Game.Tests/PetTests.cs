@@ -38,6 +38,31 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void UpgradingAnOwnedPetTakesEachLevelsPriceUpToItsTopLevel()
+		{
+			OpenPetPage();
+			Do("tap " + Pets + "Info/BuyButton", "tap " + Pets + "Info/UpgradeButton");
+			Assert.Equal("2/3", Text(Pets + "Info/Level"));
+			Assert.Equal("1000", Text(Pets + "Info/UpgradeButton/Price"));
+			Do("tap " + Pets + "Info/UpgradeButton");
+			Assert.Equal("3/3", Text(Pets + "Info/Level"));
+			Assert.Equal("500", Text("UI Root/TopBar/Coin"));
+			Assert.False(Active(Pets + "Info/UpgradeButton"));
+		}
+
+		[Fact]
+		public void UpgradingABoughtTailTakesItsLevelsPriceAndRaisesItsMultiplier()
+		{
+			Do("load UI_0320_Final", "call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "load UI_0320_Final",
+				"tap UI Root/HomePage/Home/TailButton", "tap " + Tails + "Info/BuyButton");
+			Assert.Equal("500", Text(Tails + "Info/UpgradeButton/Cost/Label"));
+			Do("tap " + Tails + "Info/UpgradeButton");
+			Assert.Equal("2", Text(Tails + "Info/CurrentLevel"));
+			Assert.Equal("0.4", Text(Tails + "Info/Multiplier/Label"));
+			Assert.Equal("500", Text("UI Root/TopBar/Coin"));
+		}
+
+		[Fact]
 		public void BuyingATailTakesTheTablesPriceInItsCurrencyAndEquipsIt()
 		{
 			Do("load UI_0320_Final", "call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "call ServiceFactory.SharedFactory.GetUserInfoService().AddLocalDiamondCount(150)",
