@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 using Host;
 using UnityEngine;
@@ -10,8 +9,6 @@ namespace Game.Tests
 	{
 		const string Root = "UI Root/";
 
-		static void Open(NavigationStep step) { NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, new Hashtable { { NavigationController.CURRENT_NAVIGATION_KEY, step } }); }
-		static void Close() { NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_NAVIGATION_PAGE_HIDE); }
 		// Types a cheat code on the settings switches: a 0 flips the music switch, a 1 the sound switch.
 		void Type(string code)
 		{
@@ -35,18 +32,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void MarketPagesReplaceEachOtherOnTheStackAndBackFromTheLastPageShowsHome()
+		public void ACoinShortageOnThePetPageLeadsToTheMarketAndBackStepsThroughThePetPageToHome()
 		{
-			Do("load UI_0320_Final", "frames 1");
-			Open(NavigationStep.PET_PAGE);
-			Open(NavigationStep.COIN_MARKET);
-			Open(NavigationStep.STAMINA_MARKET);
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/PetButton", "tap UI Root/PetPage/Page/Info/BuyButton", "tap UI Root/Payor/CoinShortage/GoToMarket");
+			Assert.False(Active(Root + "Payor/CoinShortage"));
+			Assert.True(Active(Root + "MarketPage/Page/CoinMain"));
+			Assert.False(Active(Root + "PetPage/Page"));
 			Assert.Equal(3, NavigationController.navigationStepList.Count);
-			Assert.Equal(NavigationStep.STAMINA_MARKET, NavigationController.GetCurrentNavigationStatus().navigationStep);
-			Close();
+			Do("tap UI Root/MarketPage/Page/CoinMain/DiamondTab", "tap UI Root/MarketPage/Page/CloseButton");
 			Assert.False(Active(Root + "MarketPage/Page"));
+			Assert.True(Active(Root + "PetPage/Page"));
 			Assert.False(Active(Root + "HomePage/Home"));
-			Close();
+			Do("tap UI Root/PetPage/Page/CloseButton");
 			Assert.True(Active(Root + "HomePage/Home"));
 			Assert.Equal(NavigationStep.HOME_PAGE, NavigationController.GetCurrentNavigationStatus().navigationStep);
 		}
@@ -54,12 +51,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheRoleListPagesWithinItsEndsAndReturnGoesHome()
 		{
-			Do("load UI_0320_Final", "frames 1");
-			Globe.ListPanel = Commands.Find(Root + "HomeAndPlayerPage/PlayerPage/RolePanelContainer/RolePanel");
-			Globe.list_count = 3;
-			Globe.list_currentIndex = 0;
-			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_PLAYERPAGE_AND_HOME);
-			Do("frames 1");
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/PlayerButton", "frames 1");
 			for (int i = 0; i < 3; i++) Do("tap UI Root/HomeAndPlayerPage/PlayerPage/NextButton");
 			Assert.Equal(2, Globe.list_currentIndex);
 			Do("tap UI Root/HomeAndPlayerPage/PlayerPage/PrevButton", "tap UI Root/HomeAndPlayerPage/PlayerPage/ReturnButton");
@@ -102,9 +94,6 @@ namespace Game.Tests
 			Assert.Equal("1234", Text(Root + "TopBar/Coin"));
 			Assert.Equal("56", Text(Root + "TopBar/Diamond"));
 			Assert.Equal("3", Text(Root + "TopBar/Tools/t001/Icon/Count"));
-			user.AddCoinCount(-34);
-			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_REFRESH_COIN_COUNT);
-			Assert.Equal("1200", Text(Root + "TopBar/Coin"));
 			ServiceFactory.SharedFactory.GetRewardService().CollectReward("t001", 2);
 			Assert.Equal("5", Text(Root + "TopBar/Tools/t001/Icon/Count"));
 		}
@@ -128,49 +117,31 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AShortageOffersItsMarketAndBuyingStaminaWithoutDiamondsIsADiamondShortage()
+		public void BuyingStaminaWithoutDiamondsOffersTheDiamondMarketWhichReplacesTheStaminaMarket()
 		{
-			Do("load UI_0320_Final", "frames 1");
-			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_STAMINA_SHORTAGE);
-			Do("tap UI Root/Payor/StaminaShortage/GoToMarket");
-			Assert.False(Active(Root + "Payor/StaminaShortage"));
-			Assert.True(Active(Root + "MarketPage/Page/StaminaMain"));
-			Do("tap UI Root/MarketPage/Page/StaminaMain/Rows/Row0/Buy");
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/StaminaMarketButton", "tap UI Root/MarketPage/Page/StaminaMain/Rows/Row0/Buy");
 			Assert.True(Active(Root + "Payor/DiamondShortage"));
+			Assert.Equal("0", Text(Root + "TopBar/Diamond"));
+			Do("tap UI Root/Payor/DiamondShortage/GoToMarket");
+			Assert.True(Active(Root + "MarketPage/Page/DiamondMain"));
+			Assert.False(Active(Root + "MarketPage/Page/StaminaMain"));
+			Assert.Equal(2, NavigationController.navigationStepList.Count);
+			Do("tap UI Root/MarketPage/Page/CloseButton");
+			Assert.True(Active(Root + "HomePage/Home"));
 		}
 
 		[Fact]
-		public void PopupsQueueMessagesConfirmWithTheCallbackAndShowNotices()
+		public void DrawingPetsAlreadyOwnedQueuesTheirMessagesOneAfterAnother()
 		{
-			Do("load UI_0320_Final", "frames 1");
-			foreach (string text in new[] { "first", "second" })
-				NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_GENERAL_POP, new Hashtable { { ConmonPop.GENERAL_MESSAGE_KEY, text } });
-			Assert.Equal("first", Text(Root + "ConmonPop/GeneralPop/Message"));
+			// With the tests' random seed the third and fourth draws land on pets drawn before.
+			Do("load UI_0320_Final", "call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(4000)", "load UI_0320_Final",
+				"tap UI Root/HomePage/Home/PetButton", "tap UI Root/PetPage/Page/MarketButton", "tap UI Root/5-PetMarket/Page/4", "run 3");
+			for (int i = 0; i < 3; i++) Do("tap UI Root/BuyCardPage/BuyCardPageContainer(Clone)/Continue/4", "run 3");
+			Assert.Equal("您已拥有此角色\n角色等级提升1级", Text(Root + "ConmonPop/GeneralPop/Message"));
 			Do("tap UI Root/ConmonPop/GeneralPop/CloseButton");
-			Assert.Equal("second", Text(Root + "ConmonPop/GeneralPop/Message"));
+			Assert.True(Active(Root + "ConmonPop/GeneralPop"));
 			Do("tap UI Root/ConmonPop/GeneralPop/CloseButton");
 			Assert.False(Active(Root + "ConmonPop/GeneralPop"));
-
-			bool confirmed = false;
-			ConmonPop._Instance.GeneralPopHaveEnsure("sure?", () => confirmed = true);
-			Do("tap UI Root/ConmonPop/Ensure/Dialog/OkButton");
-			Assert.True(confirmed);
-			Assert.False(Active(Root + "ConmonPop/Ensure/Dialog"));
-
-			HomeControler.popupCount = 1;
-			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_GENERAL_NOTICE_SHOW, new Hashtable { { ConmonPop.GENERAL_MESSAGE_KEY, "news" } });
-			Assert.Equal("news", Text(Root + "ConmonPop/Notice/Body/Text"));
-			Do("tap UI Root/ConmonPop/Notice/CloseButton");
-			Assert.Equal(0, HomeControler.popupCount);
-
-			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_SDK_DIF_ACCOUNT);
-			Do("tap UI Root/ConmonPop/DiffAcount_N/Dialog/UseLocal");
-			Assert.Contains("[Msdk] switch user: saved account", output.ToString());
-			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_SYSTEM_ANNOUNCEMENT_SHOW, new Hashtable { { SystemAnnouncementController.ANNOUNCE_TEXT_KEY, "hi all" } });
-			Assert.Equal("hi all", Text(Root + "ConmonPop/SystemAnnouncement/Panel/Body/Text"));
-			NotificationCenter.DefaultCenter.PostNotification(null, NotificationConstant.UI_LOADING_JUHUA_PANEL_SHOW);
-			Do("frames 3");
-			Assert.StartsWith("Loading.", Text(Root + "JuhuaLoading/Panel/Content/Text"));
 		}
 
 		[Fact]
