@@ -93,6 +93,7 @@ namespace Host
 			GameObject cover = Make("LoadingCover", ui.transform, typeof(LoadingCoverManager));
 			Make("Cover", cover.transform);
 			Make("Score", ui.transform, typeof(UILabel), typeof(UIScore));
+			PlayingHud(ui.transform, playerObject.transform);
 			GameObject countDown = Make("StartGameCountDown", ui.transform, typeof(UIStartGameCountDown));
 			MyButton start = MakeInactive("StartButton", countDown.transform, typeof(MyButton)).GetComponent<MyButton>();
 			start.target = countDown;

@@ -89,5 +89,12 @@ public class LineUpService : ILineUpService
 	}
 
 	public int GetTeamNumber () { throw new System.NotSupportedException (); }
-	public float GetTeamScoreMultiplier (bool isDetailPage = false) { throw new System.NotSupportedException (); }
+	/// <summary>
+	/// The score multiplier the team sets out with: its runner's base multiplier (the pet and the tail in use). Each
+	/// member of the line-up that takes over in the run adds Player.TEAM_SCORE_MULTIPLIER_DELTA then (Player.OnJieLiOver).
+	/// </summary>
+	public float GetTeamScoreMultiplier (bool isDetailPage = false)
+	{
+		return ServiceFactory.SharedFactory.GetUserInfoService ().GetBaseScoreMultiplier (isDetailPage);
+	}
 }

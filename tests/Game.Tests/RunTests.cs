@@ -80,7 +80,7 @@ namespace Game.Tests
 			Do("run 10");
 			Assert.True(Player.sharedPlayer().coin > 0);
 			Assert.True(Player.sharedPlayer().score > 0);
-			Assert.Equal(string.Format("{0:#,0}", (int)Player.sharedPlayer().score), Label("UI Root/Score"));
+			Assert.Equal(string.Format("{0:#,0}", (int)Player.lastFrameScore), Label("UI Root/Score")); // the label shows the score as the frame began
 		}
 
 		[Fact]

@@ -1,0 +1,53 @@
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The run, part 2: the score multiplier and the HUD that shows it, distance milestones, the best score, blood lost
+	// to monsters, monsters running off along the roads, the run's figures in the tasks, the power-ups.
+	public class RunScoreTests : GameTest
+	{
+		void StartRun()
+		{
+			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
+			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 5");
+		}
+
+		void RunTo(float distance) { while (Player.sharedPlayer().GetTotalDist() < distance) Do("run 0.5"); }
+
+		[Fact]
+		public void ScoreGrowsWithDistanceByTheTeamsMultiplier()
+		{
+			ServiceFactory.SharedFactory.GetPetDataService().UsePet(1);
+			StartRun();
+			Do("run 10");
+			Player player = Player.sharedPlayer();
+			Assert.Equal(ServiceFactory.SharedFactory.GetUserInfoService().GetBaseScoreMultiplier(), player.currentScoreMultiplier, 3);
+			Assert.True(player.currentScoreMultiplier > 1f);
+			Assert.InRange(player.score - player.coin * 50, (player.GetTotalDist() - 1f) * player.currentScoreMultiplier, player.GetTotalDist() * player.currentScoreMultiplier);
+		}
+
+		[Fact]
+		public void HudShowsTheMultiplierAndWhatTheNextRelayMakesIt()
+		{
+			ServiceFactory.SharedFactory.GetPetDataService().UsePet(1);
+			StartRun();
+			float multiplier = Player.sharedPlayer().currentScoreMultiplier;
+			Assert.Equal(string.Format("x{0:F1}", multiplier), Text("UI Root/Multiplier"));
+			Assert.Equal(string.Format("{0:F1}", multiplier + Player.TEAM_SCORE_MULTIPLIER_DELTA), Text("UI Root/MultiplierDelta"));
+			Assert.Equal("0", Text("UI Root/PlayingUi/KillCount/Label"));
+		}
+
+		[Fact]
+		public void PassingFiveHundredMetresShowsTheMilestoneForAWhile()
+		{
+			StartRun();
+			RunTo(500f);
+			Assert.True(Active("UI Root/NewDistance/Label"));
+			Assert.Equal("500m", Text("UI Root/NewDistance/Label"));
+			Do("run 2.5");
+			Assert.False(Active("UI Root/NewDistance/Label"));
+		}
+	}
+}
