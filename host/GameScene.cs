@@ -119,6 +119,7 @@ namespace Host
 			Make("ReturnButton", page.transform, typeof(UIReturnToMenu));
 			ResultControl settlement = Make("ResultControl", null, typeof(ResultControl)).GetComponent<ResultControl>();
 			settlement.coinLabel = coins;
+			settlement.bestScoreLabel = Make("BestScore", page.transform, typeof(UILabel)).GetComponent<UILabel>();
 			settlement.enabled = false;
 
 			// The newbie guide's UI, dug into by child index: 0 the hints by icon number (1 to 4 the swipes left, right,

@@ -888,6 +888,7 @@ public class Player : MonoBehaviour
 			// Distance is road speed × scaled dt, so the fever slow-down also slows distance gain.
 			float num7 = Player.dt * this.roadFollower.speed;
 			this.totalDist += num7;
+			base.GetComponent<InGameStats>().UpdateStats(TaskService.TARGET_TYPE_GAME_METERS, num7);
 			this.starttonow += Time.deltaTime;
 			if (this.starttonow > 1f)
 			{
@@ -1245,6 +1246,7 @@ public class Player : MonoBehaviour
 	{
 		Player.lastFrameScore = this.score;
 		this.score = this.totalDist * this.currentScoreMultiplier + this.scoreFromTaskSkills + this.scoreFromNarrowlyDodge + (float)(this.coin * 50);
+		base.GetComponent<InGameStats>().UpdateStats(TaskService.TARGET_TYPE_SCORE, this.score - Player.lastFrameScore);
 	}
 
 	private void UpdatacurrentScoreMultiplier(float ScoreMultiplier)

@@ -49,5 +49,32 @@ namespace Game.Tests
 			Do("run 2.5");
 			Assert.False(Active("UI Root/NewDistance/Label"));
 		}
+
+		[Fact]
+		public void RunsEndSavesTheBestScoreAndTheResultPageShowsIt()
+		{
+			Random.InitState(1); // the road's first pattern is lv_b1's: the magnet and its coins, then the next road's obstacle in the right lane
+			StartRun();
+			Do("run 3", "swipe right", "run 8");
+			int score = (int)Player.sharedPlayer().score;
+			Assert.True(score >= 600, "" + score);
+			Assert.Equal(score, PreviewLabs.PlayerPrefs.GetInt("GAME_DATA_BESTSCORE"));
+			Assert.Equal(score, ServiceFactory.SharedFactory.GetUserInfoService().GetMaxScore(0));
+			Assert.Equal("" + score, Text("UI Root/ResultPage/Page/BestScore"));
+			// A lower score next run leaves the best as it is.
+			Do("tap UI Root/ResultPage/Page/RestartButton", "run 5", "swipe right", "run 6");
+			Assert.True(Player.sharedPlayer().score < score);
+			Assert.Equal("" + score, Text("UI Root/ResultPage/Page/BestScore"));
+		}
+
+		[Fact]
+		public void EightHundredMetresCompleteTheMainTaskToRunFiveHundred()
+		{
+			StartRun();
+			RunTo(800f);
+			ITaskService tasks = ServiceFactory.SharedFactory.GetTaskService();
+			Assert.Equal(500, tasks.GetTaskProgressCurrentCount(5001));
+			Assert.True(tasks.GetTaskIsComplete(5001));
+		}
 	}
 }
