@@ -4,7 +4,7 @@ using UnityEngine;
 /// A monster on the road: child 0 holds its TounchTrigger (the runner's attacks find it by that
 /// name, two levels below), child 2 its effects. Struck (by the runner's attack or an obstacle it
 /// runs into), it is knocked back dead once, its trigger goes and the kill is counted; a fall zone
-/// takes it off the road. The pool brings it back alive.
+/// takes it off the road. Run into unattacked, it strikes the runner. The pool brings it back alive.
 /// </summary>
 public class Monster : PoolObjectBehavior {
 	public MonsterState mosterState = MonsterState.IDEL;
@@ -20,6 +20,8 @@ public class Monster : PoolObjectBehavior {
 	public void Reset() {
 		mosterState = MonsterState.IDEL;
 		transform.GetChild(0).gameObject.SetActive(true);
+		// Back from the pool, it waits where it is placed until the runner nears it again (FishEnabler).
+		transform.GetChild(0).GetComponent<BasicMovement>().PauseMove();
 	}
 
 	public void MonsterDie() {
@@ -29,6 +31,16 @@ public class Monster : PoolObjectBehavior {
 		JinxAudioService.AudioService.PlaytAudio("MonsterDie", 1f);
 		JinxServiceFactory.SharedRegisterInterface().GetGameStatisticsService().KillMonster();
 		Player.sharedPlayer().ingamedatamanager.addKilledMonsterCount();
+	}
+
+	/// <summary>
+	/// The runner ran into it unattacked (MonsterTouch): it strikes once, and the runner loses a point of blood; the last
+	/// point ends the run (InGameDataManager.subBlood).
+	/// </summary>
+	public void AttackPlayer() {
+		if (mosterState != MonsterState.IDEL) return;
+		mosterState = MonsterState.ATTACKING;
+		Player.sharedPlayer().ingamedatamanager.subBlood();
 	}
 
 	/// <summary>

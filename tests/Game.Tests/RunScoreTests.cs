@@ -68,6 +68,31 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void MonsterLeftAloneCostsBloodWhichComesBackLater()
+		{
+			Random.InitState(1); // the road's first pattern is lv_b1's, with a monster in the middle lane at 80
+			StartRun();
+			Do("run 5");
+			InGameDataManager data = Player.sharedPlayer().ingamedatamanager;
+			Assert.Equal(2, data.getBlood());
+			Assert.Equal("xueliang_man", Player.sharedPlayer().blood1.GetComponent<Renderer>().material.mainTexture.name);
+			Assert.Equal("xueliang_buman", Player.sharedPlayer().blood2.GetComponent<Renderer>().material.mainTexture.name);
+			Assert.False(Player.sharedPlayer().inDieAnimation);
+			Do("run 5");
+			Assert.Equal(3, data.getBlood());
+		}
+
+		[Fact]
+		public void MonstersLeftAloneRunOnAlongTheRoadsWithoutFault()
+		{
+			Random.InitState(1); // lv_b1's monsters run off ahead of the runner, one on each road
+			StartRun();
+			Do("run 25");
+			Assert.DoesNotContain("Exception", output.ToString());
+			Assert.True(Player.sharedPlayer().GetTotalDist() > 450f);
+		}
+
+		[Fact]
 		public void EightHundredMetresCompleteTheMainTaskToRunFiveHundred()
 		{
 			StartRun();
