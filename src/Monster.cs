@@ -24,6 +24,16 @@ public class Monster : PoolObjectBehavior {
 		transform.GetChild(0).GetComponent<BasicMovement>().PauseMove();
 	}
 
+	/// <summary>
+	/// Running off, it stops on the last stretch of its own road: the roads past it may not be made yet, or fork.
+	/// </summary>
+	void Update() {
+		RoadFollower follower = transform.GetChild(0).GetChild(1).GetComponent<RoadFollower>();
+		if (follower.pathScript != null && follower.getCurrentIndex() >= follower.pathScript.GetPathLength() - 1) {
+			transform.GetChild(0).GetComponent<BasicMovement>().PauseMove();
+		}
+	}
+
 	public void MonsterDie() {
 		if (mosterState == MonsterState.DIEBACK) return;
 		mosterState = MonsterState.DIEBACK;
