@@ -16,6 +16,8 @@ namespace Game.Tests
 
 		void RunTo(float distance) { while (Player.sharedPlayer().GetTotalDist() < distance) Do("run 0.5"); }
 
+		float RunnerY() { return Commands.Find("Momo/Player").transform.localPosition.y; }
+
 		[Fact]
 		public void ScoreGrowsWithDistanceByTheTeamsMultiplier()
 		{
@@ -80,6 +82,20 @@ namespace Game.Tests
 			Assert.False(Player.sharedPlayer().inDieAnimation);
 			Do("run 5");
 			Assert.Equal(3, data.getBlood());
+		}
+
+		[Fact]
+		public void ThreeMonsterStrikesInARowEndTheRun()
+		{
+			Random.InitState(1); // lv_b1's monster in the middle lane at 544, then lv_c1's pattern from 580: monsters in the left lane at 20, 30, 40
+			StartRun();
+			RunTo(585f);
+			Do("swipe left", "run 3"); // the lane change strikes the first of the three; the others strike the runner
+			Assert.DoesNotContain("Exception", output.ToString());
+			Assert.Equal(0, Player.sharedPlayer().ingamedatamanager.getBlood());
+			Assert.True(Player.sharedPlayer().inDieAnimation);
+			Do("run 4");
+			Assert.True(Active("UI Root/ResultPage/Page"));
 		}
 
 		[Fact]
