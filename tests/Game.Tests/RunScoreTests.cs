@@ -117,5 +117,28 @@ namespace Game.Tests
 			Assert.Equal(500, tasks.GetTaskProgressCurrentCount(5001));
 			Assert.True(tasks.GetTaskIsComplete(5001));
 		}
+	
+
+		[Fact]
+		public void EnergyOnTheRoadFillsTheHudsEnergyBar()
+		{
+			Random.InitState(1); // lv_c1's pattern from 580 on: energy in the middle lane at 20
+			StartRun();
+			RunTo(610f);
+			Assert.Equal(Player.sharedPlayer().ingamedatamanager.singeEnergy, Player.sharedPlayer().ingamedatamanager.getEnergy());
+			Assert.Equal(0.05f, Commands.Find("UI Root/PlayingUi/Energy").GetComponent<UISlider>().value, 3);
+		}
+
+		[Fact]
+		public void JumpPadLaunchesTheRunnerHighAndItLandsAgain()
+		{
+			Random.InitState(1); // lv_c1's pattern from 580 on: a jump pad in the middle lane at 60
+			StartRun();
+			RunTo(650f);
+			Assert.True(RunnerY() > 5f);
+			Do("run 2");
+			Assert.Equal(1f, RunnerY(), 3);
+			Assert.False(Player.sharedPlayer().inDieAnimation);
+		}
 	}
 }
