@@ -1,3 +1,4 @@
+using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -139,6 +140,39 @@ namespace Game.Tests
 			Do("run 2");
 			Assert.Equal(1f, RunnerY(), 3);
 			Assert.False(Player.sharedPlayer().inDieAnimation);
+		}
+	
+
+		[Fact]
+		public void EnlargeOnTheRoadLetsTheRunnerKnockTheObstacleAway()
+		{
+			Random.InitState(1); // lv_c1's pattern from 580 on: the enlarge tool in the right lane at 10, its obstacle at 40
+			StartRun();
+			RunTo(570f);
+			Do("swipe right");
+			RunTo(595f);
+			Assert.True(Player.sharedPlayer().enlargeInvincible);
+			GameObject obstacle = Object.FindObjectsOfType<Demise>().Select(d => d.gameObject).Single(o => o.transform.position.x > 2f && o.transform.position.z > 610f && o.transform.position.z < 630f);
+			RunTo(640f);
+			Assert.True(!obstacle.activeSelf || obstacle.transform.position.y > 4f);
+			Assert.False(Player.sharedPlayer().inDieAnimation);
+		}
+
+		[Fact]
+		public void DoubleCoinOnTheRoadCountsEachCoinTwiceWhileItLasts()
+		{
+			Random.InitState(1); // lv_c1's pattern from 580 on: the double coin in the right lane at 20, four coins from 28 to 37
+			StartRun();
+			RunTo(570f);
+			Do("swipe right");
+			RunTo(603f);
+			Player player = Player.sharedPlayer();
+			Assert.Equal(2, player.coinMultiplier);
+			int coins = player.coin;
+			RunTo(620f);
+			Assert.Equal(coins + 8, player.coin);
+			Do("run 6");
+			Assert.Equal(1, player.coinMultiplier);
 		}
 	}
 }
