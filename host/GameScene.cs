@@ -94,6 +94,7 @@ namespace Host
 			GameObject cover = Make("LoadingCover", ui.transform, typeof(LoadingCoverManager));
 			Make("Cover", cover.transform);
 			Make("Score", ui.transform, typeof(UILabel), typeof(UIScore));
+			PlayingHud(ui.transform, playerObject.transform);
 			GameObject countDown = Make("StartGameCountDown", ui.transform, typeof(UIStartGameCountDown));
 			MyButton start = MakeInactive("StartButton", countDown.transform, typeof(MyButton)).GetComponent<MyButton>();
 			start.target = countDown;
@@ -119,6 +120,7 @@ namespace Host
 			Make("ReturnButton", page.transform, typeof(UIReturnToMenu));
 			ResultControl settlement = Make("ResultControl", null, typeof(ResultControl)).GetComponent<ResultControl>();
 			settlement.coinLabel = coins;
+			settlement.bestScoreLabel = Make("BestScore", page.transform, typeof(UILabel)).GetComponent<UILabel>();
 			settlement.enabled = false;
 
 			// The newbie guide's UI, dug into by child index: 0 the hints by icon number (1 to 4 the swipes left, right,

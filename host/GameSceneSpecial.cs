@@ -23,7 +23,7 @@ namespace Host
 			Make("Label", Make("Text", Make("Panel", Make("Pop", Make("paishoubomb_controller", ui).transform).transform).transform).transform, typeof(UILabel));
 			Make("beishu_ui", ui, typeof(Animation));
 			Make("Boss", momo.transform, typeof(Animator), typeof(BossSwitchLaneAnimation));
-			GameObject playing = Make("PlayingUi", ui, typeof(BossPlayingUiOutorInScreen));
+			GameObject playing = Make("BossPlayingUi", ui, typeof(BossPlayingUiOutorInScreen));
 			foreach (string panel in new[] { "Pause", "ScoreAnchor", "Child2", "CoinAnchor", "BeishuController", "Child5", "Child6", "Child7", "Child8", "Child9",
 				"ChallengePlayingUi", "MainTaskPanel", "MainTaskPanelNormal", "EventMileStoneFinish", "EventTarget", "PushMapTaskPanel" })
 				Make(panel, playing.transform);

@@ -48,10 +48,10 @@ namespace Game.Tests
 		[Fact]
 		public void TheRoundsStatisticsCarryTheHomeTimeAndTheMonstersMetAndKilled()
 		{
-			UnityEngine.Random.InitState(1); // the road's first pattern is lv_b1's: three monsters, one in the middle lane at 80
 			Do("load UI_0320_Final", "run 1");
 			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
 			System.Threading.Thread.Sleep(1000); // the home time is the clock's
+			UnityEngine.Random.InitState(1); // the road's first pattern is lv_b1's: three monsters, one in the middle lane at 80
 			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 7", "swipe up", "run 2", "swipe right", "run 10");
 			string[] time = Sent("TIME"), operate = Sent("OPERATE");
 			Assert.True(int.Parse(time[0]) >= 1);

@@ -21,7 +21,7 @@ namespace Game.Tests
 		[Fact]
 		public void FeverGateTakesTheRunToTheFeverRoadsAndBackAfterTheFeverTime()
 		{
-			StartRun(23); // lv_s1 after lv_a2, lv_b2, lv_c1 and lv_a1: the fever gate in its first road
+			StartRun(6); // lv_s1 after lv_a2, lv_c1 and lv_a1: the fever gate in its first road
 			Do("run 57");
 			Player player = Player.sharedPlayer();
 			Assert.True(player.isFever);
@@ -123,7 +123,7 @@ namespace Game.Tests
 			Player player = Player.sharedPlayer();
 			Assert.True(player.GetIsBossMod());
 			Assert.Equal("entry", Commands.Find("Momo/Boss").GetComponent<Animator>().state);
-			Assert.False(Active("UI Root/PlayingUi/MainTaskPanel"));
+			Assert.False(Active("UI Root/BossPlayingUi/MainTaskPanel"));
 			Transform attacker = Object.FindObjectsOfType<BossAttackerAppear>().Select(a => a.transform).OrderBy(a => a.position.z).First();
 			Assert.True(attacker.GetChild(0).gameObject.activeSelf);
 			Assert.True(attacker.GetChild(0).GetChild(0).GetComponent<Animation>().playing == "youyu_S_suofang");
@@ -131,7 +131,7 @@ namespace Game.Tests
 			Assert.False(player.GetIsBossMod());
 			Assert.Equal("escape", Commands.Find("Momo/Boss").GetComponent<Animator>().state);
 			Assert.Empty(Object.FindObjectsOfType<BossAttackerAppear>());
-			Assert.True(Active("UI Root/PlayingUi/MainTaskPanel"));
+			Assert.True(Active("UI Root/BossPlayingUi/MainTaskPanel"));
 			Assert.False(player.inDieAnimation);
 		}
 	}

@@ -1,0 +1,113 @@
+using System.Linq;
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The run, part 2: the score multiplier and the HUD that shows it, distance milestones, the best score, blood lost
+	// to monsters, monsters running off along the roads, the run's figures in the tasks, the power-ups.
+	public class RunScoreTests : GameTest
+	{
+		void StartRun()
+		{
+			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
+			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 5");
+		}
+
+		void RunTo(float distance)
+		{
+			while (Player.sharedPlayer().GetTotalDist() < distance && !Player.sharedPlayer().inDieAnimation) Do("run 0.5");
+			Assert.True(Player.sharedPlayer().GetTotalDist() >= distance, "the run ended before " + distance);
+		}
+
+		float RunnerY() { return Commands.Find("Momo/Player").transform.localPosition.y; }
+
+		[Fact]
+		public void ScoreGrowsWithDistanceByTheTeamsMultiplier()
+		{
+			ServiceFactory.SharedFactory.GetPetDataService().UsePet(1);
+			StartRun();
+			Do("run 10");
+			Player player = Player.sharedPlayer();
+			Assert.Equal(ServiceFactory.SharedFactory.GetUserInfoService().GetBaseScoreMultiplier(), player.currentScoreMultiplier, 3);
+			Assert.True(player.currentScoreMultiplier > 1f);
+			Assert.InRange(player.score - player.coin * 50, (player.GetTotalDist() - 1f) * player.currentScoreMultiplier, player.GetTotalDist() * player.currentScoreMultiplier);
+		}
+
+		[Fact]
+		public void HudShowsTheMultiplierAndWhatTheNextRelayMakesIt()
+		{
+			ServiceFactory.SharedFactory.GetPetDataService().UsePet(1);
+			StartRun();
+			float multiplier = Player.sharedPlayer().currentScoreMultiplier;
+			Assert.Equal(string.Format("x{0:F1}", multiplier), Text("UI Root/Multiplier"));
+			Assert.Equal(string.Format("{0:F1}", multiplier + Player.TEAM_SCORE_MULTIPLIER_DELTA), Text("UI Root/MultiplierDelta"));
+			Assert.Equal("0", Text("UI Root/PlayingUi/KillCount/Label"));
+		}
+
+		[Fact]
+		public void PassingFiveHundredMetresShowsTheMilestoneForAWhile()
+		{
+			StartRun();
+			RunTo(500f);
+			Assert.True(Active("UI Root/NewDistance/Label"));
+			Assert.Equal("500m", Text("UI Root/NewDistance/Label"));
+			Do("run 2.5");
+			Assert.False(Active("UI Root/NewDistance/Label"));
+		}
+
+		[Fact]
+		public void RunsEndSavesTheBestScoreAndTheResultPageShowsIt()
+		{
+			Random.InitState(1); // the road's first pattern is lv_b1's: the magnet and its coins, then the next road's obstacle in the right lane
+			StartRun();
+			Do("run 3", "swipe right", "run 8");
+			int score = (int)Player.sharedPlayer().score;
+			Assert.True(score >= 600, "" + score);
+			Assert.Equal(score, PreviewLabs.PlayerPrefs.GetInt("GAME_DATA_BESTSCORE"));
+			Assert.Equal(score, ServiceFactory.SharedFactory.GetUserInfoService().GetMaxScore(0));
+			Assert.Equal("" + score, Text("UI Root/ResultPage/Page/BestScore"));
+			// A lower score next run leaves the best as it is.
+			Do("tap UI Root/ResultPage/Page/RestartButton", "run 5", "swipe right", "run 6");
+			Assert.True(Player.sharedPlayer().score < score);
+			Assert.Equal("" + score, Text("UI Root/ResultPage/Page/BestScore"));
+		}
+
+		[Fact]
+		public void MonsterLeftAloneCostsBloodWhichComesBackLater()
+		{
+			Random.InitState(1); // the road's first pattern is lv_b1's, with a monster in the middle lane at 80
+			StartRun();
+			Do("run 5");
+			InGameDataManager data = Player.sharedPlayer().ingamedatamanager;
+			Assert.Equal(2, data.getBlood());
+			Assert.Equal("xueliang_man", Player.sharedPlayer().blood1.GetComponent<Renderer>().material.mainTexture.name);
+			Assert.Equal("xueliang_buman", Player.sharedPlayer().blood2.GetComponent<Renderer>().material.mainTexture.name);
+			Assert.False(Player.sharedPlayer().inDieAnimation);
+			Do("run 5");
+			Assert.Equal(3, data.getBlood());
+		}
+
+		[Fact]
+		public void MonstersLeftAloneRunOnAlongTheRoadsWithoutFault()
+		{
+			Random.InitState(1); // lv_b1's monsters run off ahead of the runner, one on each road
+			StartRun();
+			Do("run 25");
+			Assert.DoesNotContain("Exception", output.ToString());
+			Assert.True(Player.sharedPlayer().GetTotalDist() > 450f);
+		}
+
+		[Fact]
+		public void EightHundredMetresCompleteTheMainTaskToRunFiveHundred()
+		{
+			Random.InitState(1); // lv_b1, lv_c1, lv_a2: a runner kept in the middle lane passes 800
+			StartRun();
+			RunTo(800f);
+			ITaskService tasks = ServiceFactory.SharedFactory.GetTaskService();
+			Assert.Equal(500, tasks.GetTaskProgressCurrentCount(5001));
+			Assert.True(tasks.GetTaskIsComplete(5001));
+		}
+	}
+}
