@@ -33,6 +33,13 @@ namespace Game.Tests
 		}
 
 		protected void Do(params string[] lines) { foreach (string line in lines) commands.Run(line); }
+
+		// A run for a player past the newbie guide, from the game scene's start button.
+		protected void StartRun()
+		{
+			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
+			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 5");
+		}
 		protected static bool Active(string path) { return Commands.Find(path).activeInHierarchy; }
 		protected static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 

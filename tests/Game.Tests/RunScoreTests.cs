@@ -9,12 +9,6 @@ namespace Game.Tests
 	// to monsters, monsters running off along the roads, the run's figures in the tasks, the power-ups.
 	public class RunScoreTests : GameTest
 	{
-		void StartRun()
-		{
-			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
-			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 5");
-		}
-
 		void RunTo(float distance)
 		{
 			while (Player.sharedPlayer().GetTotalDist() < distance && !Player.sharedPlayer().inDieAnimation) Do("run 0.5");

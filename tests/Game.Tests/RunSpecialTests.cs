@@ -12,8 +12,7 @@ namespace Game.Tests
 		void StartRun(int seed)
 		{
 			Random.InitState(seed);
-			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
-			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 5");
+			StartRun();
 		}
 
 		Vector3 MomoAt() { return Commands.Find("Momo").transform.position; }

@@ -10,12 +10,6 @@ namespace Game.Tests
 	// the equipped pet, a monster running off, the character model, a diamond.
 	public class RunTests : GameTest
 	{
-		void StartRun()
-		{
-			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
-			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 5");
-		}
-
 		Vector3 PlayerAt() { return (Vector3)Commands.Get("Momo/Player:Transform.localPosition"); }
 
 		string Label(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
