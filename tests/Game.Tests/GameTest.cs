@@ -23,9 +23,9 @@ namespace Game.Tests
 			GameServer.Reset();
 			// Each test draws its levels from the same random state, whatever ran before it.
 			UnityEngine.Random.InitState(0);
-			// The services the factories hand out are shared game state: each test starts without them.
-			foreach (Type factory in new[] { typeof(ServiceFactory), typeof(JinxServiceFactory) })
-				foreach (System.Reflection.FieldInfo f in factory.GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)) f.SetValue(null, null);
+			// The services the factories hand out, and the statistics service's own one, are shared game state: each test starts without them.
+			foreach (Type factory in new[] { typeof(ServiceFactory), typeof(JinxServiceFactory), typeof(GameStatisticsServiceImpl) })
+				foreach (System.Reflection.FieldInfo f in factory.GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)) if (!f.IsLiteral) f.SetValue(null, null);
 			// Nor has the event list come yet, so the home screen's poll asks for it.
 			EventLocalService.netStat = false;
 			Scenes.Register();
