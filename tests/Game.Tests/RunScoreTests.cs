@@ -84,6 +84,36 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ThreeMonsterStrikesInARowEndTheRun()
+		{
+			Random.InitState(72); // the road's first pattern is lv_b2's: past its obstacle at 40, monsters in the right lane from 130
+			StartRun();
+			RunTo(50f);
+			Do("swipe right", "run 7");
+			Assert.DoesNotContain("Exception", output.ToString());
+			Assert.Equal(0, Player.sharedPlayer().ingamedatamanager.getBlood());
+			Assert.True(Player.sharedPlayer().inDieAnimation);
+			Do("run 4");
+			Assert.True(Active("UI Root/ResultPage/Page"));
+		}
+
+		[Fact]
+		public void EnergyAndTheJumpPadOnTheRoadTakeEffect()
+		{
+			Random.InitState(72); // lv_b2's right lane past its obstacle at 40: energy at 60, a jump pad at 75
+			StartRun();
+			RunTo(50f);
+			Do("swipe right");
+			RunTo(70f);
+			Assert.Equal(Player.sharedPlayer().ingamedatamanager.singeEnergy, Player.sharedPlayer().ingamedatamanager.getEnergy());
+			Assert.Equal(0.05f, Commands.Find("UI Root/PlayingUi/Energy").GetComponent<UISlider>().value, 3);
+			RunTo(95f);
+			Assert.True(RunnerY() > 5f);
+			RunTo(130f);
+			Assert.Equal(1f, RunnerY(), 3);
+		}
+
+		[Fact]
 		public void MonstersLeftAloneRunOnAlongTheRoadsWithoutFault()
 		{
 			Random.InitState(1); // lv_b1's monsters run off ahead of the runner, one on each road
@@ -102,6 +132,17 @@ namespace Game.Tests
 			ITaskService tasks = ServiceFactory.SharedFactory.GetTaskService();
 			Assert.Equal(500, tasks.GetTaskProgressCurrentCount(5001));
 			Assert.True(tasks.GetTaskIsComplete(5001));
+		}
+
+		[Fact]
+		public void JumpingOverAnObstacleCountsForTheMainTaskToJumpOverFive()
+		{
+			ITaskService tasks = ServiceFactory.SharedFactory.GetTaskService();
+			tasks.SetMainTasksStep(1); // a player past the first main task: 5002, jump over five obstacles
+			StartRun();
+			Do("swipe right", "run 0.9", "swipe up", "run 1.5"); // over the right lane's obstacle at 40
+			Assert.False(Player.sharedPlayer().inDieAnimation);
+			Assert.Equal(1, tasks.GetTaskProgressCurrentCount(5002));
 		}
 	}
 }
