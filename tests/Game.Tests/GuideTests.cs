@@ -11,7 +11,7 @@ namespace Game.Tests
 	{
 		readonly INewbieGuideService guide = JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService();
 
-		void StartRun() { Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton"); }
+		new void StartRun() { Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton"); }
 
 		Vector3 RunnerAt() { return Commands.Find("Momo/Player").transform.position; }
 
