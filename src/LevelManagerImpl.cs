@@ -60,6 +60,9 @@ public class LevelManagerImpl : LevelManager {
     
 	private void LoadLevelData(string mapData)  // 加载地图数据
 	{
+        // Each run's sequence starts at big group 1 again, as on the first run.
+        bigGroupIdx = 1;
+        levelGroupIdx = 0;
         LoadLevelDataFromString (levelMapSelector.GetLevelMapData (currentLevelMapName));
 
         // A guide index other than -1 draws the first level from big group 0; otherwise it draws

@@ -115,6 +115,14 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void RoadsTurnedAfterTheSplitsStillTakeALaneChange()
+		{
+			StartRun(1); // lv_c1's and lv_a2's splits, whose right branches a middle-lane runner takes, turn the roads after them a little
+			Do("run 43", "swipe right", "run 0.5");
+			Assert.Equal(3f, Player.sharedPlayer().transform.localPosition.x, 3);
+		}
+
+		[Fact]
 		public void BossComesAttacksAndGoes()
 		{
 			StartRun(0); // lv_s2: a boss section from 360 to 490, its attackers at 400, 430 and 460

@@ -131,6 +131,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void RestartAfterARunIntoTheLevelMapsLaterGroupsDrawsTheFirstGroupAgain()
+		{
+			Random.InitState(2); // the run ends in lv_c1 (big group 2, one sub group); the restart draws sub group 1 of big group 1
+			StartRun();
+			Do("run 25", "swipe right", "run 0.5", "swipe right", "run 12");
+			Assert.Equal("lv_c1", Player.sharedPlayer().levelManager.GetCurrentLevel());
+			Do("tap UI Root/ResultPage/Page/RestartButton", "run 6");
+			Assert.DoesNotContain("Exception", output.ToString());
+			Assert.True(Player.sharedPlayer().GetTotalDist() > 5f);
+		}
+
+		[Fact]
 		public void MagnetOnTheRoadPullsInTheCoinsOfTheOtherLanesWhileItLasts()
 		{
 			Random.InitState(1); // the road's first pattern is lv_b1's: the magnet, coins in the middle lane, in the left, in the middle
