@@ -89,7 +89,7 @@ namespace Game.Tests
 			Random.InitState(72); // the road's first pattern is lv_b2's: past its obstacle at 40, monsters in the right lane from 130
 			StartRun();
 			RunTo(50f);
-			Do("swipe right", "run 7");
+			Do("swipe right", "run 8");
 			Assert.DoesNotContain("Exception", output.ToString());
 			Assert.Equal(0, Player.sharedPlayer().ingamedatamanager.getBlood());
 			Assert.True(Player.sharedPlayer().inDieAnimation);
