@@ -15,7 +15,8 @@ namespace Game.Tests
 			Assert.Equal("跑到500米", Text(Tasks + "MainTask/Desc"));
 			Assert.Equal("0/500", Text(Tasks + "MainTask/Progress"));
 			Assert.False(Commands.Find(Tasks + "GetRewardButton").activeSelf);
-			Do("call ServiceFactory.SharedFactory.GetTaskService().OnKPIChanged(\"GAME_METERS\", 500)", "tap " + Tasks + "0-MainTaskTab");
+			StartRun();
+			Do("run 27", "load UI_0320_Final", "tap UI Root/HomePage/Home/TaskButton"); // past 500 m in the middle lane
 			Assert.Equal("500/500", Text(Tasks + "MainTask/Progress"));
 			Do("tap " + Tasks + "GetRewardButton");
 			Assert.Equal("200", Text("UI Root/TopBar/Coin"));
