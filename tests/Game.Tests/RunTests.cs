@@ -49,6 +49,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void JumpOverTheStartOfTheNextRoadGoesOnAlongIt()
+		{
+			StartRun(); // the start's road ends at 115
+			Do("run 4.75", "swipe up", "run 2"); // in the air from 105 to 135
+			Assert.Equal("road-straight", Player.sharedPlayer().roadFollower.pathScript.transform.parent.name);
+		}
+
+		[Fact]
+		public void SideWallKeepsADivingRunnerOnTheRoad()
+		{
+			StartRun();
+			Do("swipe right", "run 0.5", "swipe down", "run 0.2", "swipe right", "run 0.3");
+			Assert.Equal(3f, PlayerAt().x, 3);
+		}
+
+		[Fact]
 		public void DownKeyDivesAndTheRunnerComesBack()
 		{
 			StartRun();
