@@ -46,13 +46,14 @@ namespace UnityEngine
 		}
 		// A flat strip in the x-y plane facing +z: length along y from 0, width centred on x = 0, in segments; vertex
 		// 2i is the +x edge and 2i + 1 the -x edge of row i. The placeholder of a road model. A branch's strip (start,
-		// swing) leaves its centre at x = start, swings out by swing along x and comes back to x = 0, straight at both ends.
+		// swing) leaves its centre at x = start, swings out by swing along x and comes back to x = 0 a segment before its
+		// end, so that its last segment, which the next road goes on from, runs straight along y.
 		public static Mesh Strip(float length, float width, int segments, float start = 0f, float swing = 0f)
 		{
 			Mesh m = new Mesh { name = "strip", vertices = new Vector3[2 * segments + 2], uv = new Vector2[2 * segments + 2], triangles = new int[6 * segments] };
 			for (int i = 0; i <= segments; i++)
 			{
-				float t = (float)i / segments, x = start * (1f - t * t * (3f - 2f * t)) + swing * Mathf.Pow(Mathf.Sin(Mathf.PI * t), 2f);
+				float t = Mathf.Min(1f, (float)i / (segments - 1)), x = start * (1f - t * t * (3f - 2f * t)) + swing * Mathf.Pow(Mathf.Sin(Mathf.PI * t), 2f);
 				m.vertices[2 * i] = new Vector3(x + width / 2f, length * i / segments, 0f);
 				m.vertices[2 * i + 1] = new Vector3(x - width / 2f, length * i / segments, 0f);
 				m.uv[2 * i] = new Vector2(1f, (float)i / segments);

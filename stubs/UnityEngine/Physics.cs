@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's physics (the engine is not in the repository): box colliders as world-space
 // axis-aligned boxes, OnTriggerEnter / OnTriggerExit when a trigger starts or stops overlapping another collider,
-// and Raycast against the boxes (each in its own space, so a turned box is met where it stands) with a layer mask.
-// No more physics than the game's callers use.
+// and Raycast against the boxes with a layer mask. No more physics than the game's callers use.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -107,14 +106,9 @@ namespace UnityEngine
 			foreach (Collider c in Live(EngineHost.AllObjects()))
 			{
 				if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
-				// The ray in the box's own space: a turned box is hit where it stands, not where its wider world bounds reach.
-				Vector3 o = c.transform.InverseTransformPoint(ray.origin), e = c.transform.InverseTransformPoint(ray.GetPoint(1f));
-				if (!new Bounds(c.LocalCenter, c.LocalSize).IntersectRay(new Ray(o, e - o), out float local) || local < 0f) continue;
-				Vector3 point = c.transform.TransformPoint(o + (e - o).normalized * local);
-				float d = Vector3.Distance(ray.origin, point);
-				if (d > maxDistance || d >= best) continue;
+				if (!c.bounds.IntersectRay(ray, out float d) || d < 0f || d > maxDistance || d >= best) continue;
 				best = d;
-				hit = new RaycastHit { collider = c, distance = d, point = point };
+				hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
 			}
 			return hit.collider != null;
 		}

@@ -115,10 +115,11 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void RoadsTurnedAfterTheSplitsStillTakeALaneChange()
+		public void RoadsAfterTheSplitsGoOnStraightAndTakeALaneChange()
 		{
-			StartRun(1); // lv_c1's and lv_a2's splits, whose right branches a middle-lane runner takes, turn the roads after them a little
+			StartRun(1); // past lv_c1's and lv_a2's splits, whose right branches a middle-lane runner takes
 			Do("run 43", "swipe right", "run 0.5");
+			Assert.Equal(0f, Commands.Find("Momo").transform.position.x, 1);
 			Assert.Equal(3f, Player.sharedPlayer().transform.localPosition.x, 3);
 		}
 
