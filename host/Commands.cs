@@ -190,7 +190,8 @@ namespace Host
 				Type t = current != null ? current.GetType() : type;
 				// No reflection through the walk: it would reach the stand-ins' non-public members (the pay answer).
 				if (typeof(MemberInfo).IsAssignableFrom(t) || t.Namespace == "System.Reflection") throw new ArgumentException("no reflection: " + name);
-				// The game's own non-public members, and only the public ones of the stand-ins and libraries.
+				// The game's own non-public fields and properties are read too, the stand-ins' and libraries' public ones only;
+				// only public methods are called, so the walk reaches no private answer of the game's (the pay answer).
 				BindingFlags all = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy
 					| (t.Assembly == typeof(NotificationCenter).Assembly ? BindingFlags.NonPublic : 0);
 				if (call)
@@ -200,7 +201,7 @@ namespace Host
 					object[] args = inner.Length == 0 ? new object[0] : Regex.Split(inner, @",(?=(?:[^""]*""[^""]*"")*[^""]*$)").Select(a => a.Trim())
 						.Select(a => a.StartsWith("\"") ? a.Trim('"') : bool.TryParse(a, out bool b) ? b : int.TryParse(a, out int i) ? i : (object)float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
 					Func<MethodInfo, bool> fits = x => x.Name == name && x.GetParameters().Length >= args.Length && x.GetParameters().Count(p => !p.IsOptional) <= args.Length;
-					MethodInfo m = t.GetMethods(all).FirstOrDefault(fits)
+					MethodInfo m = t.GetMethods(all & ~BindingFlags.NonPublic).FirstOrDefault(fits)
 						?? t.GetInterfaces().SelectMany(i => i.GetMethods()).FirstOrDefault(fits)
 						?? throw new ArgumentException("no method " + name);
 					current = m.Invoke(current, m.GetParameters().Select((p, k) => k < args.Length ? Convert.ChangeType(args[k], p.ParameterType, CultureInfo.InvariantCulture) : p.DefaultValue).ToArray());

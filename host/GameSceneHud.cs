@@ -1,4 +1,4 @@
-// The run's HUD beside the score (issue 9): the score multiplier and what the next relay would make it, the playing UI
+// The run's HUD beside the score: the score multiplier and what the next relay would make it, the playing UI
 // (energy bar, kill count, the kill effect's anchor, dug into by child index), the distance milestone, and the blood
 // icons on the player shown and hidden with the blood.
 using UnityEngine;

@@ -80,7 +80,6 @@ public class MsdkService : MonoBehaviour
 	{
 		IUserService user = ServiceFactory.SharedFactory.GetUserService ();
 		user.SetUserOpenID (signedIn.openId);
-		user.SetUserNikeName (signedIn.nickName);
 		user.SetUserOpenKey (signedIn.accessToken);
 		user.SetUserPayToken (signedIn.payToken);
 	}

@@ -299,16 +299,17 @@ public class SignInPageController : MonoBehaviour
 
 	public void SignInSevenDays()
 	{
+		// Buttons stay frozen until SignInPageHide runs at the end of the effect coroutine.
+		MyButton.isFreeze = true;
 		this.CheckPrizeInformationHide();
 		// The time is read from UnbiasedTime rather than the device clock and is only used as the
 		// analytics date.
 		DateTime now=UnbiasedTime.Instance.Now();
 		if(!signInService.GetSevenDaysModeTodayIsSignIn())
 		{
+			MyButton.isFreeze = false;
 			return;
 		}
-		// Buttons stay frozen until SignInPageHide runs at the end of the effect coroutine.
-		MyButton.isFreeze = true;
 		
 		// The day is recorded before the prize is collected and the effect starts. The coroutine
 		// reads the total afterwards, so the total already includes today.

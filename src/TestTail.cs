@@ -17,11 +17,20 @@ public class tailTest : MonoBehaviour {
 
 }
 /// <summary>
-/// One record of the tail table "TailDataTest", its columns named as the table names them; prices
-/// and levels are numbers, the percent lists strings.
+/// Holds descriptive fields as plain strings, including price and level.
 /// </summary>
 public class TailData
 {
+	public string name;
+	public string id;
+	public string topLevel;
+	public string price;
+	public string priceType;
+	public string model;
+	public string desc;
+	public string image;
+	public string skills;
+	// The tail table "TailDataTest" names its columns in capitals: prices and levels are numbers, the percent lists strings.
 	public int ID;
 	public string NAME;
 	public int PREFAB_ID;

@@ -21,10 +21,10 @@ public static class Msdk
 		answer(diamondCount, paid);
 	}
 
-	// A sign-in's answer: the account's id and name, and the tokens of this sign-in.
+	// A sign-in's answer: the account's id, and the tokens of this sign-in.
 	public class LoginRet
 	{
-		public string openId, nickName, accessToken, payToken;
+		public string openId, accessToken, payToken;
 	}
 
 	// A sign-in is answered with the phone's account: the one the MSDK_ACCOUNT setting names, or the one local account
@@ -33,7 +33,7 @@ public static class Msdk
 	{
 		string account = Environment.GetEnvironmentVariable("MSDK_ACCOUNT") ?? "local";
 		Debug.Log("[Msdk] sign in: " + account);
-		answer(new LoginRet { openId = account, nickName = account,
+		answer(new LoginRet { openId = account,
 			accessToken = Guid.NewGuid().ToString("N"), payToken = Guid.NewGuid().ToString("N") });
 	}
 

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Shader : Object { }
 	public class Texture : Object { public int width, height; }
 	public class Texture2D : Texture
 	{
@@ -69,12 +68,11 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		readonly Dictionary<string, object> properties = new Dictionary<string, object>();
-		public Shader shader;
 		public Texture mainTexture;
 		public Color color = Color.white;
 		public int renderQueue = 2000;
 		public Material() { }
-		public Material(Material source) { shader = source.shader; mainTexture = source.mainTexture; color = source.color; renderQueue = source.renderQueue; foreach (var kv in source.properties) properties[kv.Key] = kv.Value; }
+		public Material(Material source) { mainTexture = source.mainTexture; color = source.color; renderQueue = source.renderQueue; foreach (var kv in source.properties) properties[kv.Key] = kv.Value; }
 		public void SetFloat(string name, float value) { properties[name] = value; }
 		public float GetFloat(string name) { return properties.TryGetValue(name, out object v) && v is float f ? f : 0f; }
 		public void SetColor(string name, Color value) { if (name == "_Color") color = value; properties[name] = value; }
@@ -91,14 +89,14 @@ namespace UnityEngine
 		bool enabledSelf = true;
 		Material own;
 		public Material sharedMaterial;
-		public Material[] sharedMaterials = new Material[0];
+		Material[] many = new Material[0];
 		public bool enabled { get { return enabledSelf; } set { enabledSelf = value; } }
 		public Material material
 		{
 			get { if (own == null) { own = sharedMaterial != null ? new Material(sharedMaterial) : new Material(); sharedMaterial = own; } return own; }
 			set { own = value; sharedMaterial = value; }
 		}
-		public Material[] materials { get { return sharedMaterials.Length > 0 ? sharedMaterials : new[] { material }; } set { sharedMaterials = value; } }
+		public Material[] materials { get { return many.Length > 0 ? many : new[] { material }; } set { many = value; } }
 	}
 	public class MeshRenderer : Renderer { }
 	public class MeshFilter : Component { public Mesh mesh; public Mesh sharedMesh { get { return mesh; } set { mesh = value; } } }

@@ -144,8 +144,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum PrimitiveType { Cube }
-
 	// Finds and calls the method a message names: private too, with no argument or one that takes the value.
 	static class Messages
 	{

@@ -8,11 +8,8 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
@@ -38,16 +35,14 @@ namespace UnityEngine
 		// A finger put down at from, moved to to over the given frames, then lifted; the mouse follows the same path.
 		public static void QueueSwipe(Vector2 from, Vector2 to, int frames)
 		{
-			Vector2 last = from;
 			for (int i = 0; i <= frames + 1; i++)
 			{
 				InputFrame f = new InputFrame();
 				Vector2 at = i == 0 ? from : Vector2.Lerp(from, to, Mathf.Min(1f, (float)i / Mathf.Max(1, frames)));
 				TouchPhase phase = i == 0 ? TouchPhase.Began : i == frames + 1 ? TouchPhase.Ended : TouchPhase.Moved;
-				f.touches.Add(new Touch { fingerId = 0, position = at, deltaPosition = at - last, phase = phase, tapCount = 1, deltaTime = EngineHost.FrameStep });
+				f.touches.Add(new Touch { position = at, phase = phase, deltaTime = EngineHost.FrameStep });
 				f.mousePosition = at;
 				f.mouseDown = i == 0; f.mouseHeld = phase != TouchPhase.Ended; f.mouseUp = phase == TouchPhase.Ended;
-				last = at;
 				queued.Enqueue(f);
 			}
 		}

@@ -33,22 +33,6 @@ namespace UnityEngine
 		internal override Vector3 LocalSize { get { return size; } }
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-		internal override Vector3 LocalCenter { get { return center; } }
-		internal override Vector3 LocalSize { get { return Vector3.one * (radius * 2f); } }
-	}
-
-	public class CapsuleCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f, height = 2f;
-		internal override Vector3 LocalCenter { get { return center; } }
-		internal override Vector3 LocalSize { get { return new Vector3(radius * 2f, height, radius * 2f); } }
-	}
-
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }

@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		static float scale = 1f;
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
 		public static float time { get; private set; }
 		public static float unscaledTime { get; private set; }
 		public static float realtimeSinceStartup { get { return unscaledTime; } }
@@ -18,12 +17,11 @@ namespace UnityEngine
 		internal static void Advance(float dt)
 		{
 			frameCount++;
-			unscaledDeltaTime = dt;
 			unscaledTime += dt;
 			deltaTime = dt * scale;
 			time += deltaTime;
 		}
-		internal static void Reset() { scale = 1f; deltaTime = unscaledDeltaTime = time = unscaledTime = 0f; frameCount = 0; }
+		internal static void Reset() { scale = 1f; deltaTime = time = unscaledTime = 0f; frameCount = 0; }
 	}
 
 	public static class Debug

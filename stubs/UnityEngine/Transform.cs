@@ -108,7 +108,7 @@ namespace UnityEngine
 		public void LookAt(Vector3 point) { Vector3 d = point - position; if (d != Vector3.zero) rotation = Quaternion.LookRotation(d); }
 
 		public new T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-		public new T GetComponentInChildren<T>(bool includeInactive)
+		public T GetComponentInChildren<T>(bool includeInactive)
 		{
 			T[] all = GetComponentsInChildren<T>(includeInactive);
 			return all.Length > 0 ? all[0] : default(T);
