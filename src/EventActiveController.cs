@@ -100,13 +100,12 @@ public class EventActiveController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The player's score in the event: that of the last run sent to the server, if it was of this event.
+	/// The player's score in the event: that of its last run, once a run of it has reached the server.
 	/// </summary>
 	public static int LastScore (int eventId)
 	{
 		IEventLocalService eventLocalService = ServiceFactory.SharedFactory.GetEventLocalService ();
-		UpdateScoreParam lastScore = eventLocalService.GetUpdateEventRankDataSuccess (eventId) ? eventLocalService.ReadUPdateScoreParm () : null;
-		return lastScore != null && lastScore.eventId == eventId ? lastScore.score : 0;
+		return eventLocalService.GetUpdateEventRankDataSuccess (eventId) ? eventLocalService.GetUserScoreInEvent (eventId) : 0;
 	}
 
 	void CheckGiveEventMileStonePrize ()
@@ -118,7 +117,7 @@ public class EventActiveController : MonoBehaviour
 	/// The prizes of the event last played, one at a time on the prize page (closing it checks again): first each
 	/// milestone the player's score has reached (kept as done among the tasks, under the milestone's task id), then,
 	/// once the event has ended by the server's clock, the final rank prize (the prizes of the rank range the player's
-	/// rank falls in), each given once.
+	/// rank, as the server answers it then, falls in), each given once.
 	/// </summary>
 	void CheckEventPrize (int eventId)
 	{
@@ -144,24 +143,27 @@ public class EventActiveController : MonoBehaviour
 				return;
 			}
 		}
-		int rank = eventLocalService.GetUserRankInEvent (eventId);
-		if (rank == 0 || eventLocalService.GetEventRankPrizeIsGetReward (eventId)) {
+		if (eventLocalService.GetUserRankInEvent (eventId) == 0 || eventLocalService.GetEventRankPrizeIsGetReward (eventId)) {
 			return;
 		}
 		new EventServiceAsync ().getAllEventInfo (eventId, eventInfo => new EventServiceAsync ().getServerTime (serverTime => {
 			if (eventInfo == null || serverTime == null || eventInfo.endDate > serverTime.nowTime) {
 				return;
 			}
-			foreach (EventFinalRankPrize rankPrize in eventInfo.eventFinalRankPrize ?? new List<EventFinalRankPrize> ()) {
-				if (rankPrize.rankStart <= rank && rank <= rankPrize.rankEnd) {
-					eventLocalService.GiveEventRankPrize (eventId);
-					GivePrize (eventId, eventInfo.name + " 第" + rank + "名奖励", rankPrize.rankPrize, false);
-					Dictionary<string, string> dict = new Dictionary<string, string> ();
-					dict.Add (FlurryAgent.EVENT_FLURRY_AGENT_GET_EVENT_RANK_PRIZE_EVENT_ID, eventId.ToString ());
-					FlurryAgent.logEvent (FlurryAgent.EVENT_FLURRY_AGENT_GET_EVENT_RANK_PRIZE, dict, false);
-					return;
+			// The rank the server answers now: other players may have passed the player since its last run.
+			new EventServiceAsync ().getUserRank (ServiceFactory.SharedFactory.GetUserService ().GetUserOpenID (), eventId, userRank => {
+				int rank = userRank == null ? 0 : userRank.count;
+				foreach (EventFinalRankPrize rankPrize in eventInfo.eventFinalRankPrize ?? new List<EventFinalRankPrize> ()) {
+					if (rankPrize.rankStart <= rank && rank <= rankPrize.rankEnd) {
+						eventLocalService.GiveEventRankPrize (eventId);
+						GivePrize (eventId, eventInfo.name + " 第" + rank + "名奖励", rankPrize.rankPrize, false);
+						Dictionary<string, string> dict = new Dictionary<string, string> ();
+						dict.Add (FlurryAgent.EVENT_FLURRY_AGENT_GET_EVENT_RANK_PRIZE_EVENT_ID, eventId.ToString ());
+						FlurryAgent.logEvent (FlurryAgent.EVENT_FLURRY_AGENT_GET_EVENT_RANK_PRIZE, dict, false);
+						return;
+					}
 				}
-			}
+			});
 		}));
 	}
 

@@ -45,6 +45,8 @@ public class EventDetailActiveController : MonoBehaviour
 		picture.mainTexture = ServiceFactory.SharedFactory.GetDownLoadServer ().LoadImages (eventInfo.eventBackGroundName);
 		for (int i = milestones.childCount - 1; i > 0; i--) {
 			Destroy (milestones.GetChild (i).gameObject);
+			// Out of the list at once (it goes at the frame's end), so that the marks below meet only the new rows.
+			milestones.GetChild (i).parent = null;
 		}
 		IList<EventLandMarkPrize> landMarks = eventInfo.eventLandMarkPrize ?? new List<EventLandMarkPrize> ();
 		for (int i = 0; i < landMarks.Count; i++) {

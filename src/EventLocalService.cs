@@ -18,6 +18,7 @@ public class EventLocalService : IEventLocalService
 	private const string USER_RANK_KEY = "USER_RANK_KEY";
 	private const string UPDATE_RANK_SUCCESS_KEY = "UPDATE_RANK_SUCCESS_KEY";
 	private const string UPDATE_SCORE_PARAM_KEY = "UPDATE_SCORE_PARAM_KEY";
+	private const string USER_SCORE_KEY = "USER_SCORE_KEY";
 	private const string UPDATE_SCORE_PARAM_SUCCESS_KEY = "UPDATE_SCORE_PARAM_SUCCESS_KEY";
 	private const string DAILY_EVENT_PUSH_KEY = "DAILY_EVENT_PUSH_KEY";
 
@@ -143,6 +144,13 @@ public class EventLocalService : IEventLocalService
 	public void SaveUpdateScoreParm(UpdateScoreParamJson param)
 	{
 		PlayerPrefs.SetString(UPDATE_SCORE_PARAM_KEY, JsonMapper.ToJson(param), true);
+		PlayerPrefs.SetInt(USER_SCORE_KEY + param.eventId, param.score, true);
+	}
+
+	// The score of the player's last run in the event.
+	public int GetUserScoreInEvent(int eventId)
+	{
+		return PlayerPrefs.GetInt(USER_SCORE_KEY + eventId);
 	}
 
 	public UpdateScoreParam ReadUPdateScoreParm()

@@ -48,6 +48,14 @@ public class EventServiceAsync
 		callback(Send<UpdateScoreResult>("updateScore", param));
 	}
 
+	// The player's rank in the event (the answer's count).
+	public void getUserRank(string openId, int eventId, OnGetUserRank callback) {
+		GetUserRankParam param = new GetUserRankParam();
+		param.eventId = eventId;
+		param.openId = openId;
+		callback(Send<GetUserRankResult>("getUserRank", param));
+	}
+
 	private T Send<T>(string command, Serializable param) {
 		WWW answer = new WWW(MiDaSiService.HTTP_IP + "event/" + command, System.Text.Encoding.UTF8.GetBytes(JsonMapper.ToJson(param)));
 		return answer.error != null ? default(T) : (T)Read(JsonMapper.ToObject(answer.text), typeof(T));

@@ -64,6 +64,8 @@ public interface IEventLocalService
 
 	UpdateScoreParam ReadUPdateScoreParm();
 
+	int GetUserScoreInEvent(int eventId);
+
 	void SetLastUpdateScoreParmSuccess(bool boolean);
 
 	bool GetLastUpdateScoreParmSuccess();
