@@ -51,6 +51,23 @@ namespace Game.Tests
 			Assert.False(Active("UI Root/EventDetailPage"));
 		}
 
+		// A detail page opened again in one home visit: after its market closes, and after another event's detail.
+		[Fact]
+		public void ADetailOpenedAgainShowsItsMilestonesWithTheirMarks()
+		{
+			// A mark of 0 is reached with no run.
+			Do(Event(7, "2099-01-01T00:00:00", ",'eventLandMarkPrize':[{'markCount':0,'markPrize':[]},{'markCount':100000,'markPrize':[]}]"), Event(8, "2099-01-01T00:00:00"));
+			OpenDetail(7);
+			Do("tap " + Detail + "MarketButton", "tap UI Root/EventMarketPage/Page/CloseButton");
+			Assert.True(Active(Detail + "Milestones/Milestone0/Reached"));
+			Do("tap " + Detail + "CloseButton", "tap UI Root/EventPage/Page/List/8", "tap " + Detail + "CloseButton", "tap UI Root/EventPage/Page/List/7", "frames 1");
+			Assert.DoesNotContain("Exception", output.ToString());
+			Transform milestones = Commands.Find(Detail + "Milestones").transform;
+			Assert.Equal(new[] { "Row", "Milestone0", "Milestone1" }, Enumerable.Range(0, milestones.childCount).Select(i => milestones.GetChild(i).name));
+			Assert.True(Active(Detail + "Milestones/Milestone0/Reached"));
+			Assert.False(Active(Detail + "Milestones/Milestone1/Reached"));
+		}
+
 		[Fact]
 		public void StartingTheEventJoinsItWithThePlayersNameAndThePreGoStepShowsTheGroup()
 		{
@@ -81,6 +98,22 @@ namespace Game.Tests
 			Assert.Equal("2", Text(Detail + "Rank"));
 			Assert.True(Active(Detail + "Milestones/Milestone0/Reached"));
 			Assert.False(Active(Detail + "Milestones/Milestone1/Reached"));
+		}
+
+		[Fact]
+		public void TwoEventsPlayedShowEachItsOwnScoreInItsDetail()
+		{
+			Do(Event(7, "2099-01-01T00:00:00", ",'eventLandMarkPrize':[{'markCount':1,'markPrize':[{'type':'t017','count':50}]}]"), Event(8, "2099-01-01T00:00:00"));
+			PlayEvent(7);
+			int score = ServiceFactory.SharedFactory.GetUserInfoService().GetLatestScore();
+			Assert.True(score > 0);
+			Do("tap UI Root/EventPrizeRewardPage/Panel/CloseButton", "run 1");
+			PlayEvent(8);
+			Do("tap UI Root/HomePage/Home/EventButton", "tap UI Root/EventPage/Page/List/8");
+			Assert.Equal(ServiceFactory.SharedFactory.GetUserInfoService().GetLatestScore().ToString(), Text(Detail + "Score"));
+			Do("tap " + Detail + "CloseButton", "frames 1", "tap UI Root/EventPage/Page/List/7");
+			Assert.Equal(score.ToString(), Text(Detail + "Score"));
+			Assert.True(Active(Detail + "Milestones/Milestone0/Reached"));
 		}
 
 		[Fact]
@@ -140,7 +173,7 @@ namespace Game.Tests
 		}
 
 		// Back home from the run, each milestone reached is given on the prize page; once the event has ended, the final
-		// rank prize of the player's rank range; each once.
+		// rank prize of the rank range the server answers then (another player passed the player after its run); each once.
 		[Fact]
 		public void EachMilestoneReachedAndThenAClosedEventsFinalRankPrizeAreGivenOnThePrizePageOnce()
 		{
@@ -149,8 +182,9 @@ namespace Game.Tests
 				+ ",'eventFinalRankPrize':[{'rankStart':1,'rankEnd':1,'rankPrize':[{'type':'t017','count':900}]},{'rankStart':2,'rankEnd':10,'rankPrize':[{'type':'t017','count':500}]}]";
 			string page = "UI Root/EventPrizeRewardPage/Panel";
 			Do(Event(7, "2099-01-01T00:00:00", prizes));
-			Scores(7, 100000);
 			PlayEvent(7);
+			Assert.Contains("[EventServer] updateScore: {\"userRank\":1,\"eventId\":7}", output.ToString());
+			Scores(7, 100000);
 			Assert.Equal(new[] { "X50", "Week7 里程碑1奖励" }, new[] { "Prize0/Count", "Desc" }.Select(p => Text(page + "/" + p)));
 			// The second milestone reached follows as the page closes.
 			Do("tap " + page + "/CloseButton", "run 1");
