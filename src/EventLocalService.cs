@@ -4,8 +4,8 @@ using PreviewLabs;
 
 /// <summary>
 /// What the game keeps of the events: the list the event server last gave (for this run), and per event the player's
-/// limit count, group, rank, prize and upload flags, saved in prefs. netStat tells whether the event list and its
-/// pictures last came through.
+/// limit count, group, last score, rank, prize and upload flags, saved in prefs. netStat tells whether the event list
+/// and its pictures last came through.
 /// </summary>
 public class EventLocalService : IEventLocalService
 {

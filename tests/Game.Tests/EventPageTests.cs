@@ -60,7 +60,7 @@ namespace Game.Tests
 			OpenDetail(7);
 			Do("tap " + Detail + "MarketButton", "tap UI Root/EventMarketPage/Page/CloseButton");
 			Assert.True(Active(Detail + "Milestones/Milestone0/Reached"));
-			Do("tap " + Detail + "CloseButton", "tap UI Root/EventPage/Page/List/8", "tap " + Detail + "CloseButton", "tap UI Root/EventPage/Page/List/7", "frames 1");
+			Do("tap " + Detail + "CloseButton", "tap UI Root/EventPage/Page/List/8", "tap " + Detail + "CloseButton", "tap UI Root/EventPage/Page/List/7");
 			Assert.DoesNotContain("Exception", output.ToString());
 			Transform milestones = Commands.Find(Detail + "Milestones").transform;
 			Assert.Equal(new[] { "Row", "Milestone0", "Milestone1" }, Enumerable.Range(0, milestones.childCount).Select(i => milestones.GetChild(i).name));
@@ -111,7 +111,7 @@ namespace Game.Tests
 			PlayEvent(8);
 			Do("tap UI Root/HomePage/Home/EventButton", "tap UI Root/EventPage/Page/List/8");
 			Assert.Equal(ServiceFactory.SharedFactory.GetUserInfoService().GetLatestScore().ToString(), Text(Detail + "Score"));
-			Do("tap " + Detail + "CloseButton", "frames 1", "tap UI Root/EventPage/Page/List/7");
+			Do("tap " + Detail + "CloseButton", "tap UI Root/EventPage/Page/List/7");
 			Assert.Equal(score.ToString(), Text(Detail + "Score"));
 			Assert.True(Active(Detail + "Milestones/Milestone0/Reached"));
 		}
