@@ -12,12 +12,13 @@ namespace Game.Tests
 
 		static IUserInfoService User { get { return ServiceFactory.SharedFactory.GetUserInfoService(); } }
 
-		// A run whose first road starts with a magnet (a tool picked up), then home again.
-		void RunPastAMagnet()
+		// A run whose first road starts with a magnet (a tool picked up), then the moves, then home again.
+		void RunPastAMagnet(int seed = 1, params string[] moves)
 		{
-			UnityEngine.Random.InitState(1);
-			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
-			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 5", "load UI_0320_Final", "frames 1");
+			UnityEngine.Random.InitState(seed);
+			StartRun();
+			Do(moves);
+			Do("load UI_0320_Final", "frames 1");
 		}
 
 		[Fact]
@@ -96,23 +97,13 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheBadgeTaskShownOnTheBadgePageProgressesThroughARun()
+		public void BadgeTasksDoneInRunsMoveTheBadgePageOnAndItsLevelUpPanelGivesTheNextBadge()
 		{
-			Do("load UI_0320_Final"); // the first start's sign-in resets the saved data
-			ServiceFactory.SharedFactory.GetTaskService().SetTaskIsComplete(101, true); // run earlier
-			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/BadgeButton", "run 1");
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/BadgeButton", "run 1"); // the page makes its first task (run 1000 m) the one runs count
+			RunPastAMagnet(1, "swipe left", "run 20"); // lv_b1's accelerator in the left lane rushes the runner past 1000 m
+			Do("tap UI Root/HomePage/Home/BadgeButton", "run 1");
 			Assert.Equal("吃到3个道具", Text(Row + "Desc"));
-			RunPastAMagnet();
-			Assert.Equal(1, ServiceFactory.SharedFactory.GetTaskService().GetTaskProgressCurrentCount(102));
-		}
-
-		[Fact]
-		public void WithEveryBadgeTaskDoneTheLevelUpPanelGivesTheNextBadge()
-		{
-			Do("load UI_0320_Final"); // the first start's sign-in resets the saved data
-			ServiceFactory.SharedFactory.GetTaskService().SetTaskIsComplete(101, true);
-			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/BadgeButton", "run 1", "tap " + Badges + "CloseButton");
-			ServiceFactory.SharedFactory.GetTaskService().SetTaskIsComplete(102, true);
+			RunPastAMagnet(3, "run 20"); // lv_b1 and lv_a2: three magnets in the middle lane
 			Do("tap UI Root/HomePage/Home/BadgeButton", "run 1", "tap " + Badges + "UpdateBadgeLevel/UpgradeButton", "run 1");
 			Assert.Equal(2, ServiceFactory.SharedFactory.GetBadgeService().GetBadgeLevel());
 			Assert.Equal("20", Text("UI Root/TopBar/Diamond"));

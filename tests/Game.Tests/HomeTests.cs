@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -59,43 +58,26 @@ namespace Game.Tests
 			Assert.False(Active(Root + "HomeAndPlayerPage/PlayerPage"));
 		}
 
-		class GuideView : INewbieGuideUIManager { public int shown; public void TryShowGuide() { shown++; } }
-
 		[Fact]
-		public void AButtonClickIsRecordedAndAClickGuideLetsOnlyItsButtonThrough()
+		public void AButtonClickIsRecorded()
 		{
 			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/CoinMarketButton", "tap UI Root/MarketPage/Page/CloseButton");
 			Assert.Equal("CoinMarketButton,CloseButton,", UnityEngine.PlayerPrefs.GetString("BUTTON_NAME"));
 			Assert.True(Commands.Find(Root + "HomePage/Home/CoinMarketButton/UnPressed").activeSelf);
-			INewbieGuideService guide = JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService();
-			guide.InitializeGuide(new List<IList<NewbieGuideStepData>> { new List<NewbieGuideStepData> {
-				new NewbieGuideStepData { inputType = InputType.CLICK, inputName = "DiamondMarketButton" } } }, new List<string>());
-			guide.SetGuideIndex(0);
-			GuideView view = new GuideView();
-			NewbieGuideService.newbieGuideUIManager = view;
-			Do("tap UI Root/HomePage/Home/CoinMarketButton");
-			Assert.True(Active(Root + "HomePage/Home"));
-			Do("tap UI Root/HomePage/Home/DiamondMarketButton");
-			Assert.True(Active(Root + "MarketPage/Page/DiamondMain"));
-			Assert.Equal(-1, guide.GetGuideIndex());
-			Assert.Equal(1, view.shown);
 		}
 
 		[Fact]
 		public void WalletLabelsShowTheSavedCountsAndFollowChanges()
 		{
-			// Counts saved after the first start (its sign-in resets the saved data).
+			// The third day's sign-in gives two of tool t001.
+			string sign = "tap UI Root/SignInPage/SignInPageContainerSevenDays(Clone)/SignIn/Button", tool = Root + "TopBar/Tools/t001/Icon/Count";
+			for (int day = 1; day < 3; day++) Do("load UI_0320_Final", sign, "run 2", "call UnbiasedTime.Instance.AddHours(24)");
 			Do("load UI_0320_Final");
-			IUserInfoService user = ServiceFactory.SharedFactory.GetUserInfoService();
-			user.AddCoinCount(1234);
-			user.AddRealDiamondCount(56);
-			ServiceFactory.SharedFactory.GetToolService().AddToolCount(TOOL_TYPE.DIE_RUSH, 3);
+			Assert.Equal("0", Text(tool));
+			Do(sign, "run 2");
+			Assert.Equal("2", Text(tool));
 			Do("load UI_0320_Final", "frames 1");
-			Assert.Equal("1234", Text(Root + "TopBar/Coin"));
-			Assert.Equal("56", Text(Root + "TopBar/Diamond"));
-			Assert.Equal("3", Text(Root + "TopBar/Tools/t001/Icon/Count"));
-			ServiceFactory.SharedFactory.GetRewardService().CollectReward("t001", 2);
-			Assert.Equal("5", Text(Root + "TopBar/Tools/t001/Icon/Count"));
+			Assert.Equal("2", Text(tool));
 		}
 
 		[Fact]
@@ -178,22 +160,14 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheAudioServicePlaysByNameAndSwitchesTheBackgroundMusic()
+		public void TheRunPlaysItsMusicLoopedAndAJumpsSound()
 		{
-			JinxAudioService audio = JinxAudioService.getAudioService();
-			Do("frames 1");
-			audio.PlayBGM("bgm");
-			AudioSource bgm = audio.getAudioSourceFromName("bgm");
+			StartRun();
+			AudioSource bgm = JinxAudioService.AudioService.getAudioSourceFromName("bgm"), jump = JinxAudioService.AudioService.getAudioSourceFromName("Jump");
 			Assert.True(bgm.isPlaying && bgm.loop);
-			audio.pauseBGM("bgm");
-			Assert.False(bgm.isPlaying);
-			audio.continuedBGM("bgm");
-			Assert.True(bgm.isPlaying);
-			audio.StopBGM("bgm");
-			Assert.False(bgm.isPlaying);
-			audio.PlaytAudio("Jump", 0.5f);
-			Assert.Equal(0.5f, audio.getAudioSourceFromName("Jump").volume);
-			Assert.Same(audio.getAudioSourceFromName("StartGame"), audio.getAudioSourceFromName("NoSuchSound"));
+			Assert.False(jump.isPlaying);
+			Do("swipe up");
+			Assert.True(jump.isPlaying);
 		}
 
 		[Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	// The run, part 2: the score multiplier and the HUD that shows it, distance milestones, the best score, blood lost
+	// The run, part 2: the score multiplier and the HUD that shows it, distance milestones, blood lost
 	// to monsters, monsters running off along the roads, the run's figures in the tasks, the power-ups.
 	public class RunScoreTests : GameTest
 	{
@@ -49,23 +49,6 @@ namespace Game.Tests
 			Assert.Equal("500m", Text("UI Root/NewDistance/Label"));
 			Do("run 2.5");
 			Assert.False(Active("UI Root/NewDistance/Label"));
-		}
-
-		[Fact]
-		public void RunsEndSavesTheBestScoreAndTheResultPageShowsIt()
-		{
-			Random.InitState(1); // the road's first pattern is lv_b1's: the magnet and its coins, then the next road's obstacle in the right lane
-			StartRun();
-			Do("run 3", "swipe right", "run 8");
-			int score = (int)Player.sharedPlayer().score;
-			Assert.True(score >= 600, "" + score);
-			Assert.Equal(score, PreviewLabs.PlayerPrefs.GetInt("GAME_DATA_BESTSCORE"));
-			Assert.Equal(score, ServiceFactory.SharedFactory.GetUserInfoService().GetMaxScore(0));
-			Assert.Equal("" + score, Text("UI Root/ResultPage/Page/BestScore"));
-			// A lower score next run leaves the best as it is.
-			Do("tap UI Root/ResultPage/Page/RestartButton", "run 5", "swipe right", "run 6");
-			Assert.True(Player.sharedPlayer().score < score);
-			Assert.Equal("" + score, Text("UI Root/ResultPage/Page/BestScore"));
 		}
 
 		[Fact]
@@ -137,8 +120,10 @@ namespace Game.Tests
 		[Fact]
 		public void JumpingOverAnObstacleCountsForTheMainTaskToJumpOverFive()
 		{
+			Random.InitState(1); // lv_b1's accelerator in the left lane rushes the runner past 500 m: the first main task, whose reward moves it on to 5002, jump over five obstacles
+			StartRun();
+			Do("swipe left", "run 12", "load UI_0320_Final", "tap UI Root/HomePage/Home/TaskButton", "tap UI Root/TaskPage/GetRewardButton");
 			ITaskService tasks = ServiceFactory.SharedFactory.GetTaskService();
-			tasks.SetMainTasksStep(1); // a player past the first main task: 5002, jump over five obstacles
 			StartRun();
 			Do("swipe right", "run 0.9", "swipe up", "run 1.5"); // over the right lane's obstacle at 40
 			Assert.False(Player.sharedPlayer().inDieAnimation);

@@ -72,11 +72,11 @@ namespace Game.Tests
 		public void FreezerStopsLaneChangesUntilTheDefreezer()
 		{
 			StartRun(0); // lv_s2: the freezer at 220, the defreezer at 300
-			Do("run 64", "swipe left", "run 0.5");
+			Do("run 65.5", "key left", "run 0.5"); // past the glide zones, where the input takes no lane change
 			Player player = Player.sharedPlayer();
 			Assert.True(player.isFreezeLeftRight());
 			Assert.Equal(0f, player.transform.localPosition.x, 3);
-			Do("run 3", "swipe left", "run 0.5");
+			Do("run 1", "key left", "run 0.5");
 			Assert.False(player.isFreezeLeftRight());
 			Assert.Equal(-Player.WIDTH, player.transform.localPosition.x, 3);
 		}

@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	// The run in the game scene, for a player past the newbie guide: start button, roads, swipes and keys, coins, the
-	// obstacle each level sets in the right lane, a gap, the result page, restart and return, the magnet, the accelerator, a monster,
+	// obstacle each level sets in the right lane, a gap, the result page and the best score, restart and return, the magnet, the accelerator, a monster,
 	// the equipped pet, a monster running off, the character model, a diamond.
 	public class RunTests : GameTest
 	{
@@ -94,16 +94,32 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void RunningIntoAnObstacleKillsTheRunnerAndTheResultPageFollows()
+		public void RunningIntoAnObstacleEndsTheRunAndTheResultPageShowsItsFiguresAndTheBestScoreAndTheWalletGetsTheCoins()
 		{
+			Random.InitState(1); // the road's first pattern is lv_b1's: the magnet and its coins, then the next road's obstacle in the right lane
 			StartRun();
-			Do("swipe right", "run 1.5");
-			Assert.True(Player.sharedPlayer().inDieAnimation);
-			float distance = Player.sharedPlayer().GetTotalDist();
+			Do("run 3", "swipe right", "run 5");
+			Player player = Player.sharedPlayer();
+			Assert.True(player.inDieAnimation);
+			float distance = player.GetTotalDist();
 			Assert.False(Commands.Find("UI Root/ResultPage/Page").activeSelf);
-			Do("run 3");
-			Assert.Equal(distance, Player.sharedPlayer().GetTotalDist());
+			Do("run 7"); // the page's score counts up for 4 s
+			Assert.Equal(distance, player.GetTotalDist());
 			Assert.True(Commands.Find("UI Root/ResultPage/Page").activeSelf);
+			int score = (int)player.score;
+			Assert.True(player.coin > 0);
+			Assert.True(score >= 600, "" + score);
+			Assert.Equal("得分:" + score, Label("UI Root/ResultPage/Page/Score"));
+			Assert.Equal("" + (int)distance, Label("UI Root/ResultPage/Page/Distance"));
+			Assert.Equal("" + player.coin, Label("UI Root/ResultPage/Page/Coins"));
+			Assert.Equal(player.coin, ServiceFactory.SharedFactory.GetUserInfoService().GetCoinCount());
+			Assert.Equal(score, PreviewLabs.PlayerPrefs.GetInt("GAME_DATA_BESTSCORE"));
+			Assert.Equal(score, ServiceFactory.SharedFactory.GetUserInfoService().GetMaxScore(0));
+			Assert.Equal("" + score, Label("UI Root/ResultPage/Page/BestScore"));
+			// A lower score next run leaves the best as it is.
+			Do("tap UI Root/ResultPage/Page/RestartButton", "run 5", "swipe right", "run 6");
+			Assert.True(Player.sharedPlayer().score < score);
+			Assert.Equal("" + score, Label("UI Root/ResultPage/Page/BestScore"));
 		}
 
 		[Fact]
@@ -115,20 +131,6 @@ namespace Game.Tests
 			Assert.True(Player.sharedPlayer().fallDie);
 			Assert.True(PlayerAt().y < -6f);
 			Assert.True(Player.sharedPlayer().inDieAnimation);
-		}
-
-		[Fact]
-		public void ResultPageShowsScoreDistanceAndCoinsAndTheWalletGetsTheCoins()
-		{
-			Random.InitState(6); // the road's first pattern is lv_a2's: coins in the right lane, then its obstacle
-			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
-			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 4.3", "swipe right", "run 10");
-			Player player = Player.sharedPlayer();
-			Assert.True(player.coin > 0);
-			Assert.Equal("得分:" + (int)player.score, Label("UI Root/ResultPage/Page/Score"));
-			Assert.Equal("" + (int)player.GetTotalDist(), Label("UI Root/ResultPage/Page/Distance"));
-			Assert.Equal("" + player.coin, Label("UI Root/ResultPage/Page/Coins"));
-			Assert.Equal(player.coin, ServiceFactory.SharedFactory.GetUserInfoService().GetCoinCount());
 		}
 
 		[Fact]

@@ -11,15 +11,16 @@ namespace Game.Tests
 	public class ToolsTests : GameTest
 	{
 		[Fact]
-		public void AToolsFailedCheckLogsItsMessageAndStopsBeforeTheCompleteLine()
+		public void TheUpdateScoreToolPassesWhenItsScoreRanksFirstAndItsCheckFailsWhenAnotherRanksAbove()
 		{
-			EventServiceUpdateScoreTest tool = new GameObject("Tools").AddComponent<EventServiceUpdateScoreTest>();
-			Exception failed = Assert.ThrowsAny<Exception>(() => tool.UpdateScoreResultSuccess(new UpdateScoreResult { userRank = 2, eventId = 1 }));
-			Assert.Equal("userRank is not equal to actual userRank: expected 1, was 2", failed.Message);
-			Assert.Contains("Error: userRank is not equal to actual userRank: expected 1, was 2", output.ToString());
-			Assert.DoesNotContain("test success complete", output.ToString());
-			tool.UpdateScoreResultSuccess(new UpdateScoreResult { userRank = 1, eventId = 1 });
-			Assert.Contains("test success complete", output.ToString());
+			Do("load UI_0320_Final", "call EventServer.AddEvent(\"{'eventId':1,'startDate':'2000-01-01T00:00:00','endDate':'2099-01-01T00:00:00'}\")",
+				"add Tools EventServiceUpdateScoreTest", "run 1");
+			Assert.Contains("[EventServer] updateScore: {\"userRank\":1,\"eventId\":1}" + Environment.NewLine + "test success complete", output.ToString());
+			EventServer.Post(EventServer.Address + "event/updateScore", "{\"eventId\":1,\"openId\":\"other\",\"score\":2000}"); // another player's better score
+			Do("add Tools2 EventServiceUpdateScoreTest", "run 1");
+			string text = output.ToString();
+			Assert.Contains("Error: userRank is not equal to actual userRank: expected 1, was 2", text);
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(text, "test success complete"));
 		}
 
 		[Fact]
