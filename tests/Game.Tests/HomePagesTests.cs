@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	// The home pages of issue 12, tapped as a player taps them: the tool upgrade page, the card shop's daily welfare,
+	// The home screen's further pages, tapped as a player taps them: the tool upgrade page, the card shop's daily welfare,
 	// the pet shop, the daily tasks and achievements, the badge tasks and level, the challenge ball's price.
 	public class HomePagesTests : GameTest
 	{
