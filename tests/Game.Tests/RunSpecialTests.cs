@@ -142,5 +142,56 @@ namespace Game.Tests
 			Assert.True(Active("UI Root/BossPlayingUi/MainTaskPanel"));
 			Assert.False(player.inDieAnimation);
 		}
+
+		[Fact]
+		public void SwipeTowardTheAlleyTakesTheRunnerThroughItAndBackToTheRoad()
+		{
+			StartRun(0); // lv_s3 after lv_s2: the right alley's guide at 20 (81.5 s), its start at 60 (83.5 s)
+			Do("run 76", "swipe right", "run 0.8", "swipe right", "run 2");
+			Player player = Player.sharedPlayer();
+			Assert.Equal("road-xiang-start-1", player.roadFollower.pathScript.transform.parent.name);
+			Assert.Equal(10f, MomoAt().x, 1); // the alley runs 10 right of the road
+			Assert.Equal("lv_alley_r", player.levelManager.GetCurrentLevel());
+			Assert.Equal("road-xiang-right", player.roadFollower.pathAhead.transform.parent.name);
+			Do("run 4");
+			Assert.Equal("road-xiang-right-end", player.roadFollower.pathAhead.transform.parent.name);
+			Do("run 7");
+			Assert.Equal("road-straight", player.roadFollower.pathScript.transform.parent.name);
+			Assert.Equal(0f, MomoAt().x, 1);
+			Assert.False(player.inDieAnimation);
+		}
+
+		[Fact]
+		public void RunnerThatDoesNotSwipeRunsOnPastTheAlley()
+		{
+			StartRun(0); // lv_s3 after lv_s2: the right alley's start at 83.5 s
+			Do("run 81");
+			Player player = Player.sharedPlayer();
+			Assert.Equal("road-xiang-start-1", player.xiangPath.transform.parent.name); // the guide was passed
+			Assert.Equal("road-straight", player.roadFollower.pathScript.transform.parent.name);
+			Assert.Equal(0f, MomoAt().x, 1);
+			Assert.NotEqual("lv_alley_r", player.levelManager.GetCurrentLevel());
+			Assert.False(player.inDieAnimation);
+		}
+
+		[Fact]
+		public void IntegrityCheckFindsTheAlleysGuideBeforeItsSwitch()
+		{
+			Do("load JinX_0920");
+			// lv_s3 as the editor's scene holds a level: its objects from the level data, under one object
+			LevelMapDataService data = JinxServiceFactory.SharedRegisterInterface().GetLevelManager().GetLevelDataService();
+			GameObject level = new GameObject("lv_s3");
+			foreach (LevelNode node in data.GetLevelData("lv_s3").levelNodeList)
+			{
+				string name = data.GetObjectNameWithIndex(node.levelNodeName);
+				GameObject child = (GameObject)Object.Instantiate(Resources.Load("PrimitiveObjects/" + name));
+				child.name = name;
+				child.transform.parent = level.transform;
+				child.transform.localPosition = new Vector3(node.levelNodeLocalPostionX, node.levelNodeLocalPostionY, node.levelNodeLocalPostionZ);
+				child.transform.localEulerAngles = new Vector3(node.levelNodeRoationX, node.levelNodeRoationY, node.levelNodeRoationZ);
+			}
+			level.AddComponent<LevelIntegrityCheck>().CheckGuide(level);
+			Assert.Contains("Congratulation:</color> lv_s3", output.ToString());
+		}
 	}
 }
