@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The guide before an alley's start (GameGuideAlleyStarter_L in the level data). The runner's PlayerNoumenon passing it
+/// The guide before an alley's start (GameGuideAlleyStarter_L or _R in the level data). The runner's PlayerNoumenon passing it
 /// makes the alley ahead the player's: xiangPath is the Path of the alley's start (xiangRoadName), and xiangLevelName
 /// the level whose pieces the alley draws. A swipe toward the alley then marks the switch (Player.UserInput).
 /// </summary>
