@@ -142,5 +142,16 @@ namespace Game.Tests
 			Assert.True(Active("UI Root/BossPlayingUi/MainTaskPanel"));
 			Assert.False(player.inDieAnimation);
 		}
+
+		[Fact]
+		public void AJumpWhosePeakIsOverTheObstacleCountsForTheMainTaskToJumpOverFive()
+		{
+			ITaskService tasks = ServiceFactory.SharedFactory.GetTaskService();
+			tasks.SetMainTasksStep(1); // a player past the first main task: 5002, jump over five obstacles
+			StartRun();
+			Do("swipe right", "run 0.45", "swipe up", "run 1.5"); // the jump's peak over the right lane's obstacle at 40
+			Assert.False(Player.sharedPlayer().inDieAnimation);
+			Assert.Equal(1, tasks.GetTaskProgressCurrentCount(5002));
+		}
 	}
 }
