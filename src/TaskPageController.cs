@@ -60,19 +60,17 @@ public class TaskPageController : MonoBehaviour
 
 	/// <summary>
 	/// Shows the main task at the player's step: its description, progress and rewards; the reward button
-	/// once it is complete, else the button that goes where it is done. With every main task passed, none shows.
+	/// once it is complete and not yet collected, else the button that goes where it is done. With every main task
+	/// passed, the last one shows, collected.
 	/// </summary>
 	public void RefreshMainTasks ()
 	{
 		Task task = taskService.GetMainTasks ();
-		bool isComplete = task != null && taskService.GetTaskIsComplete (task.id);
+		bool isComplete = taskService.GetTaskIsComplete (task.id);
 		Transform main = transform.Find ("MainTask");
-		main.gameObject.SetActive (task != null);
-		transform.Find ("GetRewardButton").gameObject.SetActive (isComplete);
-		transform.Find ("GoButton").gameObject.SetActive (task != null && !isComplete);
-		if (task == null) {
-			return;
-		}
+		main.gameObject.SetActive (true);
+		transform.Find ("GetRewardButton").gameObject.SetActive (isComplete && !taskService.GetTaskIsGetReward (task.id));
+		transform.Find ("GoButton").gameObject.SetActive (!isComplete);
 		ShowTask (main, task);
 	}
 
@@ -104,7 +102,7 @@ public class TaskPageController : MonoBehaviour
 	public void GetMainTaskReward ()
 	{
 		Task task = taskService.GetMainTasks ();
-		if (task == null || !taskService.GetTaskIsComplete (task.id)) {
+		if (!taskService.GetTaskIsComplete (task.id) || taskService.GetTaskIsGetReward (task.id)) {
 			return;
 		}
 		CollectRewards (task);

@@ -316,11 +316,11 @@ public class TaskService : ITaskService {
 	}
 
 	/// <summary>
-	/// The main task at the player's step; null once every main task is passed.
+	/// The main task at the player's step; once every main task is passed, the last one (passed) stays the current one.
 	/// </summary>
 	public Task GetMainTasks()
 	{
-		return GetMainTaskWithStepId(GetMainTasksStep());
+		return GetMainTaskWithStepId(GetPushMapNormalTaskStep());
 	}
 
 	public Task GetMainTaskWithStepId(int step)

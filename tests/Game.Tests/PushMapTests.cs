@@ -58,5 +58,22 @@ namespace Game.Tests
 			Assert.Equal("UI_0320_Final", Application.loadedLevelName);
 			Assert.Equal(0, Stamina());
 		}
+
+		[Fact]
+		public void AfterTheFourthMainTaskTheTasksPageLeavesNothingToCollectAndThePushMapsFourthLevelRuns()
+		{
+			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1");
+			for (int i = 0; i < 4; i++)
+				Do("press 做主线", "tap UI Root/HomePage/Home/TaskButton", "tap UI Root/TaskPage/GetRewardButton", "tap UI Root/TaskPage/CloseButton");
+			Assert.Equal(4, ServiceFactory.SharedFactory.GetTaskService().GetMainTasksStep());
+			Do("tap UI Root/HomePage/Home/TaskButton");
+			Assert.Equal("单局得到20000分", Text("UI Root/TaskPage/MainTask/Desc"));
+			Assert.False(Active("UI Root/TaskPage/GetRewardButton"));
+			Do("tap UI Root/TaskPage/CloseButton", "tap UI Root/HomePage/Home/MapButton", "run 1", "tap " + Page + "Map/ScrollView/Nodes/PushMapsNode3",
+				"tap " + Detail + "StartButton", "tap " + Page + "ToolBar/Panel/StartButton", "run 1", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 5");
+			Assert.DoesNotContain("Exception", output.ToString());
+			Assert.Equal("level_map_5004", Map());
+			Assert.True(Player.sharedPlayer().GetTotalDist() > 10f);
+		}
 	}
 }
