@@ -1,10 +1,11 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 /// <summary>
 /// Whole-game saves for replaying recorded operations: a save is the text of the PreviewLabs prefs file (the game's
-/// data, in the app's data folder), kept in one of OperrateService's save slots. Loading writes the save back over
-/// that file; the services read it when the game next starts.
+/// data, in the app's data folder), kept in one of OperrateService's save slots. Loading makes the save's entries the
+/// prefs in memory, which are written over that file; the services read them when the game next starts.
 /// </summary>
 public class OperratePrefs
 {
@@ -19,11 +20,26 @@ public class OperratePrefs
 	}
 
 	/// <summary>
-	/// The prefs in memory are cleared first, so none of them is written over the restored file.
+	/// The prefs in memory are cleared first, then hold the save's entries (a line each: key, type and value, tab-separated
+	/// and escaped), so the next write of the prefs writes the save again and not what was before it.
 	/// </summary>
 	public static void LoadGameSave() {
 		string save = ServiceFactory.SharedFactory.GetOperrateService().GetOperrateSave();
 		PreviewLabs.PlayerPrefs.DeleteAll();
-		File.WriteAllText(PrefsFile(), save);
+		foreach (string line in save.Split('\n')) {
+			string[] entry = line.Split('\t');
+			if (entry.Length != 3) {
+				continue;
+			}
+			string key = Regex.Unescape(entry[0]), value = Regex.Unescape(entry[2]);
+			if (entry[1] == "int") {
+				PreviewLabs.PlayerPrefs.SetInt(key, int.Parse(value), false);
+			} else if (entry[1] == "bool") {
+				PreviewLabs.PlayerPrefs.SetBool(key, value == "true", false);
+			} else {
+				PreviewLabs.PlayerPrefs.SetString(key, value, false);
+			}
+		}
+		PreviewLabs.PlayerPrefs.Flush();
 	}
 }

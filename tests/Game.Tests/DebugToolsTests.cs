@@ -23,6 +23,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void RestoringTheSaveBringsBackItsCoinsAtTheNextStart()
+		{
+			string[] collect = { "press 做主线", "tap UI Root/HomePage/Home/TaskButton", "tap UI Root/TaskPage/GetRewardButton", "tap UI Root/TaskPage/CloseButton" };
+			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1");
+			Do(collect);
+			Do("add Tools CheckAutoOperrate", "run 1"); // the first save: 200 coins
+			Do(collect);
+			Assert.Equal("500", Text("UI Root/TopBar/Coin"));
+			Do("press 回档");
+			Assert.Contains("Application.Quit", output.ToString());
+			UnityEngine.EngineHost.Reset(); // the next start
+			Do("load UI_0320_Final", "run 1");
+			Assert.Equal("200", Text("UI Root/TopBar/Coin"));
+		}
+
+		[Fact]
 		public void TheIntegrityChecksButtonLogsTheEmptyIntervalsOfALevelInTheScene()
 		{
 			Do("load JinX_0920", "add lv_b1 ObstacleSorter", "add Tools IntegrityCheckUI", "frames 2", "press check");
