@@ -1,7 +1,8 @@
 // The home scene's character cards: the card shop (its page of buy buttons, named by their button index) and its
 // result page (a prefab copied under its controller on show); on the player page, the role list moved into its
 // container (PlayerSelectDo finds it there), the select button, the team's slots and the list of owned cards (a wrap
-// content of rows of three) that a slot's tap shows; the home page's buttons to the shop and the player page.
+// content of rows of three) that a slot's tap shows, and the button to the evolution list (rows of the player's cards);
+// the home page's buttons to the shop and the player page.
 using UnityEngine;
 
 namespace Host
@@ -57,6 +58,22 @@ namespace Host
 				slot.GetComponent<PlayerListPanelButten>().PlayerListPanel = listPanel;
 				Make("Name", slot.transform, typeof(UILabel));
 			}
+
+			// The evolution list: its controller shows child 0 (the panel, with a wrap content of rows of three of the
+			// player's cards); the player page's evolution button reaches it.
+			GameObject evolution = Make("EvolutionList", root.transform, typeof(EvolutionListController));
+			GameObject evolutionPanel = MakeInactive("Panel", evolution.transform);
+			GameObject evolutionScroll = Make("ScrollView", evolutionPanel.transform, typeof(UIPanel), typeof(UIScrollView));
+			evolutionScroll.GetComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
+			EvolutionListWrapContent evolutionList = Make("List", evolutionScroll.transform, typeof(PlayerEvolutionListDisplay), typeof(EvolutionListWrapContent)).GetComponent<EvolutionListWrapContent>();
+			for (int i = 0; i < 4; i++)
+			{
+				GameObject row = Make("Row" + i, evolutionList.transform);
+				row.transform.localPosition = new Vector3(0f, -i * evolutionList.itemSize, 0f);
+				for (int j = 0; j < 3; j++) Make("Name", Make("Card" + j, row.transform).transform, typeof(UILabel));
+			}
+			evolutionScroll.GetComponent<UIPanel>().baseClipRegion = new Vector4(0f, -1.5f * evolutionList.itemSize, 600f, 4f * evolutionList.itemSize);
+			Button("EvolutionButton", playerPage, evolution, "EvolutionListShow");
 		}
 	}
 }

@@ -23,11 +23,17 @@ namespace Game.Tests
 			Assert.True(Commands.Find(Result + "Continue/2").activeSelf);
 		}
 
-		void OpenSlot(int cards)
+		void OpenPlayerPage(int cards)
 		{
 			Do("load UI_0320_Final");
 			for (int i = 0; i < cards; i++) ServiceFactory.SharedFactory.GetCardService().CreateTargetCard(i % 3, i + 1, 1);
-			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/PlayerButton", "frames 1", "tap " + Player + "LineUp/0", "frames 2");
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/PlayerButton", "frames 1");
+		}
+
+		void OpenSlot(int cards)
+		{
+			OpenPlayerPage(cards);
+			Do("tap " + Player + "LineUp/0", "frames 2");
 		}
 
 		[Fact]
@@ -48,6 +54,18 @@ namespace Game.Tests
 			Do("tap " + List + "Row0/1/Select", "frames 1");
 			Assert.Equal(new[] { 1, -2, -2, -2 }, ServiceFactory.SharedFactory.GetLineUpService().GetLineUp());
 			Assert.Equal(Name(1), Text(Player + "LineUp/0/Name"));
+		}
+
+		[Fact]
+		public void ThePlayerPagesEvolutionButtonOpensTheEvolutionListWithRowsOfThePlayersCards()
+		{
+			const string Evolution = "UI Root/EvolutionList/Panel/ScrollView/List/";
+			OpenPlayerPage(4);
+			Assert.False(Commands.Find("UI Root/EvolutionList/Panel").activeSelf);
+			Do("tap " + Player + "EvolutionButton", "frames 2");
+			Assert.Equal(Name(2) + " Lv3", Text(Evolution + "Row0/Card2/Name"));
+			Assert.Equal(Name(0) + " Lv4", Text(Evolution + "Row1/Card0/Name"));
+			Assert.False(Commands.Find(Evolution + "Row1/Card1").activeSelf);
 		}
 	}
 }
