@@ -33,22 +33,7 @@ namespace Host
 			Make("Sprite", number.transform, typeof(UISprite));
 			Make("Label", number.transform, typeof(UILabel));
 			Button("CloseButton", listPanel.transform, null, "ClickThis", typeof(PlayerListClose));
-			GameObject scroll = Make("ScrollView", listPanel.transform, typeof(UIPanel), typeof(UIScrollView));
-			scroll.GetComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
-			PlayerBagWrapContent list = Make("List", scroll.transform, typeof(PlayerPageBag), typeof(PlayerBagWrapContent)).GetComponent<PlayerBagWrapContent>();
-			for (int i = 0; i < 4; i++)
-			{
-				GameObject row = Make("Row" + i, list.transform);
-				row.transform.localPosition = new Vector3(0f, -i * list.itemSize, 0f);
-				for (int j = 0; j < 3; j++)
-				{
-					GameObject card = Make("Card" + j, row.transform);
-					Make("Name", card.transform, typeof(UILabel));
-					Make("Select", card.transform, typeof(PlayerSelectDo));
-				}
-			}
-			// The clip shows the four rows.
-			scroll.GetComponent<UIPanel>().baseClipRegion = new Vector4(0f, -1.5f * list.itemSize, 600f, 4f * list.itemSize);
+			CardRows(listPanel.transform, card => Make("Select", card, typeof(PlayerSelectDo)), typeof(PlayerPageBag), typeof(PlayerBagWrapContent));
 
 			GameObject lineUp = Make("LineUp", playerPage, typeof(PlayerListDisplay));
 			lineUp.GetComponent<PlayerListDisplay>().playerListPanel = listPanel;
@@ -63,17 +48,29 @@ namespace Host
 			// player's cards); the player page's evolution button reaches it.
 			GameObject evolution = Make("EvolutionList", root.transform, typeof(EvolutionListController));
 			GameObject evolutionPanel = MakeInactive("Panel", evolution.transform);
-			GameObject evolutionScroll = Make("ScrollView", evolutionPanel.transform, typeof(UIPanel), typeof(UIScrollView));
-			evolutionScroll.GetComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
-			EvolutionListWrapContent evolutionList = Make("List", evolutionScroll.transform, typeof(PlayerEvolutionListDisplay), typeof(EvolutionListWrapContent)).GetComponent<EvolutionListWrapContent>();
+			CardRows(evolutionPanel.transform, card => { }, typeof(PlayerEvolutionListDisplay), typeof(EvolutionListWrapContent));
+			Button("EvolutionButton", playerPage, evolution, "EvolutionListShow");
+		}
+
+		// A vertical scroll view whose list (a wrap content, with the list's components) has four rows of three cards, each
+		// with its name label as child 0 and what card adds; the clip shows the four rows.
+		static void CardRows(Transform parent, System.Action<Transform> card, params System.Type[] list)
+		{
+			GameObject scroll = Make("ScrollView", parent, typeof(UIPanel), typeof(UIScrollView));
+			scroll.GetComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
+			UIWrapContent content = Make("List", scroll.transform, list).GetComponent<UIWrapContent>();
 			for (int i = 0; i < 4; i++)
 			{
-				GameObject row = Make("Row" + i, evolutionList.transform);
-				row.transform.localPosition = new Vector3(0f, -i * evolutionList.itemSize, 0f);
-				for (int j = 0; j < 3; j++) Make("Name", Make("Card" + j, row.transform).transform, typeof(UILabel));
+				GameObject row = Make("Row" + i, content.transform);
+				row.transform.localPosition = new Vector3(0f, -i * content.itemSize, 0f);
+				for (int j = 0; j < 3; j++)
+				{
+					GameObject cardObject = Make("Card" + j, row.transform);
+					Make("Name", cardObject.transform, typeof(UILabel));
+					card(cardObject.transform);
+				}
 			}
-			evolutionScroll.GetComponent<UIPanel>().baseClipRegion = new Vector4(0f, -1.5f * evolutionList.itemSize, 600f, 4f * evolutionList.itemSize);
-			Button("EvolutionButton", playerPage, evolution, "EvolutionListShow");
+			scroll.GetComponent<UIPanel>().baseClipRegion = new Vector4(0f, -1.5f * content.itemSize, 600f, 4f * content.itemSize);
 		}
 	}
 }
