@@ -1,7 +1,8 @@
 // The home scene's character cards: the card shop (its page of buy buttons, named by their button index) and its
 // result page (a prefab copied under its controller on show); on the player page, the role list moved into its
 // container (PlayerSelectDo finds it there), the select button, the team's slots and the list of owned cards (a wrap
-// content of rows of three) that a slot's tap shows; the home page's buttons to the shop and the player page.
+// content of rows of three) that a slot's tap shows, and the button to the evolution list (rows of the player's cards);
+// the home page's buttons to the shop and the player page.
 using UnityEngine;
 
 namespace Host
@@ -32,22 +33,7 @@ namespace Host
 			Make("Sprite", number.transform, typeof(UISprite));
 			Make("Label", number.transform, typeof(UILabel));
 			Button("CloseButton", listPanel.transform, null, "ClickThis", typeof(PlayerListClose));
-			GameObject scroll = Make("ScrollView", listPanel.transform, typeof(UIPanel), typeof(UIScrollView));
-			scroll.GetComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
-			PlayerBagWrapContent list = Make("List", scroll.transform, typeof(PlayerPageBag), typeof(PlayerBagWrapContent)).GetComponent<PlayerBagWrapContent>();
-			for (int i = 0; i < 4; i++)
-			{
-				GameObject row = Make("Row" + i, list.transform);
-				row.transform.localPosition = new Vector3(0f, -i * list.itemSize, 0f);
-				for (int j = 0; j < 3; j++)
-				{
-					GameObject card = Make("Card" + j, row.transform);
-					Make("Name", card.transform, typeof(UILabel));
-					Make("Select", card.transform, typeof(PlayerSelectDo));
-				}
-			}
-			// The clip shows the four rows.
-			scroll.GetComponent<UIPanel>().baseClipRegion = new Vector4(0f, -1.5f * list.itemSize, 600f, 4f * list.itemSize);
+			CardRows(listPanel.transform, card => Make("Select", card, typeof(PlayerSelectDo)), typeof(PlayerPageBag), typeof(PlayerBagWrapContent));
 
 			GameObject lineUp = Make("LineUp", playerPage, typeof(PlayerListDisplay));
 			lineUp.GetComponent<PlayerListDisplay>().playerListPanel = listPanel;
@@ -57,6 +43,34 @@ namespace Host
 				slot.GetComponent<PlayerListPanelButten>().PlayerListPanel = listPanel;
 				Make("Name", slot.transform, typeof(UILabel));
 			}
+
+			// The evolution list: its controller shows child 0 (the panel, with a wrap content of rows of three of the
+			// player's cards); the player page's evolution button reaches it.
+			GameObject evolution = Make("EvolutionList", root.transform, typeof(EvolutionListController));
+			GameObject evolutionPanel = MakeInactive("Panel", evolution.transform);
+			CardRows(evolutionPanel.transform, card => { }, typeof(PlayerEvolutionListDisplay), typeof(EvolutionListWrapContent));
+			Button("EvolutionButton", playerPage, evolution, "EvolutionListShow");
+		}
+
+		// A vertical scroll view whose list (a wrap content, with the list's components) has four rows of three cards, each
+		// with its name label as child 0 and what card adds; the clip shows the four rows.
+		static void CardRows(Transform parent, System.Action<Transform> card, params System.Type[] list)
+		{
+			GameObject scroll = Make("ScrollView", parent, typeof(UIPanel), typeof(UIScrollView));
+			scroll.GetComponent<UIScrollView>().movement = UIScrollView.Movement.Vertical;
+			UIWrapContent content = Make("List", scroll.transform, list).GetComponent<UIWrapContent>();
+			for (int i = 0; i < 4; i++)
+			{
+				GameObject row = Make("Row" + i, content.transform);
+				row.transform.localPosition = new Vector3(0f, -i * content.itemSize, 0f);
+				for (int j = 0; j < 3; j++)
+				{
+					GameObject cardObject = Make("Card" + j, row.transform);
+					Make("Name", cardObject.transform, typeof(UILabel));
+					card(cardObject.transform);
+				}
+			}
+			scroll.GetComponent<UIPanel>().baseClipRegion = new Vector4(0f, -1.5f * content.itemSize, 600f, 4f * content.itemSize);
 		}
 	}
 }

@@ -125,7 +125,7 @@ namespace Game.Tests
 			Do("swipe left", "run 12", "load UI_0320_Final", "tap UI Root/HomePage/Home/TaskButton", "tap UI Root/TaskPage/GetRewardButton");
 			ITaskService tasks = ServiceFactory.SharedFactory.GetTaskService();
 			StartRun();
-			Do("swipe right", "run 0.9", "swipe up", "run 1.5"); // over the right lane's obstacle at 40
+			Do("swipe right", "run 0.45", "swipe up", "run 1.5"); // the jump's peak over the right lane's obstacle at 40
 			Assert.False(Player.sharedPlayer().inDieAnimation);
 			Assert.Equal(1, tasks.GetTaskProgressCurrentCount(5002));
 		}
