@@ -106,14 +106,22 @@ public class BadgeService : IBadgeService
 		PlayerPrefs.SetBool(NOTICE_BADGE_CHALLANGE_KEY, boolean, true);
 	}
 
+	/// <summary>
+	/// The line-up's slots that the badge unlocks: a silver badge (level 2) slot 1, a gold badge (level 3) the others.
+	/// </summary>
 	public void UpdateBadgeLock()
 	{
-		throw new System.NotSupportedException();
+		for (int slot = 1; slot < 4; slot++) {
+			if (GetBadgeLevel() >= (slot == 1 ? 2 : 3)) {
+				ServiceFactory.SharedFactory.GetLineUpService().SetSlotStatusToUnLock(slot);
+			}
+		}
 	}
 
 	public void UpdateToNextBadge()
 	{
 		SetBadgeLevel(GetBadgeLevel() + 1);
+		UpdateBadgeLock();
 	}
 
 	/// <summary>

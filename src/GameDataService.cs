@@ -5,8 +5,8 @@ using UnityEngine;
 /// The game's balance tables, read from "GameData": pet top levels, score multipliers and draw
 /// probabilities per quality, the card draw probabilities per character (cumulative, by currency and
 /// single or five draw), the cost and currency of reaching each pet level per quality (entry 0 is
-/// level 1), and per tail top level the cost, its currency and the multiplier of
-/// each level (entry 0 is level 1).
+/// level 1), per tail top level the cost, its currency and the multiplier of
+/// each level (entry 0 is level 1), and per card top star the multiplier of each character's card by level.
 /// </summary>
 public class GameDataService : IGameDataService {
 	private JsonData data;
@@ -71,7 +71,7 @@ public class GameDataService : IGameDataService {
 	public int GetStartLevelForStar(int topStar) { throw new System.NotSupportedException(); }
 	public int GetStartStarForStar(int topStar) { throw new System.NotSupportedException(); }
 	public int GetExpOfFeedCard(int topStar, int cardLevel) { throw new System.NotSupportedException(); }
-	public float GetCardScoreMultiplier(int topstar, int level, int characterId) { throw new System.NotSupportedException(); }
+	public float GetCardScoreMultiplier(int topstar, int level, int characterId) { return Float(data["cardScoreMultiplier"][topstar.ToString()][characterId][level - 1]); }
 	public int GetExpForNextCardLevel(int topStar, int cardLevel) { throw new System.NotSupportedException(); }
 	public int GetCostOfFeedCard(int topStar, int cardLevel) { throw new System.NotSupportedException(); }
 	public float GetCardSkillValue(int cardLevel, int star, int characterId, int skillId) { throw new System.NotSupportedException(); }

@@ -90,11 +90,24 @@ public class LineUpService : ILineUpService
 
 	public int GetTeamNumber () { throw new System.NotSupportedException (); }
 	/// <summary>
-	/// The score multiplier the team sets out with: its runner's base multiplier (the pet and the tail in use). Each
-	/// member of the line-up that takes over in the run adds Player.TEAM_SCORE_MULTIPLIER_DELTA then (Player.OnJieLiOver).
+	/// The score multiplier the team sets out with: its runner's base multiplier (the pet, the tail and the badge) and
+	/// what each card of the team adds (its character's at its top star and level); with isDetailPage, also the bonus
+	/// that the event of the detail page gives each character of the team it names. Each member of the line-up that
+	/// takes over in the run adds Player.TEAM_SCORE_MULTIPLIER_DELTA then (Player.OnJieLiOver).
 	/// </summary>
 	public float GetTeamScoreMultiplier (bool isDetailPage = false)
 	{
-		return ServiceFactory.SharedFactory.GetUserInfoService ().GetBaseScoreMultiplier (isDetailPage);
+		float multiplier = ServiceFactory.SharedFactory.GetUserInfoService ().GetBaseScoreMultiplier (isDetailPage);
+		EventInfo eventInfo = isDetailPage ? UserInfoService.GetDetailPageEvent () : null;
+		foreach (int cardId in GetContinuousLineUp ()) {
+			Card card = ServiceFactory.SharedFactory.GetCardService ().GetCard (cardId);
+			multiplier += ServiceFactory.SharedFactory.GetGameDataService ().GetCardScoreMultiplier (card.topStar, card.level, card.characterId);
+			if (eventInfo != null) {
+				multiplier += UserInfoService.GetEventScoreMultiple (card.characterId, new int[] { eventInfo.scoreMutipleCharacterId0, eventInfo.scoreMutipleCharacterId1,
+					eventInfo.scoreMutipleCharacterId2, eventInfo.scoreMutipleCharacterId3, eventInfo.scoreMutipleCharacterId4 }, new float[] { eventInfo.characterScoreMutiple0,
+					eventInfo.characterScoreMutiple1, eventInfo.characterScoreMutiple2, eventInfo.characterScoreMutiple3, eventInfo.characterScoreMutiple4 });
+			}
+		}
+		return multiplier;
 	}
 }

@@ -416,7 +416,7 @@ public class Player : MonoBehaviour
         this.superJumpMagnetTrigger = GameObject.Find("SuperjumpMagnetTrigger").gameObject;
         base.GetComponent<PetPositionFix>().SetupPetPosition();
         base.GetComponent<ElfPositionFix>().SetupElfPosition();
-        this.UpdatacurrentScoreMultiplier(ServiceFactory.SharedFactory.GetLineUpService().GetTeamScoreMultiplier(false));
+        this.UpdatacurrentScoreMultiplier(ServiceFactory.SharedFactory.GetLineUpService().GetTeamScoreMultiplier(GameStarter.SharedGameStarter.isWeekEvent));
 	}
 
 	private void Awake()

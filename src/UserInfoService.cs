@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Globalization;
 using PreviewLabs;
 
@@ -240,20 +241,51 @@ public class UserInfoService : IUserInfoService {
 	}
 
 	/// <summary>
-	/// The score multiplier the player brings into a run: one, plus what the pet and the tail in use add.
+	/// The score multiplier the player brings into a run: one, plus what the pet and the tail in use and the player's
+	/// badge add; with isDetailPage, also the bonus that the event of the detail page gives the pet and the tail in use.
 	/// </summary>
 	public float GetBaseScoreMultiplier(bool isDetailPage = false) {
 		IGameDataService gameData = ServiceFactory.SharedFactory.GetGameDataService();
-		float multiplier = 1f;
+		IBadgeService badge = ServiceFactory.SharedFactory.GetBadgeService();
+		float multiplier = 1f + badge.GetBadgeScoreMultiple(badge.GetBadgeLevel());
+		EventInfo eventInfo = isDetailPage ? GetDetailPageEvent() : null;
 		Pet pet = ServiceFactory.SharedFactory.GetPetDataService().GetUsedPet();
 		if (pet != null) {
 			multiplier += gameData.GetPetScoreMultiplier(pet.quality, pet.level);
+			if (eventInfo != null) {
+				multiplier += GetEventScoreMultiple(pet.id, new int[] { eventInfo.scoreMutiplePetId1, eventInfo.scoreMutiplePetId2 }, new float[] { eventInfo.petScoreMutiple1, eventInfo.petScoreMutiple2 });
+			}
 		}
 		Tail tail = ServiceFactory.SharedFactory.GetTailService().GetUsedTail();
 		if (tail != null) {
 			multiplier += gameData.GetTailScoreMultiplyValue(tail.topLevel, tail.level);
+			if (eventInfo != null) {
+				multiplier += GetEventScoreMultiple(tail.id, new int[] { eventInfo.scoreMutipleTailId1, eventInfo.scoreMutipleTailId2 }, new float[] { eventInfo.tailScoreMutiple1, eventInfo.tailScoreMutiple2 });
+			}
 		}
 		return multiplier;
+	}
+
+	/// <summary>
+	/// The event of the event detail page the player is on; a run of the event, started from that page, keeps it as
+	/// the navigation's top.
+	/// </summary>
+	public static EventInfo GetDetailPageEvent() {
+		Hashtable data = NavigationController.GetCurrentNavigationStatus().data;
+		return ServiceFactory.SharedFactory.GetEventLocalService().GetAssignEventInfo((int)data[EventActiveController.EVENT_ID_KEY]);
+	}
+
+	/// <summary>
+	/// What an event adds for a character, pet or tail: the multiple of each of the event's slots (ids) naming its id.
+	/// </summary>
+	public static float GetEventScoreMultiple(int id, int[] ids, float[] multiples) {
+		float multiple = 0f;
+		for (int i = 0; i < ids.Length; i++) {
+			if (ids[i] == id) {
+				multiple += multiples[i];
+			}
+		}
+		return multiple;
 	}
 
 	public bool GetScoreMultiplierIsChange()

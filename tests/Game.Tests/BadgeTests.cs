@@ -38,5 +38,13 @@ namespace Game.Tests
 			Assert.Equal(GameMode.CHALLANGE, ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode());
 			Assert.Equal("sceneRoadBlock_yu_0320", UnityEngine.Application.loadedLevelName);
 		}
+
+		[Fact]
+		public void TheBadgesBonusCountsInTheRunsMultiplier()
+		{
+			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1", "press 升徽章");
+			StartRun();
+			Assert.Equal(1f + ServiceFactory.SharedFactory.GetBadgeService().GetBadgeScoreMultiple(2), Player.sharedPlayer().currentScoreMultiplier, 3);
+		}
 	}
 }

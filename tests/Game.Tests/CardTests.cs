@@ -49,5 +49,29 @@ namespace Game.Tests
 			Assert.Equal(new[] { 1, -2, -2, -2 }, ServiceFactory.SharedFactory.GetLineUpService().GetLineUp());
 			Assert.Equal(Name(1), Text(Player + "LineUp/0/Name"));
 		}
+
+		[Fact]
+		public void ACardInTheLineUpRaisesTheRunsStartingMultiplierByItsValue()
+		{
+			OpenSlot(1);
+			Do("tap " + List + "Row0/0/Select", "frames 1");
+			float card = ServiceFactory.SharedFactory.GetGameDataService().GetCardScoreMultiplier(3, 1, 0);
+			Assert.True(card > 0f);
+			StartRun();
+			Assert.Equal(UserInfoService.SharedUserInfoService.GetBaseScoreMultiplier() + card, global::Player.sharedPlayer().currentScoreMultiplier, 3);
+		}
+
+		[Fact]
+		public void TheSilverBadgeUnlocksSlotOneForASecondCardAndTheGoldBadgeTheOthers()
+		{
+			OpenSlot(2);
+			Do("tap " + List + "Row0/0/Select", "frames 1", "tap " + Player + "LineUp/1", "frames 2");
+			Assert.Equal("获得白银徽章解锁", Text("UI Root/ConmonPop/SimplePanel/Content/Text"));
+			Do("add Cheats UiGuiButton", "run 1", "press 升徽章", "tap " + Player + "LineUp/1", "frames 2", "tap " + List + "Row0/1/Select", "frames 1");
+			Assert.Equal(new[] { 0, 1 }, ServiceFactory.SharedFactory.GetLineUpService().GetContinuousLineUp());
+			Assert.Equal(Name(1), Text(Player + "LineUp/1/Name"));
+			Do("press 升徽章");
+			Assert.Equal(new[] { 0, 1, -1, -1 }, ServiceFactory.SharedFactory.GetLineUpService().GetLineUp());
+		}
 	}
 }

@@ -133,7 +133,7 @@ namespace Game.Tests
 			Pet pet = ServiceFactory.SharedFactory.GetPetDataService().GetUsedPet();
 			float added = ServiceFactory.SharedFactory.GetGameDataService().GetPetScoreMultiplier(pet.quality, pet.level);
 			Assert.True(added > 0f);
-			Assert.Equal(new[] { "+" + added.ToString("f1"), "+0.0", "x" + (1f + added).ToString("f1") },
+			Assert.Equal(new[] { "+" + added.ToString("f1"), "+0.0", "x" + (1.1f + added).ToString("f1") }, // the new player's badge adds 0.1
 				new[] { "Pet", "Tail", "Total" }.Select(l => Text("UI Root/ScoreMultipleDetail/Panel/" + l)));
 			Do("tap UI Root/ScoreMultipleDetail/Panel/CloseButton");
 			Assert.False(Active("UI Root/ScoreMultipleDetail/Panel"));
@@ -164,6 +164,24 @@ namespace Game.Tests
 			Do("tap " + page + "/CloseButton", "run 1", "load UI_0320_Final", "run 1");
 			Assert.False(Active(page));
 			Assert.Equal(570, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
+		}
+
+		[Fact]
+		public void AnEventsBonusesForThePetInUseAndTheTeamsCharactersShowInThePopupAndItsRunStartsWithThem()
+		{
+			// The event names pets 3 and 0 and character 2; pet 0 is bought and equipped, a card of character 2 put in the line-up.
+			Do(Event(7, "2099-01-01T00:00:00", ",'scoreMutiplePetId1':3,'petScoreMutiple1':0.9,'scoreMutiplePetId2':0,'petScoreMutiple2':0.5,'scoreMutipleCharacterId0':2,'characterScoreMutiple0':1.5"),
+				"load UI_0320_Final", "call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "call JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1)");
+			ServiceFactory.SharedFactory.GetCardService().CreateTargetCard(2, 1, 1); // a bought card's character is drawn at random
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/PlayerButton", "frames 1", "tap UI Root/HomeAndPlayerPage/PlayerPage/LineUp/0", "frames 2",
+				"tap UI Root/HomeAndPlayerPage/PlayerPage/PlayerListPanel/ScrollView/List/Row0/0/Select", "frames 1",
+				"load UI_0320_Final", "tap UI Root/HomePage/Home/PetButton", "tap UI Root/PetPage/Page/Info/BuyButton", "tap UI Root/PetPage/Page/Info/EquipButton");
+			OpenDetail(7);
+			Do("tap " + Detail + "ScoreMultipleButton");
+			Assert.Equal("x1.7", Text("UI Root/ScoreMultipleDetail/Panel/Total")); // 1, the badge 0.1, the pet 0.1 and the event's 0.5 for it
+			Do("tap UI Root/ScoreMultipleDetail/Panel/CloseButton", "tap UI Root/EventDetailPage/StartEventButton", "tap UI Root/EventDetailPage/PreGo/GoButton",
+				"run 1", "frames 3", "tap UI Root/StartGameCountDown/StartButton");
+			Assert.Equal(1.7f + 0.3f + 1.5f, Player.sharedPlayer().currentScoreMultiplier, 3); // and the card's 0.3 and the event's 1.5 for its character
 		}
 	}
 }
