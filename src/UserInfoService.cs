@@ -267,12 +267,13 @@ public class UserInfoService : IUserInfoService {
 	}
 
 	/// <summary>
-	/// The event of the event detail page the player is on; a run of the event, started from that page, keeps it as
-	/// the navigation's top.
+	/// The event of the event detail page the player is on (a run of the event, started from that page, keeps it as
+	/// the navigation's top); none when the navigation's top is no event's page (home's entry has no data).
 	/// </summary>
 	public static EventInfo GetDetailPageEvent() {
 		Hashtable data = NavigationController.GetCurrentNavigationStatus().data;
-		return ServiceFactory.SharedFactory.GetEventLocalService().GetAssignEventInfo((int)data[EventActiveController.EVENT_ID_KEY]);
+		object eventId = data == null ? null : data[EventActiveController.EVENT_ID_KEY];
+		return eventId == null ? null : ServiceFactory.SharedFactory.GetEventLocalService().GetAssignEventInfo((int)eventId);
 	}
 
 	/// <summary>

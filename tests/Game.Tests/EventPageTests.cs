@@ -183,5 +183,15 @@ namespace Game.Tests
 				"run 1", "frames 3", "tap UI Root/StartGameCountDown/StartButton");
 			Assert.Equal(1.7f + 0.3f + 1.5f, Player.sharedPlayer().currentScoreMultiplier, 3); // and the card's 0.3 and the event's 1.5 for its character
 		}
+
+		[Fact]
+		public void ARunLoadedAfterAnEventRunAndHomeStartsWithoutAnEvent()
+		{
+			Do(Event(7, "2099-01-01T00:00:00"));
+			PlayEvent(7);
+			StartRun(); // still marked an event run, with home's navigation
+			Assert.DoesNotContain("Exception", output.ToString());
+			Assert.Equal(UserInfoService.SharedUserInfoService.GetBaseScoreMultiplier(), Player.sharedPlayer().currentScoreMultiplier, 3);
+		}
 	}
 }
