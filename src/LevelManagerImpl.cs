@@ -93,6 +93,8 @@ public class LevelManagerImpl : LevelManager {
             levelLastTimestampDict[currentLevel] = levelTimestamp;
         }
 
+        // Until a level ends, the last level is the first one (a split on the run's first road gives its right branch this level's data).
+        lastLevel = currentLevel;
     }
 
 

@@ -21,7 +21,7 @@ namespace Game.Tests
 		public void FeverGateTakesTheRunToTheFeverRoadsAndBackAfterTheFeverTime()
 		{
 			StartRun(6); // lv_s1 after lv_a2, lv_c1 and lv_a1: the fever gate in its first road
-			Do("run 57");
+			Do("run 63.5");
 			Player player = Player.sharedPlayer();
 			Assert.True(player.isFever);
 			Assert.Equal(4000f, MomoAt().x, 1);
@@ -38,7 +38,7 @@ namespace Game.Tests
 		public void GlideZoneTakesNoSwipeUntilItsEnd()
 		{
 			StartRun(0); // lv_s2 after lv_a2, lv_b2, lv_c1 and lv_a1: an up glide zone from 10 to 40 of its first road, a down one from 55 to 85
-			Do("run 56.5", "swipe left", "run 0.5");
+			Do("run 62", "swipe left", "run 0.5");
 			Player player = Player.sharedPlayer();
 			Assert.True(player.upFactorSwitch);
 			Assert.Equal(0f, player.transform.localPosition.x, 3);
@@ -55,7 +55,7 @@ namespace Game.Tests
 		public void FallingAndShakingRoadsShakeAsTheRunnerNears()
 		{
 			StartRun(0); // lv_s2: a falling road section at 150, a shaking one at 280
-			Do("run 57");
+			Do("run 62.5");
 			RoadFallDown fall = Object.FindObjectsOfType<RoadFallDown>().Single();
 			RoadShakeDown shake = Object.FindObjectsOfType<RoadShakeDown>().Single();
 			Assert.True(fall.transform.GetChild(2).gameObject.activeSelf);
@@ -72,11 +72,11 @@ namespace Game.Tests
 		public void FreezerStopsLaneChangesUntilTheDefreezer()
 		{
 			StartRun(0); // lv_s2: the freezer at 220, the defreezer at 300
-			Do("run 65.5", "key left", "run 0.5"); // past the glide zones, where the input takes no lane change
+			Do("run 70", "key left", "run 0.5"); // past the glide zones, where the input takes no lane change
 			Player player = Player.sharedPlayer();
 			Assert.True(player.isFreezeLeftRight());
 			Assert.Equal(0f, player.transform.localPosition.x, 3);
-			Do("run 1", "key left", "run 0.5");
+			Do("run 1.5", "key left", "run 0.5");
 			Assert.False(player.isFreezeLeftRight());
 			Assert.Equal(-Player.WIDTH, player.transform.localPosition.x, 3);
 		}
@@ -88,7 +88,7 @@ namespace Game.Tests
 			ServiceFactory.SharedFactory.GetLineUpService().ChangeToLineup(0, cards.CreateTargetCard(0, 1, 1));
 			ServiceFactory.SharedFactory.GetLineUpService().ChangeToLineup(1, cards.CreateTargetCard(1, 1, 1));
 			StartRun(0); // lv_s2: a relay point at 330
-			Do("run 67");
+			Do("run 70");
 			Player player = Player.sharedPlayer();
 			Transform character = Commands.Find("Momo/Player/Model/Character").transform;
 			Assert.Equal("InGameCharacters/character18", character.GetChild(0).name);
@@ -127,7 +127,7 @@ namespace Game.Tests
 		public void BossComesAttacksAndGoes()
 		{
 			StartRun(0); // lv_s2: a boss section from 360 to 490, its attackers at 400, 430 and 460
-			Do("run 70");
+			Do("run 74.5");
 			Player player = Player.sharedPlayer();
 			Assert.True(player.GetIsBossMod());
 			Assert.Equal("entry", Commands.Find("Momo/Boss").GetComponent<Animator>().state);
@@ -147,7 +147,7 @@ namespace Game.Tests
 		public void SwipeTowardTheAlleyTakesTheRunnerThroughItAndBackToTheRoad()
 		{
 			StartRun(0); // lv_s3 after lv_s2: the right alley's guide at 20 (81.5 s), its start at 60 (83.5 s)
-			Do("run 76", "swipe right", "run 0.8", "swipe right", "run 2");
+			Do("run 80.4", "swipe right", "run 0.8", "swipe right", "run 2");
 			Player player = Player.sharedPlayer();
 			Assert.Equal("road-xiang-start-1", player.roadFollower.pathScript.transform.parent.name);
 			Assert.Equal(10f, MomoAt().x, 1); // the alley runs 10 right of the road
@@ -165,7 +165,7 @@ namespace Game.Tests
 		public void RunnerThatDoesNotSwipeRunsOnPastTheAlley()
 		{
 			StartRun(0); // lv_s3 after lv_s2: the right alley's start at 83.5 s
-			Do("run 81");
+			Do("run 81.5");
 			Player player = Player.sharedPlayer();
 			Assert.Equal("road-xiang-start-1", player.xiangPath.transform.parent.name); // the guide was passed
 			Assert.Equal("road-straight", player.roadFollower.pathScript.transform.parent.name);
