@@ -30,6 +30,7 @@ namespace Host
 			MakeInactive("Effect", Make("jieliEffect", null).transform);
 			Make("SuperjumpMagnetTrigger", null, typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
 			GameObject selector = Make("roadblockSelector", null);
+			// The right branch's obstacle manager (RoadManager shows it at a split): one path only, the last level's pattern on the branch.
 			MakeInactive("RightBranchObstacles", selector.transform, typeof(RoadBlockSelector), typeof(ObstacleManager)).GetComponent<ObstacleManager>().onePathOnly = true;
 
 			// Momo starts away from the road; FirstRoadBootstrap puts it at the origin, on the first road's trigger.

@@ -54,7 +54,7 @@ namespace Game.Tests
 		[Fact]
 		public void FallingAndShakingRoadsShakeAsTheRunnerNears()
 		{
-			StartRun(0); // lv_s2: a falling road section at 150, a shaking one at 280
+			StartRun(0); // lv_s2: a falling road section at 100, a shaking one at 185
 			Do("run 62.5");
 			RoadFallDown fall = Object.FindObjectsOfType<RoadFallDown>().Single();
 			RoadShakeDown shake = Object.FindObjectsOfType<RoadShakeDown>().Single();
@@ -71,7 +71,7 @@ namespace Game.Tests
 		[Fact]
 		public void FreezerStopsLaneChangesUntilTheDefreezer()
 		{
-			StartRun(0); // lv_s2: the freezer at 220, the defreezer at 300
+			StartRun(0); // lv_s2: the freezer at 150, the defreezer at 200 of its second road
 			Do("run 70", "key left", "run 0.5"); // past the glide zones, where the input takes no lane change
 			Player player = Player.sharedPlayer();
 			Assert.True(player.isFreezeLeftRight());
@@ -87,7 +87,7 @@ namespace Game.Tests
 			ICardService cards = ServiceFactory.SharedFactory.GetCardService();
 			ServiceFactory.SharedFactory.GetLineUpService().ChangeToLineup(0, cards.CreateTargetCard(0, 1, 1));
 			ServiceFactory.SharedFactory.GetLineUpService().ChangeToLineup(1, cards.CreateTargetCard(1, 1, 1));
-			StartRun(0); // lv_s2: a relay point at 330
+			StartRun(0); // lv_s2: a relay point at 215
 			Do("run 70");
 			Player player = Player.sharedPlayer();
 			Transform character = Commands.Find("Momo/Player/Model/Character").transform;
@@ -126,7 +126,7 @@ namespace Game.Tests
 		[Fact]
 		public void BossComesAttacksAndGoes()
 		{
-			StartRun(0); // lv_s2: a boss section from 360 to 490, its attackers at 400, 430 and 460
+			StartRun(0); // lv_s2: a boss section from 240 to 340, its attackers at 265, 290 and 315
 			Do("run 74.5");
 			Player player = Player.sharedPlayer();
 			Assert.True(player.GetIsBossMod());
@@ -146,7 +146,7 @@ namespace Game.Tests
 		[Fact]
 		public void SwipeTowardTheAlleyTakesTheRunnerThroughItAndBackToTheRoad()
 		{
-			StartRun(0); // lv_s3 after lv_s2: the right alley's guide at 20 (81.5 s), its start at 60 (83.5 s)
+			StartRun(0); // lv_s3 after lv_s2: the right alley's guide at 20 (86 s), its start at 60 (88 s)
 			Do("run 80.4", "swipe right", "run 0.8", "swipe right", "run 2");
 			Player player = Player.sharedPlayer();
 			Assert.Equal("road-xiang-start-1", player.roadFollower.pathScript.transform.parent.name);
@@ -164,7 +164,7 @@ namespace Game.Tests
 		[Fact]
 		public void RunnerThatDoesNotSwipeRunsOnPastTheAlley()
 		{
-			StartRun(0); // lv_s3 after lv_s2: the right alley's start at 83.5 s
+			StartRun(0); // lv_s3 after lv_s2: the right alley's start at 88 s
 			Do("run 81.5");
 			Player player = Player.sharedPlayer();
 			Assert.Equal("road-xiang-start-1", player.xiangPath.transform.parent.name); // the guide was passed
