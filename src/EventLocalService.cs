@@ -144,10 +144,10 @@ public class EventLocalService : IEventLocalService
 	public void SaveUpdateScoreParm(UpdateScoreParamJson param)
 	{
 		PlayerPrefs.SetString(UPDATE_SCORE_PARAM_KEY, JsonMapper.ToJson(param), true);
-		PlayerPrefs.SetInt(USER_SCORE_KEY + param.eventId, param.score, true);
+		PlayerPrefs.SetInt(USER_SCORE_KEY + param.eventId, System.Math.Max(param.score, GetUserScoreInEvent(param.eventId)), true);
 	}
 
-	// The score of the player's last run in the event.
+	// The player's best score in the event, the one the server ranks.
 	public int GetUserScoreInEvent(int eventId)
 	{
 		return PlayerPrefs.GetInt(USER_SCORE_KEY + eventId);

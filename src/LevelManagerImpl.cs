@@ -273,7 +273,7 @@ public class LevelManagerImpl : LevelManager {
 
         lastSmallGroupRandomIdx[groupName] = levelRandomIdx;
 
-        // lastLevel changes only here. SwitchToLevel leaves it untouched.
+        // Past LoadLevelData's first level, lastLevel changes only here. SwitchToLevel leaves it untouched.
         lastLevel = currentLevel;
         currentLevel = levelGroupToLevels[groupName][levelRandomIdx]; // 获取小组下的地图的名字
         // 更新当前地图距离

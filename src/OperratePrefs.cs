@@ -20,11 +20,15 @@ public class OperratePrefs
 	}
 
 	/// <summary>
-	/// The prefs in memory are cleared first, then hold the save's entries (a line each: key, type and value, tab-separated
-	/// and escaped), so the next write of the prefs writes the save again and not what was before it.
+	/// With no save made the prefs stay as they are. Otherwise the prefs in memory are cleared first, then hold the save's
+	/// entries (a line each: key, type and value, tab-separated and escaped), so the next write of the prefs writes the save
+	/// again and not what was before it.
 	/// </summary>
 	public static void LoadGameSave() {
 		string save = ServiceFactory.SharedFactory.GetOperrateService().GetOperrateSave();
+		if (save == string.Empty) {
+			return;
+		}
 		PreviewLabs.PlayerPrefs.DeleteAll();
 		foreach (string line in save.Split('\n')) {
 			string[] entry = line.Split('\t');

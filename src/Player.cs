@@ -1626,6 +1626,19 @@ public class Player : MonoBehaviour
 
 	public void turnMiddle()
 	{
+		if (!this.canTurnLeftRight())
+		{
+			return;
+		}
+		if (this.basicMovement.currentLeftRightIndex > 0)
+		{
+			this.basicMovement.TurnLeft(this.leftRightTime);
+		}
+		else if (this.basicMovement.currentLeftRightIndex < 0)
+		{
+			this.basicMovement.TurnRigth(this.leftRightTime);
+		}
+		this.leftRightStatus = LeftRightStatus.MIDDLE;
 	}
 
 	public void setToMiddle()
@@ -2342,7 +2355,7 @@ public class Player : MonoBehaviour
 
 	public Path xiangPath;
 
-	private bool isSwitchingToXiang;
+	public bool isSwitchingToXiang;
 
 	public float nextGroundLevel;
 

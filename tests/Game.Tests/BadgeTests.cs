@@ -44,7 +44,7 @@ namespace Game.Tests
 		{
 			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1", "press 升徽章");
 			StartRun();
-			Assert.Equal(1f + ServiceFactory.SharedFactory.GetBadgeService().GetBadgeScoreMultiple(2), Player.sharedPlayer().currentScoreMultiplier, 3);
+			Assert.Equal(1.2f, Player.sharedPlayer().currentScoreMultiplier, 3); // the silver badge's 0.2
 		}
 	}
 }

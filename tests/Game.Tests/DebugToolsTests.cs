@@ -39,6 +39,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void RestoringWithNoSaveMadeLeavesTheGameAsItWas()
+		{
+			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1", "press 做主线", "tap UI Root/HomePage/Home/TaskButton", "tap UI Root/TaskPage/GetRewardButton", "press 回档");
+			UnityEngine.EngineHost.Reset(); // the next start
+			Do("load UI_0320_Final", "run 1");
+			Assert.Equal("200", Text("UI Root/TopBar/Coin"));
+		}
+
+		[Fact]
 		public void TheIntegrityChecksButtonLogsTheEmptyIntervalsOfALevelInTheScene()
 		{
 			Do("load JinX_0920", "add lv_b1 ObstacleSorter", "add Tools IntegrityCheckUI", "frames 2", "press check");

@@ -22,16 +22,17 @@ namespace Game.Tests
 
 		void OpenDetail(int eventId) { Do("load UI_0320_Final", "run 12", "tap UI Root/HomePage/Home/EventButton", "tap UI Root/EventPage/Page/List/" + eventId); }
 
-		// A run of the event (joined from the detail page) that ends on the first road's obstacle, then home.
-		void PlayEvent(int eventId)
+		// A run of the event (joined from the detail page) that ends on the first road's obstacle, then home. Seed 6: lv_a2's
+		// coins in the right lane, then its obstacle; seed 1 with a swipe at 8: lv_b1's magnet and coins, a longer run.
+		void PlayEvent(int eventId, int seed = 6, string swipeAt = "4.3")
 		{
 			// The first start's sign-in resets the saved data: the guide is passed after it.
 			Do("load UI_0320_Final", "call JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1)");
 			OpenDetail(eventId);
 			Do("tap UI Root/EventDetailPage/StartEventButton");
-			Random.InitState(6); // the road's first pattern is lv_a2's: coins in the right lane, then its obstacle
+			Random.InitState(seed);
 			Do("tap UI Root/EventDetailPage/PreGo/GoButton", "run 1", "frames 3",
-				"tap UI Root/StartGameCountDown/StartButton", "run 4.3", "swipe right", "run 10", "tap UI Root/ResultPage/Page/ReturnButton", "run 1");
+				"tap UI Root/StartGameCountDown/StartButton", "run " + swipeAt, "swipe right", "run 10", "tap UI Root/ResultPage/Page/ReturnButton", "run 1");
 		}
 
 		[Fact]
@@ -113,6 +114,20 @@ namespace Game.Tests
 			Assert.Equal(ServiceFactory.SharedFactory.GetUserInfoService().GetLatestScore().ToString(), Text(Detail + "Score"));
 			Do("tap " + Detail + "CloseButton", "tap UI Root/EventPage/Page/List/7");
 			Assert.Equal(score.ToString(), Text(Detail + "Score"));
+			Assert.True(Active(Detail + "Milestones/Milestone0/Reached"));
+		}
+
+		[Fact]
+		public void TheDetailKeepsTheEventsBestScoreAndItsReachedMilestoneAfterALowerRun()
+		{
+			Do(Event(7, "2099-01-01T00:00:00", ",'eventLandMarkPrize':[{'markCount':500,'markPrize':[{'type':'t017','count':50}]}]"));
+			PlayEvent(7, 1, "8");
+			int best = ServiceFactory.SharedFactory.GetUserInfoService().GetLatestScore();
+			Do("tap UI Root/EventPrizeRewardPage/Panel/CloseButton", "run 1");
+			PlayEvent(7);
+			Assert.InRange(ServiceFactory.SharedFactory.GetUserInfoService().GetLatestScore(), 1, 499);
+			Do("tap UI Root/HomePage/Home/EventButton", "tap UI Root/EventPage/Page/List/7");
+			Assert.Equal(best.ToString(), Text(Detail + "Score"));
 			Assert.True(Active(Detail + "Milestones/Milestone0/Reached"));
 		}
 
@@ -203,11 +218,11 @@ namespace Game.Tests
 		[Fact]
 		public void AnEventsBonusesForThePetInUseAndTheTeamsCharactersShowInThePopupAndItsRunStartsWithThem()
 		{
-			// The event names pets 3 and 0 and character 2; pet 0 is bought and equipped, a card of character 2 put in the line-up.
-			Do(Event(7, "2099-01-01T00:00:00", ",'scoreMutiplePetId1':3,'petScoreMutiple1':0.9,'scoreMutiplePetId2':0,'petScoreMutiple2':0.5,'scoreMutipleCharacterId0':2,'characterScoreMutiple0':1.5"),
-				"load UI_0320_Final", "call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "call JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1)");
-			ServiceFactory.SharedFactory.GetCardService().CreateTargetCard(2, 1, 1); // a bought card's character is drawn at random
-			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/PlayerButton", "frames 1", "tap UI Root/HomeAndPlayerPage/PlayerPage/LineUp/0", "frames 2",
+			// The event names pets 3 and 0 and character 2; pet 0 is bought and equipped, a drawn card of character 2 put in the line-up.
+			Do(Event(7, "2099-01-01T00:00:00", ",'scoreMutiplePetId1':3,'petScoreMutiple1':0.9,'scoreMutiplePetId2':0,'petScoreMutiple2':0.5,'scoreMutipleCharacterId0':2,'characterScoreMutiple0':1.5"));
+			DrawFiveCards();
+			Do("call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "call JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1)",
+				"load UI_0320_Final", "tap UI Root/HomePage/Home/PlayerButton", "frames 1", "tap UI Root/HomeAndPlayerPage/PlayerPage/LineUp/0", "frames 2",
 				"tap UI Root/HomeAndPlayerPage/PlayerPage/PlayerListPanel/ScrollView/List/Row0/0/Select", "frames 1",
 				"load UI_0320_Final", "tap UI Root/HomePage/Home/PetButton", "tap UI Root/PetPage/Page/Info/BuyButton", "tap UI Root/PetPage/Page/Info/EquipButton");
 			OpenDetail(7);

@@ -40,6 +40,13 @@ namespace Game.Tests
 			JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1);
 			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton", "run 5");
 		}
+		// Five cards drawn in the card shop for the cheat panel's diamonds, seeded: characters 2, 1, 1, 2 and 0, cards 0 to 4.
+		protected void DrawFiveCards()
+		{
+			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1", "press 加钻石", "tap UI Root/HomePage/Home/CardMarketButton");
+			UnityEngine.Random.InitState(2);
+			Do("tap UI Root/4-CardMarket/Page/3", "run 3");
+		}
 		protected static bool Active(string path) { return Commands.Find(path).activeInHierarchy; }
 		protected static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 

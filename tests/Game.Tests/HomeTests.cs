@@ -67,7 +67,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WalletLabelsShowTheSavedCountsAndFollowChanges()
+		public void TheToolLabelShowsTheSignInsToolsAndKeepsThemAtTheNextLoad()
 		{
 			// The third day's sign-in gives two of tool t001.
 			string sign = "tap UI Root/SignInPage/SignInPageContainerSevenDays(Clone)/SignIn/Button", tool = Root + "TopBar/Tools/t001/Icon/Count";

@@ -84,9 +84,11 @@ namespace Game.Tests
 		[Fact]
 		public void RelayPointSwitchesToTheNextTeamMemberAndRaisesTheMultiplier()
 		{
-			ICardService cards = ServiceFactory.SharedFactory.GetCardService();
-			ServiceFactory.SharedFactory.GetLineUpService().ChangeToLineup(0, cards.CreateTargetCard(0, 1, 1));
-			ServiceFactory.SharedFactory.GetLineUpService().ChangeToLineup(1, cards.CreateTargetCard(1, 1, 1));
+			// Cards 0 and 1 (characters 2 and 1) in the team's slots, slot 1 opened by the silver badge.
+			DrawFiveCards();
+			const string Page = "UI Root/HomeAndPlayerPage/PlayerPage/", Row = Page + "PlayerListPanel/ScrollView/List/Row0/";
+			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1", "press 升徽章", "tap UI Root/HomePage/Home/PlayerButton", "frames 1");
+			Do("tap " + Page + "LineUp/0", "frames 2", "tap " + Row + "0/Select", "frames 1", "tap " + Page + "LineUp/1", "frames 2", "tap " + Row + "1/Select", "frames 1");
 			StartRun(0); // lv_s2: a relay point at 215
 			Do("run 70");
 			Player player = Player.sharedPlayer();
@@ -153,8 +155,11 @@ namespace Game.Tests
 			Assert.Equal(10f, MomoAt().x, 1); // the alley runs 10 right of the road
 			Assert.Equal("lv_alley_r", player.levelManager.GetCurrentLevel());
 			Assert.Equal("road-xiang-right", player.roadFollower.pathAhead.transform.parent.name);
+			int coins = player.coin;
 			Do("run 4");
 			Assert.Equal("road-xiang-right-end", player.roadFollower.pathAhead.transform.parent.name);
+			Assert.Equal(0f, player.transform.localPosition.x, 3); // in the alley's middle, on its coins
+			Assert.True(player.coin > coins);
 			Do("run 7");
 			Assert.Equal("road-straight", player.roadFollower.pathScript.transform.parent.name);
 			Assert.Equal(0f, MomoAt().x, 1);
@@ -171,6 +176,10 @@ namespace Game.Tests
 			Assert.Equal("road-straight", player.roadFollower.pathScript.transform.parent.name);
 			Assert.Equal(0f, MomoAt().x, 1);
 			Assert.NotEqual("lv_alley_r", player.levelManager.GetCurrentLevel());
+			// Past the alley's start a swipe right is a lane change again, in the right lane's status too.
+			Do("run 7", "swipe right", "run 1", "swipe left", "run 1", "swipe right", "run 1");
+			Assert.Null(player.xiangPath);
+			Assert.Equal(Player.WIDTH, player.transform.localPosition.x, 3);
 			Assert.False(player.inDieAnimation);
 		}
 
