@@ -29,16 +29,11 @@ namespace Game.Tests
 			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/PlayerButton", "frames 1");
 		}
 
-		void OpenSlot()
-		{
-			OpenPlayerPage();
-			Do("tap " + Player + "LineUp/0", "frames 2");
-		}
-
 		[Fact]
 		public void ASlotsTapShowsTheOwnedCardsInRowsOfThree()
 		{
-			OpenSlot();
+			OpenPlayerPage();
+			Do("tap " + Player + "LineUp/0", "frames 2");
 			Assert.Equal("1", Text(Player + "PlayerListPanel/Number/Label"));
 			Assert.Equal(Name(1) + " Lv1", Text(List + "Row0/2/Name"));
 			Assert.Equal(Name(0) + " Lv1", Text(List + "Row1/4/Name"));
@@ -49,8 +44,8 @@ namespace Game.Tests
 		[Fact]
 		public void SelectingACardOfTheListPutsItInThePressedSlotOfTheTeam()
 		{
-			OpenSlot();
-			Do("tap " + List + "Row0/1/Select", "frames 1");
+			OpenPlayerPage();
+			PutCardInSlot(0, 1);
 			Assert.Equal(new[] { 1, -2, -2, -2 }, ServiceFactory.SharedFactory.GetLineUpService().GetLineUp());
 			Assert.Equal(Name(1), Text(Player + "LineUp/0/Name"));
 		}
@@ -70,8 +65,8 @@ namespace Game.Tests
 		[Fact]
 		public void ACardInTheLineUpRaisesTheRunsStartingMultiplierByItsValue()
 		{
-			OpenSlot();
-			Do("tap " + List + "Row0/0/Select", "frames 1");
+			OpenPlayerPage();
+			PutCardInSlot(0, 0);
 			StartRun();
 			Assert.Equal(1.1f + 0.3f, global::Player.sharedPlayer().currentScoreMultiplier, 3); // the badge's 0.1, character 2's card 0.3 (GameData.json)
 		}
@@ -79,10 +74,12 @@ namespace Game.Tests
 		[Fact]
 		public void TheSilverBadgeUnlocksSlotOneForASecondCardAndTheGoldBadgeTheOthers()
 		{
-			OpenSlot();
-			Do("tap " + List + "Row0/0/Select", "frames 1", "tap " + Player + "LineUp/1", "frames 2");
+			OpenPlayerPage();
+			PutCardInSlot(0, 0);
+			Do("tap " + Player + "LineUp/1", "frames 2");
 			Assert.Equal("获得白银徽章解锁", Text("UI Root/ConmonPop/SimplePanel/Content/Text"));
-			Do("add Cheats UiGuiButton", "run 1", "press 升徽章", "tap " + Player + "LineUp/1", "frames 2", "tap " + List + "Row0/1/Select", "frames 1");
+			Do("add Cheats UiGuiButton", "run 1", "press 升徽章");
+			PutCardInSlot(1, 1);
 			Assert.Equal(new[] { 0, 1 }, ServiceFactory.SharedFactory.GetLineUpService().GetContinuousLineUp());
 			Assert.Equal(Name(1), Text(Player + "LineUp/1/Name"));
 			Do("press 升徽章");

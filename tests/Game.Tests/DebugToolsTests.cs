@@ -22,10 +22,12 @@ namespace Game.Tests
 			Assert.Equal("sceneRoadBlock_yu_0320", Application.loadedLevelName);
 		}
 
+		// The cheat panel's main task done and its reward collected on the task page.
+		static readonly string[] collect = { "press 做主线", "tap UI Root/HomePage/Home/TaskButton", "tap UI Root/TaskPage/GetRewardButton", "tap UI Root/TaskPage/CloseButton" };
+
 		[Fact]
 		public void RestoringTheSaveBringsBackItsCoinsAtTheNextStart()
 		{
-			string[] collect = { "press 做主线", "tap UI Root/HomePage/Home/TaskButton", "tap UI Root/TaskPage/GetRewardButton", "tap UI Root/TaskPage/CloseButton" };
 			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1");
 			Do(collect);
 			Do("add Tools CheckAutoOperrate", "run 1"); // the first save: 200 coins
@@ -41,7 +43,9 @@ namespace Game.Tests
 		[Fact]
 		public void RestoringWithNoSaveMadeLeavesTheGameAsItWas()
 		{
-			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1", "press 做主线", "tap UI Root/HomePage/Home/TaskButton", "tap UI Root/TaskPage/GetRewardButton", "press 回档");
+			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1");
+			Do(collect);
+			Do("press 回档");
 			UnityEngine.EngineHost.Reset(); // the next start
 			Do("load UI_0320_Final", "run 1");
 			Assert.Equal("200", Text("UI Root/TopBar/Coin"));

@@ -222,9 +222,9 @@ namespace Game.Tests
 			Do(Event(7, "2099-01-01T00:00:00", ",'scoreMutiplePetId1':3,'petScoreMutiple1':0.9,'scoreMutiplePetId2':0,'petScoreMutiple2':0.5,'scoreMutipleCharacterId0':2,'characterScoreMutiple0':1.5"));
 			DrawFiveCards();
 			Do("call ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(3000)", "call JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(-1)",
-				"load UI_0320_Final", "tap UI Root/HomePage/Home/PlayerButton", "frames 1", "tap UI Root/HomeAndPlayerPage/PlayerPage/LineUp/0", "frames 2",
-				"tap UI Root/HomeAndPlayerPage/PlayerPage/PlayerListPanel/ScrollView/List/Row0/0/Select", "frames 1",
-				"load UI_0320_Final", "tap UI Root/HomePage/Home/PetButton", "tap UI Root/PetPage/Page/Info/BuyButton", "tap UI Root/PetPage/Page/Info/EquipButton");
+				"load UI_0320_Final", "tap UI Root/HomePage/Home/PlayerButton", "frames 1");
+			PutCardInSlot(0, 0);
+			Do("load UI_0320_Final", "tap UI Root/HomePage/Home/PetButton", "tap UI Root/PetPage/Page/Info/BuyButton", "tap UI Root/PetPage/Page/Info/EquipButton");
 			OpenDetail(7);
 			Do("tap " + Detail + "ScoreMultipleButton");
 			Assert.Equal("x1.7", Text("UI Root/ScoreMultipleDetail/Panel/Total")); // 1, the badge 0.1, the pet 0.1 and the event's 0.5 for it

@@ -47,6 +47,12 @@ namespace Game.Tests
 			UnityEngine.Random.InitState(2);
 			Do("tap UI Root/4-CardMarket/Page/3", "run 3");
 		}
+		// A card of the player page's list put in a team slot as the player does: the slot's tap, then the card's select button.
+		protected void PutCardInSlot(int slot, int card)
+		{
+			const string Page = "UI Root/HomeAndPlayerPage/PlayerPage/";
+			Do("tap " + Page + "LineUp/" + slot, "frames 2", "tap " + Page + "PlayerListPanel/ScrollView/List/Row0/" + card + "/Select", "frames 1");
+		}
 		protected static bool Active(string path) { return Commands.Find(path).activeInHierarchy; }
 		protected static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 

@@ -86,9 +86,9 @@ namespace Game.Tests
 		{
 			// Cards 0 and 1 (characters 2 and 1) in the team's slots, slot 1 opened by the silver badge.
 			DrawFiveCards();
-			const string Page = "UI Root/HomeAndPlayerPage/PlayerPage/", Row = Page + "PlayerListPanel/ScrollView/List/Row0/";
 			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1", "press 升徽章", "tap UI Root/HomePage/Home/PlayerButton", "frames 1");
-			Do("tap " + Page + "LineUp/0", "frames 2", "tap " + Row + "0/Select", "frames 1", "tap " + Page + "LineUp/1", "frames 2", "tap " + Row + "1/Select", "frames 1");
+			PutCardInSlot(0, 0);
+			PutCardInSlot(1, 1);
 			StartRun(0); // lv_s2: a relay point at 215
 			Do("run 70");
 			Player player = Player.sharedPlayer();
