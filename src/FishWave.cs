@@ -100,7 +100,8 @@ public class FishWave : MonoBehaviour {
 		// Offset grows with time, e.g. Time.time 40 gives t 2, so offset is WaveSpeed × 2 ×
 		// _WaveScale.
 		Vector4 offset4 = WaveSpeed * (t * _WaveScale);
-		Vector4 offsetClamped = offset4;
+		// Only the fraction is kept, the texture repeating every 1, so the offset stays small.
+		Vector4 offsetClamped = new Vector4(offset4.x % 1.0f, offset4.y % 1.0f, offset4.z % 1.0f, offset4.w % 1.0f);
 		// Dividing by _WaveScale assumes it is nonzero.
 		Vector3 scale = new Vector3 (1.0f/_WaveScale, 1.0f/_WaveScale, 1);
 		Matrix4x4 TempMatrix1 = Matrix4x4.TRS (new Vector3(offsetClamped.x,offsetClamped.y,0), Quaternion.identity, scale);

@@ -85,6 +85,7 @@ public class LevelIntegrityCheck:MonoBehaviour{
 			}
 			CheckLevel (a.gameObject, pathLength);
 		}
+		Destroy (cleanedObj);
 	}
 	
 	/// <summary>

@@ -559,7 +559,7 @@ public class Path : MonoBehaviour,IComparer{
 	private void CreateCube(int idx){
 		GameObject g = Instantiate(Resources.Load("Cube")) as GameObject;
 		g.transform.parent = transform;
-		g.transform.position = transform.TransformVector( vertices[idx]);
+		g.transform.position = transform.TransformPoint( vertices[idx]);
 		g.name = idx.ToString();
 	}
 	

@@ -174,15 +174,15 @@ public class RoadFollower : MonoBehaviour
 		}
 		Reset();
 		// The pieces go back to the pool after a one-second delay instead of at once.
-		StartCoroutine(deleteAllRoadsWithDelay());
+		StartCoroutine(deleteAllRoadsWithDelay(roadToDelete));
 	}
 	
-	IEnumerator deleteAllRoadsWithDelay() {
+	IEnumerator deleteAllRoadsWithDelay(IList<GameObject> roads) {
 		yield return new WaitForSeconds(1.0f);
-		foreach (GameObject road in roadToDelete) {
+		foreach (GameObject road in roads) {
 			ObjectPool.DefaultObjectPool.returnObjectToPool(road);
 		}
-		roadToDelete.Clear();
+		roads.Clear();
 	}
 	
 	public void setPath(Path newPath) {
@@ -245,7 +245,7 @@ public class RoadFollower : MonoBehaviour
 		for(int i = 0 ; i < pathScript.GetPathLength() - 1 ; i++) {
 			float dis = Vector3.Distance(pathScript.GetPathElement(i), position);
 			if (dis < minDistannce) {
-				dis = minDistannce;
+				minDistannce = dis;
 				minIndex = i;
 			}
 		}
@@ -562,7 +562,7 @@ public class RoadFollower : MonoBehaviour
 			
 			Vector3 saveVector = rootGameobject.transform.position;
 			
-			rootGameobject.transform.position -= roadWidth / currentRoadWidthFactor * Vector3.right;
+			rootGameobject.transform.position -= roadWidth / currentRoadWidthFactor * (rotation * Vector3.right) * (reverse ? -1 : 1);
 			
 			
 			// Height is adjusted only on the frame a path switch happened. The public flags are
@@ -637,7 +637,7 @@ public class RoadFollower : MonoBehaviour
 			
 			// After a split, once the follower is off the branch, the split-left piece is recycled
 			// after a short delay.
-			if (justSplitted && !pathScript.isRight && !pathScript.isLeft) {
+			if (justSplitted && pathScript != null && !pathScript.isRight && !pathScript.isLeft) {
 				justSplitted = false;
 				StartCoroutine(deleteSplitLeft());
 			}

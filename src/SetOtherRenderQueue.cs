@@ -8,9 +8,10 @@ public class SetOtherRenderQueue : MonoBehaviour
 
 	void Start()
 	{
-		// Accessing .material gives this renderer its own material instance; mMat is never
-		// assigned here, so OnDestroy does nothing.
-		GetComponent<Renderer>().material.renderQueue = renderQueue;
+		// Accessing .material gives this renderer its own material instance; mMat keeps it so that
+		// OnDestroy destroys it.
+		mMat = GetComponent<Renderer>().material;
+		mMat.renderQueue = renderQueue;
 	}
 	
 	void OnDestroy()
