@@ -62,7 +62,7 @@ public class EventServiceGetAllEventInfoTest : MonoBehaviour {
 		Assert.assertEquals ("The eventFinalRankPrize prizeType is not equal to the atcual eventFinalRankPrize prizeType", 3+"", ei.eventFinalRankPrize [2].rankPrize [0].type);
 		Assert.assertEquals ("The eventFinalRankPrize prizeCount is not equal to the atcual eventFinalRankPrize prizeCount",2, ei.eventFinalRankPrize [2].rankPrize [0].count);
 
-		Assert.assertEquals ("The event id is not equal to the atcual event id", 1, ei.eventFinalRankPrize [0].eventId);
+		Assert.assertEquals ("The event id is not equal to the atcual event id", 1, ei.eventFinalRankPrize [3].eventId);
 		Assert.assertEquals ("The eventFinalRankPrize rankStart is not equal to the atcual eventFinalRankPrize rankStart",61, ei.eventFinalRankPrize [3].rankStart);
 		Assert.assertEquals ("The eventFinalRankPrize rankEnd is not equal to the atcual eventFinalRankPrize rankEnd",100, ei.eventFinalRankPrize [3].rankEnd);
 		Assert.assertEquals ("The eventFinalRankPrize prizeType is not equal to the atcual eventFinalRankPrize prizeType", 4+"", ei.eventFinalRankPrize [3].rankPrize [0].type);

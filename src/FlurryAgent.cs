@@ -159,10 +159,14 @@ public class FlurryAgent
         parameters.Add(PUSH_MAP_PROCESS_STEP, (ServiceFactory.SharedFactory.GetTaskService().GetMainTasksStep() + 1).ToString());
         // version.current must be non-null here, or the call throws before anything is sent.
         parameters.Add(VERSION, version.current.version);
+        args.Dispose();
         args = FlurryAgent.CovertDicToMap(parameters);
         // The Java side receives the event id, a java.util.HashMap of strings and the timed flag
         // unchanged.
         activity.CallStatic("LogEvent", eventId, args, timed);
+        args.Dispose();
+        activity.Dispose();
+        jClass.Dispose();
 
     }
 
@@ -181,11 +185,14 @@ public class FlurryAgent
         {
             AndroidJavaObject args = FlurryAgent.CovertDicToMap(parameters);
             activity.CallStatic("EndTimedEvent", eventId, args);
+            args.Dispose();
         }
         else
         {
             activity.CallStatic("EndTimedEvent", eventId);
         }
+        activity.Dispose();
+        jClass.Dispose();
     }
 
     /// <summary>

@@ -597,6 +597,9 @@ public class GameStatisticsServiceImpl : MonoBehaviour,GameStatisticsService
     {
         isStartRecordFPS = false;
         StopCoroutine("StartCollectFPSCoroutine");
+        // The unfinished window's samples go, so the next battle starts its first window empty.
+        accum = 0.0f;
+        frames = 0;
 
     }
     /// <summary>

@@ -181,7 +181,7 @@ public class NewbieGuideService : INewbieGuideService
 
     public int GetStepCountOfGuideIndex(int idx)
     {
-        return guideDatas[GetGuideIndex()].Count;
+        return guideDatas[idx].Count;
     }
 
     /// <summary>
@@ -258,8 +258,8 @@ public class NewbieGuideService : INewbieGuideService
     /// <param name="_inputType">Input type.</param>
     public bool InputEvent(string _inputName, InputType _inputType)
     {
-        // Returns true with no active guide, with any recycle guide, or on a matching input.
-        // Returns false only when a non-recycle guide gets an input it is not waiting for.
+        // Returns true with no active guide, with any recycle guide, or on a matching or ignored
+        // input. Returns false only when a non-recycle guide gets any other input.
         int index = GetGuideIndex();
         int step = GetGuideStep();
 
@@ -269,8 +269,8 @@ public class NewbieGuideService : INewbieGuideService
         }
 
         NewbieGuideStepData stepData = GetGuideStepData();
-        // A recycle guide never blocks input: a matching input advances it, anything else ends it
-        // by setting the index to -1.
+        // A recycle guide never blocks input: a matching input advances it, anything else not in
+        // the ignored-input list ends it by setting the index to -1.
         if (stepData.isRecycleGuide)
         {
             if ((stepData.inputName == _inputName) && (stepData.inputType == _inputType))
@@ -284,7 +284,7 @@ public class NewbieGuideService : INewbieGuideService
                 }
 
             }
-            else
+            else if (ignoredInputList.Contains(_inputName) == false)
             {
                 SetGuideIndex(-1);
             }
@@ -299,7 +299,7 @@ public class NewbieGuideService : INewbieGuideService
             return true;
         }
         else {
-            return false;
+            return ignoredInputList.Contains(_inputName);
         }
     }
 
@@ -361,9 +361,8 @@ public class NewbieGuideService : INewbieGuideService
     {
         int idx = GetMostPriorityGuide(idxs);
 
-        // The recycle test reads the step currently running, not guide idx, so a guide must be
-        // active here or data is null.
-        NewbieGuideStepData data = GetGuideStepData();
+        // The recycle test reads the first step of guide idx, whether or not a guide is running.
+        NewbieGuideStepData data = guideDatas[idx][0];
         if (data.isRecycleGuide == true)
         {
 
@@ -394,8 +393,8 @@ public class NewbieGuideService : INewbieGuideService
         }
         else
         {
-            // A non-recycle guide starts only if it is already marked as occurred.
-            if (IsGuideOccured(idx) == true)
+            // A non-recycle guide starts only if it has not occurred yet.
+            if (IsGuideOccured(idx) == false)
             {
                 SetGuideIndex(idx);
             }

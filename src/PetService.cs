@@ -111,7 +111,7 @@ public class PetService : IPetService {
 		}
 		pets = l;
 		//测试
-		OnlockPet (16);
+		//OnlockPet (16);
 	}
 
 	#region IPetService

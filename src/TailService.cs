@@ -17,8 +17,8 @@ public class TailService : ITailService
         foreach (TailData data in dataList)
         {
             // SKILL is a dash-separated id list, so "3-7" gives skills [3, 7]. An empty SKILL
-            // yields [""], and int.Parse then throws, aborting the whole load.
-            string[] tmpSkills = data.SKILL.Split(new char[] { '-' });
+            // gives no skills.
+            string[] tmpSkills = data.SKILL.Split(new char[] { '-' }, System.StringSplitOptions.RemoveEmptyEntries);
             JsonData petSkillJsonData = JsonMapper.ToObject(data.SKILL_PERCENT);
             IList<Tail> tails = Tails;
             Tail tempTail = new Tail();

@@ -156,7 +156,7 @@ public class UserService : IUserService, IJinxUserService {
 		// string.
 		if(!PlayerPrefs.HasKey(USER_OPEN_ID))
 		{
-			string OpenIdString=Random.Range(0,int.MinValue).ToString();
+			string OpenIdString=Random.Range(1,int.MaxValue).ToString();
 			PlayerPrefs.SetString(USER_OPEN_ID,OpenIdString);
 			PlayerPrefs.Save();
 			return OpenIdString;

@@ -51,6 +51,7 @@ namespace Game.Tests
 			Assert.Equal(16, swiped);
 			Assert.Equal(-1, guide.GetGuideIndex());
 			Assert.True(guide.IsGuideOccured(0));
+			Assert.Equal(36, guide.GetStepCountOfGuideIndex(0));
 			Do("run 2");
 			Assert.True(PreviewLabs.PlayerPrefs.GetBool("UPDATE_COMPLETE_NEWBIE_GUIDE_OVER_KEY"));
 			Assert.True(Player.sharedPlayer().isControl);

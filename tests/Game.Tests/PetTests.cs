@@ -15,6 +15,7 @@ namespace Game.Tests
 		public void BuyingALockedPetOnThePageTakesItsPriceInCoinsAndTheCardShowsItOwned()
 		{
 			OpenPetPage();
+			Assert.True(Active(Pets + "ScrollView/Grid/16/Lock"));
 			Do("tap " + Pets + "ScrollView/Grid/1");
 			Assert.True(Active(Pets + "ScrollView/Grid/1/Lock"));
 			Assert.Equal("1500", Text(Pets + "Info/BuyButton/Price"));

@@ -59,6 +59,7 @@ namespace Game.Tests
 			string log = output.ToString();
 			Assert.Contains("[TalkingData] OnEvent " + GameStatisticsServiceImpl.CURRENT_GAME_ROUND_STATISTICS_DATA_TIME, log);
 			Assert.Contains("LogEvent(\"" + GameStatisticsServiceImpl.CURRENT_GAME_ROUND_STATISTICS_DATA_OPERATE + "\"", log);
+			Assert.Matches("DATA_TIME_KEY=[^}]*,3,0,0,}", log); // no start button: the start way is its unset 3
 		}
 	}
 }

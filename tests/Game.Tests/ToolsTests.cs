@@ -24,12 +24,13 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheJoinEventToolAddedFromTheStartPassesAgainstTheServer()
+		public void TheJoinEventAndServerTimeToolsAddedFromTheStartPassAgainstTheServer()
 		{
 			Do("load UI_0320_Final", "call EventServer.AddEvent(\"{\"eventId\":4,\"startDate\":\"2000-01-01T00:00:00\",\"endDate\":\"2099-01-01T00:00:00\"}\")",
-				"add Tools EventServiceJoinEventTest", "run 1");
+				"add Tools EventServiceJoinEventTest", "run 1", "add Tools2 EventServiceGetServerTimeTest", "run 1");
 			string text = output.ToString();
 			Assert.Contains("[EventServer] joinEvent: {\"groupId\":1}" + Environment.NewLine + "test complete", text);
+			Assert.Contains("test s complete", text);
 			Assert.DoesNotContain("Error:", text);
 		}
 	}
