@@ -206,7 +206,9 @@ public class BuyCardPageController : MonoBehaviour
 				}
 			}else {
 				sequence.Append (HOTween.To (tmpGameObject[i].transform, 0.3f, new TweenParms().Prop ("localScale", new Vector3(1.3f,1.3f,1.3f),true).Ease(EaseType.EaseInCubic)));
-				StartCoroutine(ShowOkAndContinuButton(1.8f,isFromRecruit));
+				if (i == (cardIDArray.Length -1)) {
+					StartCoroutine(ShowOkAndContinuButton(1.8f,isFromRecruit));
+				}
 			}
 		}
 		// 然后处理按钮的显示

@@ -103,8 +103,9 @@ public class ConmonPop : MonoBehaviour {
 
 	public static GameObject thisObj;
 	public static void GeneralPopCloseInPushMap(){
-		// Hides the pop without dequeuing, so queued messages stay in the list.
+		// Hides the pop and drops its queued messages with it, so the next message shows again.
 		thisObj.transform.GetChild(0).gameObject.SetActive(false);
+		messages.Clear();
 	}
 
 	public delegate void EnSureClicle();

@@ -23,8 +23,8 @@ public class EventPrizeRewardPageController : MonoBehaviour {
 	public static string FORCE_GIFT_TYPE_1_COUNT = "FORCE_GIFT_TYPE_1_COUNT";
 
 	public void GetRewardPanelShowForceGiftDouble(Notification notif){
-		// Force-gift panels hide the description and are not queued. Closing goes through the head
-		// of prizeLineList, which expects a queued entry.
+		// Force-gift panels hide the description and are not queued. Closing one with no entry
+		// queued hides the panel.
 		eventPrizePanelController.transform.GetChild(4).gameObject.SetActive(false);
 		eventPrizePanelController.transform.GetChild(0).GetComponent<UILabel>().text = "奖励";
 		eventPrizePanelController.SetActive(true);
@@ -180,8 +180,9 @@ public class EventPrizeRewardPageController : MonoBehaviour {
 		GameObject prize2 = eventPrizePanelController.transform.GetChild(3).gameObject;
 		
 		ShowGetRewardTexiao(prize0);
-		// A single prize fills only slot 0, so only that slot gets the effect.
-		if(!prizeLineList.First.Value.isSinglePrize){
+		// A single prize fills only slot 0, so only that slot gets the effect. A force gift is not queued: its
+		// effects go on every slot, where the hidden ones do not show.
+		if(prizeLineList.Count == 0 || !prizeLineList.First.Value.isSinglePrize){
 			ShowGetRewardTexiao(prize1);
 			ShowGetRewardTexiao(prize2);
 		}
@@ -193,16 +194,23 @@ public class EventPrizeRewardPageController : MonoBehaviour {
 
 	//实际的结束
 	public void ActualClosePanel(){
-		if(prizeLineList.First.Value.needRecall){
-			// The callback runs while its entry is still the head. This path neither shows the
-			// next entry nor posts the finish notification.
+		if(prizeLineList.Count > 0 && prizeLineList.First.Value.needRecall){
+			// The callback runs while its entry is still the head. This path shows the next entry
+			// that waits (one the callback queued too), but posts no finish notification.
 			prizeLineList.First.Value.onRetryMileStonePrize(prizeLineList.First.Value.eventId);	//回调检查是否领取成功或继续
 			prizeLineList.RemoveFirst();
-			eventPrizePanelController.SetActive(false);
+			if(prizeLineList.Count == 0){
+				eventPrizePanelController.SetActive(false);
+			}else{
+				RefreshPrizeListMember(prizeLineList.First.Value);
+			}
 			return;
 		}
 
-		prizeLineList.RemoveFirst();
+		// A force gift is not queued, so it has no entry to remove.
+		if(prizeLineList.Count > 0){
+			prizeLineList.RemoveFirst();
+		}
 		// The finish notification is posted only once the queue is empty.
 		if(prizeLineList.Count == 0){
 			eventPrizePanelController.SetActive(false);

@@ -12,6 +12,8 @@ public class NormalDetailPage : MonoBehaviour
 		GameObject superIcon;
 		//记录当前关卡的难度编号
 		public  int nowPushMapGrade;
+		// The ones labels' x as laid out, where a single-digit level puts them back.
+		float onesX;
 
 		void Start ()
 		{
@@ -21,6 +23,7 @@ public class NormalDetailPage : MonoBehaviour
 				rewardTempPrefab = transform.GetChild (0).GetChild (6).GetChild (0).gameObject;
 		fengexian = transform.GetChild (0).GetChild (4).GetChild (13).gameObject;
 		superIcon = transform.GetChild (0).GetChild (7).gameObject;
+		onesX = transform.GetChild (0).GetChild (1).GetChild (5).localPosition.x;
 		
 		NotificationCenter.DefaultCenter.AddObserver (this, 
 				                                              NotificationConstant.UI_PUSHMAP_NORMAL_DETAIL_SHOW);
@@ -109,6 +112,11 @@ public class NormalDetailPage : MonoBehaviour
 				if (levelGrade < 10) {
 						transform.GetChild (0).GetChild (1).GetChild (4).GetComponent<UILabel> ().text = "0";
 						transform.GetChild (0).GetChild (1).GetChild (6).GetComponent<UILabel> ().text = "0";
+						// A two-digit level before may have hidden the "0" labels and moved the number.
+						transform.GetChild (0).GetChild (1).GetChild (4).gameObject.SetActive (true);
+						transform.GetChild (0).GetChild (1).GetChild (6).gameObject.SetActive (true);
+						transform.GetChild (0).GetChild (1).GetChild (5).localPosition = new Vector3 (onesX, transform.GetChild (0).GetChild (1).GetChild (5).localPosition.y, transform.GetChild (0).GetChild (1).GetChild (5).localPosition.z);
+						transform.GetChild (0).GetChild (1).GetChild (7).localPosition = new Vector3 (onesX, transform.GetChild (0).GetChild (1).GetChild (7).localPosition.y, transform.GetChild (0).GetChild (1).GetChild (7).localPosition.z);
 
 				} else {
 						// For two or more digits the leading "0" labels are hidden, and the full
@@ -155,6 +163,9 @@ public class NormalDetailPage : MonoBehaviour
 						// name text in element 0.
 						string[] spriteNames = RewardService.GetRewardSprite (task.rewards [iRewardIndex].rewardType, true);
 						prizeCardClone.transform.GetChild (0).GetChild (0).GetComponent<UISprite> ().spriteName = spriteNames [1];
+						prizeCardClone.transform.GetChild (0).GetChild (0).GetComponent<UISprite> ().width = 68;
+						prizeCardClone.transform.GetChild (0).GetChild (0).GetComponent<UISprite> ().height = 60;
+						prizeCardClone.transform.GetChild (2).GetComponent<UILabel> ().text = "" + task.rewards [iRewardIndex].rewardCount;
 						if (task.rewards [iRewardIndex].rewardType.Equals ("t011") || task.rewards [iRewardIndex].rewardType.Equals ("t012") || task.rewards [iRewardIndex].rewardType.Equals ("t013") || task.rewards [iRewardIndex].rewardType.Equals ("t014")) {
 								// These four types have no count, so the name moves 44 right and
 								// the count text is blanked.
@@ -168,14 +179,10 @@ public class NormalDetailPage : MonoBehaviour
 								}
 						}
 						
-						prizeCardClone.transform.GetChild (0).GetChild (0).GetComponent<UISprite> ().width = 68;
-						prizeCardClone.transform.GetChild (0).GetChild (0).GetComponent<UISprite> ().height = 60;
 						// NGUI draws higher depth on top, so child 1 of this group covers child 0.
 						prizeCardClone.transform.GetChild (3).GetChild (0).GetComponent<UISprite> ().depth = 6;
 						prizeCardClone.transform.GetChild (3).GetChild (1).GetComponent<UISprite> ().depth = 7;
 						prizeCardClone.transform.GetChild (1).GetComponent<UILabel> ().text = RewardService.GetRewardSprite (task.rewards [iRewardIndex].rewardType, false) [0];
-
-						prizeCardClone.transform.GetChild (2).GetComponent<UILabel> ().text = "" + task.rewards [iRewardIndex].rewardCount;
 				} else {
 						GameObject otherSpriteClone = RewardService.GetRewardGameObject (task.rewards [iRewardIndex].rewardType);
 						if (task.rewards [iRewardIndex].rewardType.Substring (0, 1).Equals ("c")) {

@@ -75,6 +75,9 @@ public class RewardController : MonoBehaviour
 		}
 		if (rewardTypeChilds1.Equals ("t")) {
 			string[] spriteNames = RewardService.GetRewardSprite (prizeType, false);
+			// A non-card reward shown in the slot before hid its sprite and count.
+			prize.GetComponent<UISprite> ().enabled = true;
+			prize.transform.GetChild (0).gameObject.SetActive(true);
 			prize.GetComponent<UISprite> ().spriteName = spriteNames [1];
 			prize.GetComponent<UISprite> ().width = 86;
 			prize.GetComponent<UISprite> ().height = 82;

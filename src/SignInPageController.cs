@@ -273,6 +273,7 @@ public class SignInPageController : MonoBehaviour
 				else if(i == todaySignIn)
 				{
 					go.transform.GetChild(1).gameObject.SetActive(hasSignIn);//已签到
+					go.transform.GetChild(2).GetChild(0).gameObject.SetActive(false);
 					go.transform.GetChild(2).GetChild(1).gameObject.SetActive(true);
 					go.transform.GetChild(3).gameObject.SetActive(false);
 					go.transform.GetChild(4).gameObject.SetActive(true);

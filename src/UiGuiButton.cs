@@ -131,10 +131,13 @@ public class UiGuiButton : MonoBehaviour {
 		levelPushMapID = GUI.TextField(new Rect(0,600,100,30), levelPushMapID);
         if (GUI.Button(new Rect(100, 600, 100, 30), "进推图地图"))
         {
+            // The text field must hold an integer, else the button does nothing.
+            int targetId;
+            if (!int.TryParse(levelPushMapID, out targetId))
+            {
+                return;
+            }
             PreviewLabs.PlayerPrefs.SetString(CHEAT_PUSH_MAP_LOAD_MAP, "level_map_" + levelPushMapID, true);
-            // The text field must hold an integer, or int.Parse throws here after the prefs key is
-            // already written.
-            int targetId = int.Parse(levelPushMapID);
 
             // 挑战模式
             if (targetId >= 0 && targetId <= 3)

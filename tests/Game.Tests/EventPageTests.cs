@@ -215,6 +215,27 @@ namespace Game.Tests
 			Assert.Equal(570, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
 		}
 
+		// A prize queued while a milestone that calls back shows (the cheat panel's) comes next, then the next milestone's:
+		// its coins show their icon and count in the slot where the card prize hid them.
+		[Fact]
+		public void PrizesWaitingBehindAMilestoneShowInTurnAndCoinsAfterACardShowTheirIconAndCount()
+		{
+			string page = "UI Root/EventPrizeRewardPage/Panel";
+			Do(Event(7, "2099-01-01T00:00:00", ",'eventLandMarkPrize':[{'markCount':1,'markPrize':[{'type':'c002','count':1}]},{'markCount':2,'markPrize':[{'type':'t017','count':20}]}]"));
+			PlayEvent(7);
+			Assert.Equal("Week7 里程碑1奖励", Text(page + "/Desc"));
+			Do("add Cheats UiGuiButton", "run 1", "press 11111", "tap " + page + "/CloseButton", "run 1");
+			Assert.Equal("作弊-进度01奖励", Text(page + "/Desc"));
+			Do("tap " + page + "/CloseButton", "run 1");
+			Assert.Equal("Week7 里程碑2奖励", Text(page + "/Desc"));
+			Assert.True(Commands.Find(page + "/Prize0").GetComponent<UISprite>().enabled);
+			Assert.True(Active(page + "/Prize0/Count"));
+			Assert.Equal("X20", Text(page + "/Prize0/Count"));
+			Do("tap " + page + "/CloseButton", "run 1");
+			Assert.False(Active(page));
+			Assert.False(MyButton.isFreeze);
+		}
+
 		[Fact]
 		public void AnEventsBonusesForThePetInUseAndTheTeamsCharactersShowInThePopupAndItsRunStartsWithThem()
 		{
