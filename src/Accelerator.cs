@@ -21,7 +21,7 @@ public class Accelerator : MonoBehaviour {
 			if(speedManager == null) {
 				speedManager = Player.sharedPlayer().GetComponent<SpeedManager>();
 			}
-			PlayDieRushAudio();
+			StartCoroutine(PlayDieRushAudio());
 			Player.sharedPlayer().GetComponent<InGameStats>().UpdateStats(TaskService.TARGET_TYPE_ACCELERATOR_EFFECTION, 1f);
 			speedManager.OnAccelerator();
 		}

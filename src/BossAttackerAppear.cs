@@ -28,6 +28,7 @@ public class BossAttackerAppear : MonoBehaviour
 			if(isPlayed==false){
 				isPlayed=true;
 			}
+			isfirst=false;
 			Debug.Log(transform.position+"----------------------------------------------------------");
 			transform.GetChild(0).gameObject.SetActive(true);
 			transform.GetChild(0).GetChild(0).GetComponent<Animation>().Play("youyu_S_suofang");

@@ -106,10 +106,10 @@ public class CameraManager : MonoBehaviour {
         if (targetDelayedIndexOffset != 0 && isInitDelayedData)
         {
             i = everyFrameEnd - targetDelayedIndexOffset;
-            // A slot at or below zero is wrapped to the end of the ring.
-            if (i <= 0)
+            // A slot below zero is wrapped to the end of the ring.
+            if (i < 0)
             {
-                i = everyFrameDt.Length + i - 1;
+                i = everyFrameDt.Length + i;
             }
             i = i % everyFrameDt.Length;
             targetDelayedHeight = everyFrameTargetHeight[i];

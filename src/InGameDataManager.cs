@@ -180,9 +180,8 @@ public class InGameDataManager : MonoBehaviour {
 	
 	public void useEnergy(int tempenergy)
 	{
-		// Deducts only when the cost is below current energy; an equal cost leaves energy
-		// unchanged and a larger one only logs an error.
-		if (tempenergy < Energy)
+		// Deducts when the cost is at most the current energy; a larger one only logs an error.
+		if (tempenergy <= Energy)
 		{
 			Energy -= tempenergy;
 		}

@@ -35,14 +35,16 @@ public class InputManager : MonoBehaviour {
 				isSwipe = true;
 				fingerStartTime = Time.time;
 				fingerStartPos = touch.position;
+				playerXBackup = transform.localPosition.x;
 				break;
 			case TouchPhase.Canceled:
 				Debug.Log("touch cancled");
 
 				isSwipe = false;
+				userInputDetected = false;
 				break;
 			case TouchPhase.Moved:
-				// Latched until TouchPhase.Ended, so one touch gives at most one swipe.
+				// Latched until TouchPhase.Ended or Canceled, so one touch gives at most one swipe.
 				if(!userInputDetected)
 				{ 
 					float gestureTime = Time.time - fingerStartTime;

@@ -60,7 +60,7 @@ public class LevelManagerImpl : LevelManager {
     
 	private void LoadLevelData(string mapData)  // 加载地图数据
 	{
-        // Each run's sequence starts at big group 1 again, as on the first run.
+        // Each run's sequence starts at big group 1 again (big group 0 while in the guide, below).
         bigGroupIdx = 1;
         levelGroupIdx = 0;
         LoadLevelDataFromString (levelMapSelector.GetLevelMapData (currentLevelMapName));
@@ -69,6 +69,7 @@ public class LevelManagerImpl : LevelManager {
         // from big group 1.
         if (JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().GetGuideIndex() != -1)
         {
+            bigGroupIdx = 0;
             currentLevelGroupRandomIdx = UnityEngine.Random.Range(0, levelMap[0].Count); // 随机选大组
             lastBigGroupRandomIdx[0] = currentLevelGroupRandomIdx;
 
@@ -204,9 +205,9 @@ public class LevelManagerImpl : LevelManager {
             if (bigGroupIdx >= levelMap.Count)   // 大地图的组数会越界  改为根据地图来定
             {
 
-                // Wraps to the configured loop-back big group when levelMap has at least that many
-                // entries. Otherwise it restarts at big group 1, position 1.
-                if (levelMap.Count >= currentLoopBackGroup)   // 循环回到指定的大组
+                // Wraps to the configured loop-back big group when levelMap holds that big group.
+                // Otherwise it restarts at big group 1, position 1.
+                if (levelMap.Count > currentLoopBackGroup)   // 循环回到指定的大组
                 {
                     bigGroupIdx = currentLoopBackGroup;
                     levelGroupIdx = 0;

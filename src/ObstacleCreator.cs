@@ -35,7 +35,12 @@ public class ObstacleCreator : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if (other.gameObject.name == "PlayerNoumenon") {
 			existStart = true;
+			existLife = 0f;
 			Debug.Log ("start creat");
+			if(obstacle != null)
+			{
+				GameObject.Destroy(obstacle);
+			}
 
 			// Integer Random.Range excludes its upper bound, so this yields 1, 2 or 3.
 			int tempNumber =Random.Range(1,4);

@@ -95,6 +95,7 @@ public class ObstacleManager : MonoBehaviour {
 			objectPool.returnObjectToPool(go);
 		}
 		usedObjects.Clear();
+		relivePointObjects.Clear();
 		
 		zProportionOfPassedPatterns = 0;
 		lastZProportion = -patternInterval / 116.0f;

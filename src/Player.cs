@@ -1543,6 +1543,7 @@ public class Player : MonoBehaviour
 		}
 		JinxServiceFactory.SharedRegisterInterface().GetGameStatisticsService().SetLastOperate(0);
 		JinxAudioService.AudioService.PlaytAudio("ChangeRoad", 1f);
+		this.leftRightStatus = LeftRightStatus.LEFT;
 		this.shouldNotBounce = false;
 	}
 
@@ -1571,6 +1572,7 @@ public class Player : MonoBehaviour
 		}
 		JinxServiceFactory.SharedRegisterInterface().GetGameStatisticsService().SetLastOperate(0);
 		JinxAudioService.AudioService.PlaytAudio("ChangeRoad", 1f);
+		this.leftRightStatus = LeftRightStatus.LEFT;
 		this.shouldNotBounce = false;
 	}
 

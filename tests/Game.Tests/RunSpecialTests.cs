@@ -184,6 +184,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void SwipesRightLeftRightBeforeTheAlleyChangeLanesAndTheRunnerRunsOnPastIt()
+		{
+			StartRun(0); // lv_s3's right alley: its guide at 86 s, its start at 88 s
+			Do("run 80.4", "swipe right", "run 0.5", "swipe left", "run 0.5", "swipe right", "run 0.5");
+			Player player = Player.sharedPlayer();
+			Assert.Equal(Player.WIDTH, player.transform.localPosition.x, 3); // the last swipe a lane change from the middle lane, not the alley's
+			Do("run 2");
+			Assert.Equal(0f, MomoAt().x, 1);
+			Assert.NotEqual("lv_alley_r", player.levelManager.GetCurrentLevel());
+		}
+
+		[Fact]
 		public void IntegrityCheckFindsTheAlleysGuideBeforeItsSwitch()
 		{
 			Do("load JinX_0920");
