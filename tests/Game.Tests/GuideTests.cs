@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	// The newbie guide of a fresh player (no prefs: guide 0, first level lv_guide) in the game scene: the guide level's
-	// triggers show each step and stop the runner, and only the swipe the step asks for moves it on.
+	// triggers show each step and stop the runner, and only the swipe the step asks for moves it on; the level after the guide's.
 	public class GuideTests : GameTest
 	{
 		readonly INewbieGuideService guide = JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService();
@@ -40,6 +40,7 @@ namespace Game.Tests
 		public void FreshPlayerCompletesTheGuideAndThenControlsTheRunner()
 		{
 			string[] inputs = { "LeftSlice", "RightSlice", "UpSlice", "DownSlice" }, swipes = { "left", "right", "up", "down" };
+			UnityEngine.Random.InitState(2); // lv_guide (big group 0), then big group 1's sub group g_a from its start
 			StartRun();
 			int swiped = 0;
 			for (int i = 0; i < 80 && guide.GetGuideIndex() != -1; i++)
@@ -58,6 +59,8 @@ namespace Game.Tests
 			float x = RunnerAt().x;
 			Do("swipe right", "run 1");
 			Assert.Equal(x + Player.WIDTH, RunnerAt().x, 3);
+			for (int i = 0; i < 20 && Player.sharedPlayer().levelManager.GetCurrentLevel() == "lv_guide"; i++) Do("run 1");
+			Assert.Equal("lv_a1", Player.sharedPlayer().levelManager.GetCurrentLevel());
 		}
 	}
 }

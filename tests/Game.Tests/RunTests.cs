@@ -7,7 +7,7 @@ namespace Game.Tests
 {
 	// The run in the game scene, for a player past the newbie guide: start button, roads, swipes and keys, coins, the
 	// obstacle each level sets in the right lane, a gap, the result page and the best score, restart and return, the magnet, the accelerator, a monster,
-	// the equipped pet, a monster running off, the character model, a diamond; and a fresh player's run on from the guide's level.
+	// the equipped pet, a monster running off, the character model, a diamond.
 	public class RunTests : GameTest
 	{
 		Vector3 PlayerAt() { return (Vector3)Commands.Get("Momo/Player:Transform.localPosition"); }
@@ -158,22 +158,6 @@ namespace Game.Tests
 			Do("tap UI Root/ResultPage/Page/RestartButton", "run 6");
 			Assert.DoesNotContain("Exception", output.ToString());
 			Assert.True(Player.sharedPlayer().GetTotalDist() > 5f);
-		}
-
-		[Fact]
-		public void GuideRunGoesOnToTheFirstLevelOfASubGroupOfTheNextBigGroup()
-		{
-			Random.InitState(2); // a fresh player (guide 0) plays big group 0's lv_guide, then big group 1's sub group (g_a, g_b) from its start
-			string[] inputs = { "LeftSlice", "RightSlice", "UpSlice", "DownSlice" }, swipes = { "left", "right", "up", "down" };
-			INewbieGuideService guide = JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService();
-			Do("load JinX_0920", "frames 3", "tap UI Root/StartGameCountDown/StartButton");
-			for (int i = 0; i < 40 && Player.sharedPlayer().levelManager.GetCurrentLevel() == "lv_guide"; i++)
-			{
-				Do("run 1");
-				int s = guide.GetGuideIndex() == -1 ? -1 : System.Array.IndexOf(inputs, guide.GetGuideStepData().inputName);
-				if (s >= 0) Do("swipe " + swipes[s]);
-			}
-			Assert.Equal("lv_a1", Player.sharedPlayer().levelManager.GetCurrentLevel());
 		}
 
 		[Fact]
