@@ -99,14 +99,15 @@ public class LineUpService : ILineUpService
 	{
 		float multiplier = ServiceFactory.SharedFactory.GetUserInfoService ().GetBaseScoreMultiplier (isDetailPage);
 		EventInfo eventInfo = isDetailPage ? UserInfoService.GetDetailPageEvent () : null;
+		// The characters the event names and what it adds for each; none without an event.
+		int[] eventCharacters = eventInfo == null ? new int[0] : new int[] { eventInfo.scoreMutipleCharacterId0, eventInfo.scoreMutipleCharacterId1,
+			eventInfo.scoreMutipleCharacterId2, eventInfo.scoreMutipleCharacterId3, eventInfo.scoreMutipleCharacterId4 };
+		float[] eventMultiples = eventInfo == null ? new float[0] : new float[] { eventInfo.characterScoreMutiple0, eventInfo.characterScoreMutiple1,
+			eventInfo.characterScoreMutiple2, eventInfo.characterScoreMutiple3, eventInfo.characterScoreMutiple4 };
 		foreach (int cardId in GetContinuousLineUp ()) {
 			Card card = ServiceFactory.SharedFactory.GetCardService ().GetCard (cardId);
 			multiplier += ServiceFactory.SharedFactory.GetGameDataService ().GetCardScoreMultiplier (card.topStar, card.level, card.characterId);
-			if (eventInfo != null) {
-				multiplier += UserInfoService.GetEventScoreMultiple (card.characterId, new int[] { eventInfo.scoreMutipleCharacterId0, eventInfo.scoreMutipleCharacterId1,
-					eventInfo.scoreMutipleCharacterId2, eventInfo.scoreMutipleCharacterId3, eventInfo.scoreMutipleCharacterId4 }, new float[] { eventInfo.characterScoreMutiple0,
-					eventInfo.characterScoreMutiple1, eventInfo.characterScoreMutiple2, eventInfo.characterScoreMutiple3, eventInfo.characterScoreMutiple4 });
-			}
+			multiplier += UserInfoService.GetEventScoreMultiple (card.characterId, eventCharacters, eventMultiples);
 		}
 		return multiplier;
 	}

@@ -22,16 +22,13 @@ namespace Game.Tests
 			Assert.Equal("sceneRoadBlock_yu_0320", Application.loadedLevelName);
 		}
 
-		// The cheat panel's main task done and its reward collected on the task page.
-		static readonly string[] collect = { "press 做主线", "tap UI Root/HomePage/Home/TaskButton", "tap UI Root/TaskPage/GetRewardButton", "tap UI Root/TaskPage/CloseButton" };
-
 		[Fact]
 		public void RestoringTheSaveBringsBackItsCoinsAtTheNextStart()
 		{
 			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1");
-			Do(collect);
+			CollectMainTask();
 			Do("add Tools CheckAutoOperrate", "run 1"); // the first save: 200 coins
-			Do(collect);
+			CollectMainTask();
 			Assert.Equal("500", Text("UI Root/TopBar/Coin"));
 			Do("press 回档");
 			Assert.Contains("Application.Quit", output.ToString());
@@ -44,7 +41,7 @@ namespace Game.Tests
 		public void RestoringWithNoSaveMadeLeavesTheGameAsItWas()
 		{
 			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1");
-			Do(collect);
+			CollectMainTask();
 			Do("press 回档");
 			UnityEngine.EngineHost.Reset(); // the next start
 			Do("load UI_0320_Final", "run 1");

@@ -53,6 +53,11 @@ namespace Game.Tests
 			const string Page = "UI Root/HomeAndPlayerPage/PlayerPage/";
 			Do("tap " + Page + "LineUp/" + slot, "frames 2", "tap " + Page + "PlayerListPanel/ScrollView/List/Row0/" + card + "/Select", "frames 1");
 		}
+		// The cheat panel's main task done (the panel added) and its reward collected on the task page.
+		protected void CollectMainTask()
+		{
+			Do("press 做主线", "tap UI Root/HomePage/Home/TaskButton", "tap UI Root/TaskPage/GetRewardButton", "tap UI Root/TaskPage/CloseButton");
+		}
 		protected static bool Active(string path) { return Commands.Find(path).activeInHierarchy; }
 		protected static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 

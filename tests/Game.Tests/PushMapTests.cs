@@ -64,7 +64,7 @@ namespace Game.Tests
 		{
 			Do("load UI_0320_Final", "add Cheats UiGuiButton", "run 1");
 			for (int i = 0; i < 4; i++)
-				Do("press 做主线", "tap UI Root/HomePage/Home/TaskButton", "tap UI Root/TaskPage/GetRewardButton", "tap UI Root/TaskPage/CloseButton");
+				CollectMainTask();
 			Assert.Equal(4, ServiceFactory.SharedFactory.GetTaskService().GetMainTasksStep());
 			Do("tap UI Root/HomePage/Home/TaskButton");
 			Assert.Equal("单局得到20000分", Text("UI Root/TaskPage/MainTask/Desc"));
