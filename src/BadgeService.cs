@@ -34,9 +34,9 @@ public class BadgeService : IBadgeService
 		return PlayerPrefs.HasKey(BADGE_LEVEL_KEY) ? PlayerPrefs.GetInt(BADGE_LEVEL_KEY) : START_BADGE_LEVEL;
 	}
 
-	public void SetBadgeLevel(int detal)
+	public void SetBadgeLevel(int badgeLevel)
 	{
-		PlayerPrefs.SetInt(BADGE_LEVEL_KEY, detal, true);
+		PlayerPrefs.SetInt(BADGE_LEVEL_KEY, badgeLevel, true);
 	}
 
 	public float GetBadgeRequiredScoreMultiple(int badgeLevel)

@@ -118,7 +118,7 @@ public interface ITaskService
     /// </summary>
     /// <returns></returns>
     int GetDailyTaskRefreshCount();
-    void SetDailyTaskRefreshCount(int detal);
+    void SetDailyTaskRefreshCount(int count);
     /// <summary>
     /// 是否显示右侧面板“今日任务”通知
     /// </summary>
@@ -148,7 +148,7 @@ public interface ITaskService
     /// </summary>
     /// <returns></returns>
     int GetMainTasksStep();
-    void SetMainTasksStep(int detal);
+    void SetMainTasksStep(int step);
     void AddNextAchievementTask(Task task);
     int GetPushMapNormalTaskStep();
     void RemoveLastAchievmentTask(Task task);

@@ -42,7 +42,7 @@ public interface IBadgeService {
 	
 	// 获取可打徽章排名
 	int GetBadgeLevel();
-	void SetBadgeLevel(int detal);
+	void SetBadgeLevel(int badgeLevel);
 	
 	// 获取徽章等级需要的分数加成值
 	float GetBadgeRequiredScoreMultiple(int badgeLevel);

@@ -289,9 +289,9 @@ public class TaskService : ITaskService {
 		return PlayerPrefs.GetInt(DAILY_TASK_REFRESH_COUNT_KEY);
 	}
 
-	public void SetDailyTaskRefreshCount(int detal)
+	public void SetDailyTaskRefreshCount(int count)
 	{
-		PlayerPrefs.SetInt(DAILY_TASK_REFRESH_COUNT_KEY, detal, true);
+		PlayerPrefs.SetInt(DAILY_TASK_REFRESH_COUNT_KEY, count, true);
 	}
 
 	public bool GetDailyTaskTipMessage()
@@ -333,9 +333,9 @@ public class TaskService : ITaskService {
 		return PlayerPrefs.GetInt(MAIN_TASKS_STEP_KEY);
 	}
 
-	public void SetMainTasksStep(int detal)
+	public void SetMainTasksStep(int step)
 	{
-		PlayerPrefs.SetInt(MAIN_TASKS_STEP_KEY, detal, true);
+		PlayerPrefs.SetInt(MAIN_TASKS_STEP_KEY, step, true);
 	}
 
 	/// <summary>
