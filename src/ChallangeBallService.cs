@@ -16,11 +16,11 @@ public class ChallangeBallService : IChallangeBallService
 	/// The balls as they stand now (1 for a full ball, the charge of the one charging, 0 for the rest); balls that
 	/// finished charging since the last look are added to the player's count.
 	/// </summary>
-	public IList<ChallangeBall> GetChallangeBalls(int id, bool isNewBool)
+	public IList<ChallangeBall> GetChallangeBalls(int id, bool isNewTask)
 	{
 		IUserInfoService userInfoService = ServiceFactory.SharedFactory.GetUserInfoService();
 		DateTime now = UnbiasedTime.Instance.Now();
-		if (isNewBool)
+		if (isNewTask)
 		{
 			userInfoService.SetChallangeBallCount(BALL_COUNT);
 		}

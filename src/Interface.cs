@@ -117,7 +117,7 @@ public interface ICardService
 }
 public interface IChallangeBallService {
 	// 获取挑战球集合
-	IList<ChallangeBall> GetChallangeBalls(int id, bool isNewBool);
+	IList<ChallangeBall> GetChallangeBalls(int id, bool isNewTask);
 }
 public interface IDailyTaskService {
 	// 获取日常任务列表
