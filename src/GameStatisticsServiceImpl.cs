@@ -562,8 +562,7 @@ public class GameStatisticsServiceImpl : MonoBehaviour,GameStatisticsService
     /// </summary>
     public string StartGameByWay()
     {
-        string StartGameWayString = "3";
-        StartGameWayString = StartGameWay.ToString();
+        string StartGameWayString = StartGameWay.ToString();
         StartGameWay = 3;
         return StartGameWayString;
 
@@ -577,8 +576,7 @@ public class GameStatisticsServiceImpl : MonoBehaviour,GameStatisticsService
     /// </summary>
     private string EndGameByWay()
     {
-        string EndGameWayString = "0";
-        EndGameWayString = EndGameWay.ToString();
+        string EndGameWayString = EndGameWay.ToString();
         EndGameWay = 0;
         return EndGameWayString;
     }
@@ -723,8 +721,7 @@ public class GameStatisticsServiceImpl : MonoBehaviour,GameStatisticsService
     }
     private string HitByMonsterTimes()
     {
-        string tempHitByMonsterInfo = string.Empty;
-        tempHitByMonsterInfo = (hitByMonsterAmount.ToString());
+        string tempHitByMonsterInfo = hitByMonsterAmount.ToString();
         hitByMonsterAmount = 0;
         return tempHitByMonsterInfo;
     }
