@@ -26,6 +26,6 @@ public class CardNumber : MonoBehaviour {
 				}
 
 				UISprite numberSprite = this.GetComponent<UISprite>();
-				numberSprite.spriteName = string.Empty+numberText ;
+				numberSprite.spriteName = numberText ;
 		}
 }

@@ -18,8 +18,7 @@ public class CheckAutoOperrate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Input.GetKeyDown ("space")) {
-			bool able = ServiceFactory.SharedFactory.GetOperrateService().GetAutoState(OperrateService.CAN_AUTO_OPERRATE);
-			if(able){
+			if(ServiceFactory.SharedFactory.GetOperrateService().GetAutoState(OperrateService.CAN_AUTO_OPERRATE)){
 				StartCoroutine(PlayAutoOperrate());
 			}
 		}

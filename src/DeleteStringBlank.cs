@@ -16,7 +16,6 @@ public class DeleteStringBlank : MonoBehaviour {
     	        result.Add(array[i].Trim());
     	    }
     	}
-		array = result.ToArray();
-		return array;
+		return result.ToArray();
 	}
 }
