@@ -48,8 +48,8 @@ public class CheckAutoOperrate : MonoBehaviour {
 				System.TimeSpan nextOpTime = System.TimeSpan.Parse(operrateTimeString[i+1]);  
 				// Duration keeps the gap positive even if the times are out of order. For example,
 				// 00:00:01 and 00:00:04.5 give 3.5 s, which is then capped to 2.
-				System.TimeSpan someTime = nextOpTime.Subtract(firstOpTime).Duration();
-				float time = (float)someTime.TotalSeconds;
+				System.TimeSpan interval = nextOpTime.Subtract(firstOpTime).Duration();
+				float time = (float)interval.TotalSeconds;
 				if(time>=2){
 					time =2;
 				}
