@@ -33,10 +33,7 @@ public interface IPetService
     string[] GetPetSkillsWithID(int id);
     void OwnPet(int petId);
 
-    /// <summary>
-    /// Despite the parameter name, the flag sets the lock status, not ownership.
-    /// </summary>
-    void SetPetLockStatus(int petId, bool owned);//设定宠物解锁状态
+    void SetPetLockStatus(int petId, bool isLock);//设定宠物解锁状态
 
 
 

@@ -30,24 +30,24 @@ public class PetService : IPetService {
 		// itself contain either character. Columns 0 to 10 must be, in order: name, id, star,
 		// model, desc, image, skills, lockPrice, onLockPriceType, onLockPrice and onLockLevel. A
 		// line with fewer than 11 fields throws.
-		string[] datass=strData.Split('\n');
+		string[] lines=strData.Split('\n');
 		IList<PetData> lists=new List<PetData>();
-		for(int i=0;i<datass.Length;i++)
+		for(int i=0;i<lines.Length;i++)
 		{
-			string[] s=datass[i].Split(new char[]{'\t',' '});
-			s=DeleteStringBlank.DeleteBlank(s);
+			string[] fields=lines[i].Split(new char[]{'\t',' '});
+			fields=DeleteStringBlank.DeleteBlank(fields);
 			PetData pd=new PetData();
-			pd.name=s[0];
-			pd.id=s[1];
-			pd.star=s[2];
-			pd.model=s[3];
-			pd.desc=s[4];
-			pd.image=s[5];
-			pd.skills=s[6];
-			pd.lockPrice=s[7];
-			pd.onLockPriceType=s[8];
-			pd.onLockPrice=s[9];
-			pd.onLockLevel=s[10];
+			pd.name=fields[0];
+			pd.id=fields[1];
+			pd.star=fields[2];
+			pd.model=fields[3];
+			pd.desc=fields[4];
+			pd.image=fields[5];
+			pd.skills=fields[6];
+			pd.lockPrice=fields[7];
+			pd.onLockPriceType=fields[8];
+			pd.onLockPrice=fields[9];
+			pd.onLockLevel=fields[10];
 			lists.Add(pd);
 		}
 		jd=new JsonData();
@@ -69,7 +69,7 @@ public class PetService : IPetService {
 			temp["onLockLevel"]=lists[i].onLockLevel;
 			jd.Add(temp);
 		}
-		IList<Pet> l = new List<Pet> ();
+		IList<Pet> petList = new List<Pet> ();
 		//初始化宠物数据
 		for (int i = 0; i < jd.Count; i++) {
 			string petName = (string)jd[i]["name"];
@@ -107,9 +107,9 @@ public class PetService : IPetService {
 			pet.onLockPrice=int.Parse(onLockPrice);
 			pet.onLockLevel=int.Parse(onLockLevel);
 
-			l.Add (pet);
+			petList.Add (pet);
 		}
-		pets = l;
+		pets = petList;
 		//测试
 		//OnlockPet (16);
 	}
@@ -161,7 +161,6 @@ public class PetService : IPetService {
 
 	public Pet BuyPetSet(bool ishighQuality)
 	{
-		System.Random r=new System.Random();
 		float[] probability;
 		if (ishighQuality)
 		{
@@ -356,17 +355,16 @@ public class PetService : IPetService {
 			//第一次使用默认宠物
 			PreviewLabs.PlayerPrefs.SetBool(petKey,false,false);
 		}
-		bool status = PreviewLabs.PlayerPrefs.GetBool (petKey);
-		return status;
+		return PreviewLabs.PlayerPrefs.GetBool (petKey);
 	}
 	
 	/// <summary>
 	/// The flag stored here is the lock state: true means locked.
 	/// </summary>
-	public void SetPetLockStatus(int petId, bool owned)
+	public void SetPetLockStatus(int petId, bool isLock)
 	{
 		string petKey = PET_LOCK_KEY + petId.ToString ();
-		PreviewLabs.PlayerPrefs.SetBool (petKey, owned, true);
+		PreviewLabs.PlayerPrefs.SetBool (petKey, isLock, true);
 	}
 
 	public bool GetPetLockStatus(int petId)
@@ -377,8 +375,7 @@ public class PetService : IPetService {
 			//默认上锁
 			PreviewLabs.PlayerPrefs.SetBool(petKey,true,false);
 		}
-		bool status = PreviewLabs.PlayerPrefs.GetBool (petKey);
-		return status;
+		return PreviewLabs.PlayerPrefs.GetBool (petKey);
 	}
 	
 	public void SetPetTX(int petId)
@@ -396,8 +393,7 @@ public class PetService : IPetService {
 			//第一次使用默认宠物
 			PreviewLabs.PlayerPrefs.SetBool(petKey,true,false);
 		}
-		bool status = PreviewLabs.PlayerPrefs.GetBool (petKey);
-		return status;
+		return PreviewLabs.PlayerPrefs.GetBool (petKey);
 	}
 	
 	public void SetPetLevel(int petId, int level)
@@ -414,8 +410,7 @@ public class PetService : IPetService {
 			//第一次使用默认宠物
 			PreviewLabs.PlayerPrefs.SetInt(petKey,1,false);
 		}
-		int temp=PreviewLabs.PlayerPrefs.GetInt (petKey);
-		return temp;
+		return PreviewLabs.PlayerPrefs.GetInt (petKey);
 	}
 
 	public void UnlockPetByLevel(int level)
