@@ -9,18 +9,15 @@ public class TailService : ITailService
     public TailService()
     {
         TextAsset textAsset = (TextAsset)Resources.Load("TailDataTest");
-        JsonData jsonData = null;
-        jsonData = JsonMapper.ToObject(textAsset.text);
+        JsonData jsonData = JsonMapper.ToObject(textAsset.text);
         TailData[] tailData = JsonMapper.ToObject<TailData[]>(jsonData ["RECORDS"].ToJson());
-        IList<TailData> dataList = tailData;
         Tails = new List<Tail>();
-        foreach (TailData data in dataList)
+        foreach (TailData data in tailData)
         {
             // SKILL is a dash-separated id list, so "3-7" gives skills [3, 7]. An empty SKILL
             // gives no skills.
             string[] tmpSkills = data.SKILL.Split(new char[] { '-' }, System.StringSplitOptions.RemoveEmptyEntries);
             JsonData petSkillJsonData = JsonMapper.ToObject(data.SKILL_PERCENT);
-            IList<Tail> tails = Tails;
             Tail tempTail = new Tail();
             tempTail.id = data.ID;
             tempTail.name = data.NAME;
@@ -66,7 +63,7 @@ public class TailService : ITailService
             tempTail.scalePercent = data.SCALE_PERCENT;
             tempTail.reborn = data.REBORN;
             tempTail.runSpeedPercent = data.RUN_SPEED_PERCENT;
-            tails.Add(tempTail);
+            Tails.Add(tempTail);
         }
     }
 
@@ -95,8 +92,7 @@ public class TailService : ITailService
             // Missing ownership records default to false and are written back the same way.
             PreviewLabs.PlayerPrefs.SetBool(key, false, false);
         }
-        bool isBought = PreviewLabs.PlayerPrefs.GetBool(key);
-        return isBought;
+        return PreviewLabs.PlayerPrefs.GetBool(key);
     }
 
     private void SetTailLevel(int tailId, int level)
@@ -119,9 +115,9 @@ public class TailService : ITailService
 
     public void BuyTail(int tailId)
     {
-        Tail meteor = GetTail(tailId);
-        meteor.isBought = true;
-        SetTailIsBouhtStatus(meteor.id, meteor.isBought);
+        Tail tail = GetTail(tailId);
+        tail.isBought = true;
+        SetTailIsBouhtStatus(tail.id, tail.isBought);
 
         ServiceFactory.SharedFactory.GetTaskService().OnKPIChanged(
             TaskService.TARGET_TYPE_TAIL_BUY, 1);
@@ -133,18 +129,18 @@ public class TailService : ITailService
     /// </summary>
     public void GiveTail(int tailId)
     {
-        Tail meteor = GetTail(tailId);
-        if (!meteor.isBought)
+        Tail tail = GetTail(tailId);
+        if (!tail.isBought)
         {
-            meteor.isBought = true;
-            SetTailIsBouhtStatus(meteor.id, meteor.isBought);
+            tail.isBought = true;
+            SetTailIsBouhtStatus(tail.id, tail.isBought);
         }
         else
         {
-            if (meteor.level < meteor.topLevel)
+            if (tail.level < tail.topLevel)
             {
-                meteor.level++;
-                SetTailLevel(meteor.id, meteor.level);
+                tail.level++;
+                SetTailLevel(tail.id, tail.level);
             }
             else
                 Debug.Log("currentTailLevel Max");
