@@ -69,10 +69,7 @@ public class NewbieGuideService : INewbieGuideService
             PreviewLabs.PlayerPrefs.SetBool(IS_OCCUR_GUIDE_KEY + guideIndex, false);
         }
 
-        var isOccur = PreviewLabs.PlayerPrefs.GetBool(IS_OCCUR_GUIDE_KEY + guideIndex);
-
-
-        return isOccur;
+        return PreviewLabs.PlayerPrefs.GetBool(IS_OCCUR_GUIDE_KEY + guideIndex);
     }
 
     /// <summary>
@@ -150,10 +147,10 @@ public class NewbieGuideService : INewbieGuideService
         // int.Parse throws on a non-numeric entry. Priority comes from step 0 of each guide.
         // Strict > keeps the earlier index on ties, and an empty array gives -1. Example:
         // ["1","3"] with priorities 2 and 5 gives 3.
-        int[] _idx = Array.ConvertAll(idx, s => int.Parse(s));
+        int[] indices = Array.ConvertAll(idx, s => int.Parse(s));
         var maxPriorityGuide = -1;
         var maxPriority = -1;
-        foreach (int index in _idx)
+        foreach (int index in indices)
         {
             if (guideDatas[index][0].priority > maxPriority)
             {
@@ -189,9 +186,7 @@ public class NewbieGuideService : INewbieGuideService
     /// </summary>
     public int GetGuideIndex()
     {
-        var guideIndex = PreviewLabs.PlayerPrefs.GetInt(GUIDE_INDEX_KEY);
-
-        return guideIndex;
+        return PreviewLabs.PlayerPrefs.GetInt(GUIDE_INDEX_KEY);
     }
     public void SetGuideIndex(int index)
     {
@@ -207,9 +202,7 @@ public class NewbieGuideService : INewbieGuideService
     /// </summary>
     public int GetGuideStep()
     {
-        var guideStep = PreviewLabs.PlayerPrefs.GetInt(GUIDE_STEP_KEY);
-
-        return guideStep;
+        return PreviewLabs.PlayerPrefs.GetInt(GUIDE_STEP_KEY);
     }
     public void SetGuideStep(int step)
     {
@@ -243,9 +236,7 @@ public class NewbieGuideService : INewbieGuideService
         else
         {
             // The list indexers throw if the saved index or step is beyond the loaded guideDatas.
-            NewbieGuideStepData stepData = guideDatas[GetGuideIndex()][GetGuideStep()];
-
-            return stepData;
+            return guideDatas[GetGuideIndex()][GetGuideStep()];
         }
     }
     private int[] guideCompleteConvertor = null;
@@ -275,8 +266,7 @@ public class NewbieGuideService : INewbieGuideService
         {
             if ((stepData.inputName == _inputName) && (stepData.inputType == _inputType))
             {
-                var complete = PushGuideToNext(index, step, stepData);
-                if (complete)
+                if (PushGuideToNext(index, step, stepData))
                 {
                     // A finished recycle guide leaves the list, so ActivateGuide won't start it
                     // again.
