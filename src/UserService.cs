@@ -55,8 +55,7 @@ public class UserService : IUserService, IJinxUserService {
 		}
 
 		// An empty or whitespace-only id returns before any reset. A null id throws on Trim.
-		TrackedBundleVersion tbv = new TrackedBundleVersion();
-		string RealVersion=tbv.current.version;
+		string RealVersion=new TrackedBundleVersion().current.version;
 		Debug.LogWarning("---------------------------="+RealVersion);
 		// Builds with these four version strings skip the reset and only store the id.
 		if(RealVersion.Equals("1.0.0.6")||RealVersion.Equals("1.0.0.7")||RealVersion.Equals("1.0.0.8")||RealVersion.Equals("1.0.0.9"))
@@ -128,8 +127,7 @@ public class UserService : IUserService, IJinxUserService {
 	#region smallMethod
 	public string GetUserZoneId() {
 		
-		string userZoneId = "1";
-		return userZoneId;
+		return "1";
 	}
 	/// <summary>
 	/// Returns the last path segment up to its first '.', e.g. ".../b17e.jpg" gives "b17e". A URL
@@ -139,8 +137,7 @@ public class UserService : IUserService, IJinxUserService {
 		string url=GetUserPortarit();
 		string[] split=url.Split('/');
 		string[] fileName=split[split.Length-1].Split('.');
-		string s=fileName[0].ToString();
-		return s;
+		return fileName[0];
 	}
 	public string GetUserPortarit() {
 
