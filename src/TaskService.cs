@@ -68,21 +68,21 @@ public class TaskService : ITaskService {
 		timeService.RegisterDailyAmount(DAILY_TASKS_KEY, 1);
 		timeService.RegisterDailyAmount(DAILY_TASKS_REFRESH_KEY, (int)data["dailyRefreshes"]);
 		for (int i = 0; i < records.Count; i++) {
-			JsonData r = records[i];
+			JsonData record = records[i];
 			Task task = new Task();
-			task.id = (int)r["id"];
-			task.taskType = (TaskType)System.Enum.Parse(typeof(TaskType), (string)r["taskType"]);
-			task.targetType = (string)r["targetType"];
-			task.targetCount = (int)r["targetCount"];
-			task.disc = (string)r["disc"];
-			task.levelType = (int)r["levelType"];
-			task.isDisposable = (bool)r["isDisposable"];
-			task.taskTypeForDaliy = r.ContainsKey("taskTypeForDaliy") ? (int)r["taskTypeForDaliy"] : 0;
+			task.id = (int)record["id"];
+			task.taskType = (TaskType)System.Enum.Parse(typeof(TaskType), (string)record["taskType"]);
+			task.targetType = (string)record["targetType"];
+			task.targetCount = (int)record["targetCount"];
+			task.disc = (string)record["disc"];
+			task.levelType = (int)record["levelType"];
+			task.isDisposable = (bool)record["isDisposable"];
+			task.taskTypeForDaliy = record.ContainsKey("taskTypeForDaliy") ? (int)record["taskTypeForDaliy"] : 0;
 			task.rewards = new List<Reward>();
-			for (int j = 0; j < r["rewards"].Count; j++) {
+			for (int j = 0; j < record["rewards"].Count; j++) {
 				Reward reward = new Reward();
-				reward.rewardType = (string)r["rewards"][j]["rewardType"];
-				reward.rewardCount = (int)r["rewards"][j]["rewardCount"];
+				reward.rewardType = (string)record["rewards"][j]["rewardType"];
+				reward.rewardCount = (int)record["rewards"][j]["rewardCount"];
 				task.rewards.Add(reward);
 			}
 			tasks.Add(task);
