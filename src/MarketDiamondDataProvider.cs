@@ -17,14 +17,14 @@ public class MarketDiamondDataProvider : MonoBehaviour {
 						// Reads exactly six rows; a shorter file throws, extra rows are ignored.
 						for (int x=0; x<6; x++) {
 
-								string[] helping = data [x].Split (new char[]{'\t', ' '});
+								string[] fields = data [x].Split (new char[]{'\t', ' '});
 			
-								helping = DeleteStringBlank.DeleteBlank (helping);
+								fields = DeleteStringBlank.DeleteBlank (fields);
 			
 								// Each row needs four fields, the last two integers, or parsing
 								// throws.
-								MarketDiamondData Record = new MarketDiamondData (helping [0], helping [1], int.Parse (helping [2]), int.Parse (helping [3]));
-								arrayList.Add (Record);
+								MarketDiamondData record = new MarketDiamondData (fields [0], fields [1], int.Parse (fields [2]), int.Parse (fields [3]));
+								arrayList.Add (record);
 						}
 				}
 		return arrayList;
