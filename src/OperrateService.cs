@@ -73,14 +73,14 @@ public class OperrateService : MonoBehaviour ,IoperrateService{
 		string nameString = operrate[0].Substring (0, operrate[0].Length - 1);
 		
 		// Spaces also separate entries, so a name with a space no longer lines up with its time.
-		string[] nameString2 = nameString.Split (',',' ');
-		nameString2 = DeleteStringBlank.DeleteBlank (nameString2);
-		buttonNameCloums = nameString2;
+		string[] names = nameString.Split (',',' ');
+		names = DeleteStringBlank.DeleteBlank (names);
+		buttonNameCloums = names;
 		
 		string timeString = operrate[1].Substring (0, operrate[1].Length - 1);
-		string[] timeString2 = timeString.Split (',',' ');
-		timeString2 = DeleteStringBlank.DeleteBlank (timeString2);
-		operrateTimeCloums = timeString2;
+		string[] times = timeString.Split (',',' ');
+		times = DeleteStringBlank.DeleteBlank (times);
+		operrateTimeCloums = times;
 	}
 
 	public string[] GetButtonNameInColums(){
