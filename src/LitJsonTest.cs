@@ -40,10 +40,10 @@ public class LitJsonTest : MonoBehaviour {
 	#endregion
 	#region #Json将【string】转为object
 
-	readonly string[] list2 = {"one", "two", "three", "four", "five"};
+	readonly string[] numberNames = {"one", "two", "three", "four", "five"};
 
 	public void arrayToJson() {
-		string json = JsonMapper.ToJson(list2);
+		string json = JsonMapper.ToJson(numberNames);
 		Debug.Log(json);
 		// A round trip of the five strings should log "True 5".
 		JsonData jd = JsonMapper.ToObject(json);
