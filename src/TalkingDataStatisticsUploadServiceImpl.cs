@@ -11,29 +11,28 @@ public class JinxFlurryAgent
     public static void logEvent(string eventId,IDictionary<string,string> parameters,bool timed)
     {
         AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject activity = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         // A null map is replaced by an empty one, so LogEvent always receives a HashMap.
         if (parameters == null)
         {
             parameters = new Dictionary<string, string>();
         }
-        AndroidJavaObject javaHashMap = new AndroidJavaObject("java.util.HashMap");
-        javaHashMap = CovertDicToMap(parameters);
-        jo.CallStatic("LogEvent", eventId, javaHashMap, timed);
+        AndroidJavaObject javaHashMap = CovertDicToMap(parameters);
+        activity.CallStatic("LogEvent", eventId, javaHashMap, timed);
     }
     public static void endTimedEvent(string eventId, IDictionary<string, string> parameters)
     {
         AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject activity = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         // Without parameters, the overload that takes only the event ID is called.
         if (parameters != null)
         {
             AndroidJavaObject javaHashMap = CovertDicToMap(parameters);
-            jo.CallStatic("EndTimedEvent", eventId, javaHashMap);
+            activity.CallStatic("EndTimedEvent", eventId, javaHashMap);
         }
         else
         {
-            jo.CallStatic("EndTimedEvent", eventId);
+            activity.CallStatic("EndTimedEvent", eventId);
         }
 
     }
