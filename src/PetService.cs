@@ -31,7 +31,7 @@ public class PetService : IPetService {
 		// model, desc, image, skills, lockPrice, onLockPriceType, onLockPrice and onLockLevel. A
 		// line with fewer than 11 fields throws.
 		string[] lines=strData.Split('\n');
-		IList<PetData> lists=new List<PetData>();
+		IList<PetData> rows=new List<PetData>();
 		for(int i=0;i<lines.Length;i++)
 		{
 			string[] fields=lines[i].Split(new char[]{'\t',' '});
@@ -48,26 +48,26 @@ public class PetService : IPetService {
 			pd.onLockPriceType=fields[8];
 			pd.onLockPrice=fields[9];
 			pd.onLockLevel=fields[10];
-			lists.Add(pd);
+			rows.Add(pd);
 		}
 		jd=new JsonData();
 		jd.SetJsonType(JsonType.Array);
-		for(int i=0;i<lists.Count;i++)
+		for(int i=0;i<rows.Count;i++)
 		{
-			JsonData temp=new JsonData();
-			temp["name"]=lists[i].name;
-			temp["id"]=lists[i].id;
-			temp["star"]=lists[i].star;
-			temp["3dmodel"]=lists[i].model;
-			temp["desc"]=lists[i].desc;
-			temp["image"]=lists[i].image;
+			JsonData record=new JsonData();
+			record["name"]=rows[i].name;
+			record["id"]=rows[i].id;
+			record["star"]=rows[i].star;
+			record["3dmodel"]=rows[i].model;
+			record["desc"]=rows[i].desc;
+			record["image"]=rows[i].image;
 			// The skills column must be JSON array text; later code reads it by Count and index.
-			temp["skills"]=JsonMapper.ToObject(lists[i].skills);
-			temp["lockPrice"]=lists[i].lockPrice;
-			temp["onLockPriceType"]=lists[i].onLockPriceType;
-			temp["onLockPrice"]=lists[i].onLockPrice;
-			temp["onLockLevel"]=lists[i].onLockLevel;
-			jd.Add(temp);
+			record["skills"]=JsonMapper.ToObject(rows[i].skills);
+			record["lockPrice"]=rows[i].lockPrice;
+			record["onLockPriceType"]=rows[i].onLockPriceType;
+			record["onLockPrice"]=rows[i].onLockPrice;
+			record["onLockLevel"]=rows[i].onLockLevel;
+			jd.Add(record);
 		}
 		IList<Pet> petList = new List<Pet> ();
 		//初始化宠物数据
