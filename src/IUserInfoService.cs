@@ -103,8 +103,8 @@ public interface IUserInfoService
     /// <summary>
     /// Music and sound states are stored as ints rather than bools.
     /// </summary>
-    void SetMusicStutas(int key);
-    void SetAudioStutas(int key);
+    void SetMusicStutas(int status);
+    void SetAudioStutas(int status);
 
     int GetMusicStutas();
     int GetAudioStutas();

@@ -464,14 +464,14 @@ public class UserInfoService : IUserInfoService {
 		PlayerPrefs.SetString(LAST_CHALLANGE_BALL_COOLDOWN_KEY, cd, true);
 	}
 
-	public void SetMusicStutas(int key)
+	public void SetMusicStutas(int status)
 	{
-		PlayerPrefs.SetInt(MUSIC_STUTAS_KEY, key, true);
+		PlayerPrefs.SetInt(MUSIC_STUTAS_KEY, status, true);
 	}
 
-	public void SetAudioStutas(int key)
+	public void SetAudioStutas(int status)
 	{
-		PlayerPrefs.SetInt(AUDIO_STUTAS_KEY, key, true);
+		PlayerPrefs.SetInt(AUDIO_STUTAS_KEY, status, true);
 	}
 
 	public int GetMusicStutas()
