@@ -128,7 +128,7 @@ public class GeneralControler : MonoBehaviour
 
 				//解锁当前任务
 			else if(cheatsList[0] == 0 && cheatsList[1] == 1 && cheatsList[2] == 0 && cheatsList[3] == 1 && cheatsList[4] == 0 && cheatsList[5] == 1 && cheatsList[6] == 1 && cheatsList[7] == 0 && cheatsList[8] == 1 && cheatsList[9] == 0 && cheatsList[10] == 1 && cheatsList[11] == 0 && cheatsList[12] == 0 && cheatsList[13] == 1){
-				Task mainTask = ServiceFactory.SharedFactory.GetTaskService().GetMainTasks();
+				Task mainTask = ServiceFactory.SharedFactory.GetTaskService().GetCurrentMainTask();
 				ServiceFactory.SharedFactory.GetTaskService().SetTaskProgressCurrentCount(mainTask.id,mainTask.targetCount);
 				ServiceFactory.SharedFactory.GetTaskService().SetTaskIsComplete(mainTask.id,true);
 				Debug.Log("<color=teal>解锁当前主线任务</color> ");

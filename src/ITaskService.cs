@@ -138,7 +138,7 @@ public interface ITaskService
     /// 取得准备进行的主线任务
     /// </summary>
     /// <returns></returns>
-    Task GetMainTasks();
+    Task GetCurrentMainTask();
     /// <summary>
     /// Takes a step number, not a task id; GetTaskWithTaskId is the lookup by id.
     /// </summary>
@@ -154,10 +154,7 @@ public interface ITaskService
     void RemoveLastAchievmentTask(Task task);
     Task GetTaskWithTaskId(int taskId);
     IList<Task> GetBadgeTasks(int BadgeLevel);
-    /// <summary>
-    /// Differs from GetMainTasks by one letter and returns a list instead of a single Task.
-    /// </summary>
-    IList<Task> GetMainTask();
+    IList<Task> GetAllMainTasks();
     /// <summary>
     /// Goes from task id to step, the reverse direction of GetMainTaskWithStepId.
     /// </summary>

@@ -65,7 +65,7 @@ public class TaskPageController : MonoBehaviour
 	/// </summary>
 	public void RefreshMainTasks ()
 	{
-		Task task = taskService.GetMainTasks ();
+		Task task = taskService.GetCurrentMainTask ();
 		bool isComplete = taskService.GetTaskIsComplete (task.id);
 		Transform main = transform.Find ("MainTask");
 		main.gameObject.SetActive (true);
@@ -101,7 +101,7 @@ public class TaskPageController : MonoBehaviour
 	/// </summary>
 	public void GetMainTaskReward ()
 	{
-		Task task = taskService.GetMainTasks ();
+		Task task = taskService.GetCurrentMainTask ();
 		if (!taskService.GetTaskIsComplete (task.id) || taskService.GetTaskIsGetReward (task.id)) {
 			return;
 		}
@@ -116,7 +116,7 @@ public class TaskPageController : MonoBehaviour
 	/// </summary>
 	public void GotoTaskPageButton ()
 	{
-		string targetType = taskService.GetMainTasks ().targetType;
+		string targetType = taskService.GetCurrentMainTask ().targetType;
 		TaskPanelHide ();
 		NavigationStep step = targetType.StartsWith ("TAIL_") || targetType == TaskService.TARGET_TYPE_PAOPAO_UPGRADE_ONE ? NavigationStep.TAIL_PAGE
 			: targetType == TaskService.TARGET_TYPE_PET_UPGRADE ? NavigationStep.PET_PAGE

@@ -98,7 +98,7 @@ public class TaskService : ITaskService {
 	/// </summary>
 	public void OnKPIChanged(string targetType, int amount) {
 		List<int> ids = ActiveTaskIds();
-		Task mainTask = GetMainTasks();
+		Task mainTask = GetCurrentMainTask();
 		if (mainTask != null) {
 			ids.Add(mainTask.id);
 		}
@@ -318,7 +318,7 @@ public class TaskService : ITaskService {
 	/// <summary>
 	/// The main task at the player's step; once every main task is passed, the last one (passed) stays the current one.
 	/// </summary>
-	public Task GetMainTasks()
+	public Task GetCurrentMainTask()
 	{
 		return GetMainTaskWithStepId(GetPushMapNormalTaskStep());
 	}
@@ -381,7 +381,7 @@ public class TaskService : ITaskService {
 		return badgeTasks;
 	}
 
-	public IList<Task> GetMainTask()
+	public IList<Task> GetAllMainTasks()
 	{
 		return mainTasks;
 	}

@@ -143,7 +143,7 @@ public class UIStartGameCountDown : MonoBehaviour {
 		// Only mode 16 overwrites speedBackup with the level's start speed. Other modes keep
 		// whatever speedBackup already holds.
 		if (currentMode == 16) {
-			int taskId = ServiceFactory.SharedFactory.GetTaskService ().GetMainTasks ().id;
+			int taskId = ServiceFactory.SharedFactory.GetTaskService ().GetCurrentMainTask ().id;
 			Player.sharedPlayer ().roadFollower.speedBackup = ServiceFactory.SharedFactory.GetLevelManager ().GetLevelMapConfiguration ().GetStartSpeed ();
 		}
 		

@@ -122,7 +122,7 @@ public class UiGuiButton : MonoBehaviour {
 
 		if(GUI.Button(new Rect(300,buttonY,60,30), "做主线"))
 		{
-			Task mainTask = ServiceFactory.SharedFactory.GetTaskService().GetMainTasks();
+			Task mainTask = ServiceFactory.SharedFactory.GetTaskService().GetCurrentMainTask();
 			ServiceFactory.SharedFactory.GetTaskService().SetTaskProgressCurrentCount(mainTask.id,mainTask.targetCount);
 			ServiceFactory.SharedFactory.GetTaskService().SetTaskIsComplete(mainTask.id,true);
 			Debug.Log("<color=teal>解锁当前主线任务</color> ");
@@ -152,7 +152,7 @@ public class UiGuiButton : MonoBehaviour {
                 // Order matters. The current main task is removed from the active set before the
                 // step changes. The task returned after SetMainTasksStep is then activated, and
                 // the old one is marked rewarded so no reward is paid.
-                Task mainTask = taskService.GetMainTasks();
+                Task mainTask = taskService.GetCurrentMainTask();
                 int mainTaskId = mainTask.id;
                 taskIds.Add(mainTaskId);
                 taskService.ReduceUnactiveTask(taskIds);
@@ -163,7 +163,7 @@ public class UiGuiButton : MonoBehaviour {
 
                 // 将主线 Task 添加到已激活字典
                 IList<int> activeTasksIdList = new List<int>();
-                activeTasksIdList.Add(taskService.GetMainTasks().id);
+                activeTasksIdList.Add(taskService.GetCurrentMainTask().id);
                 taskService.AddActiveTask(activeTasksIdList);
 
                 // 不发奖

@@ -36,7 +36,7 @@ namespace Game.Tests
 		[Fact]
 		public void MainTaskCompletesWhenItsTargetIsReachedAndDisposableProgressStartsAgain()
 		{
-			Task task = Tasks.GetMainTasks();
+			Task task = Tasks.GetCurrentMainTask();
 			Tasks.OnKPIChanged(TaskService.TARGET_TYPE_SCORE, 900);
 			Tasks.OnKPIChanged(TaskService.TARGET_TYPE_GAME_METERS, 300);
 			Assert.False(Tasks.GetTaskIsComplete(task.id));
