@@ -16,7 +16,7 @@ public class TailService : ITailService
         {
             // SKILL is a dash-separated id list, so "3-7" gives skills [3, 7]. An empty SKILL
             // gives no skills.
-            string[] tmpSkills = data.SKILL.Split(new char[] { '-' }, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] skillIds = data.SKILL.Split(new char[] { '-' }, System.StringSplitOptions.RemoveEmptyEntries);
             JsonData petSkillJsonData = JsonMapper.ToObject(data.SKILL_PERCENT);
             Tail tempTail = new Tail();
             tempTail.id = data.ID;
@@ -29,9 +29,9 @@ public class TailService : ITailService
             tempTail.desc = data.DESC;
             tempTail.image = data.IMAGE;
             tempTail.skills = new List<int>();
-            for (int i = 0; i < tmpSkills.Length; i++)
+            for (int i = 0; i < skillIds.Length; i++)
             {
-                tempTail.skills.Add(int.Parse(tmpSkills[i]));
+                tempTail.skills.Add(int.Parse(skillIds[i]));
             }
 
             tempTail.attackTimes = new List<float>();
