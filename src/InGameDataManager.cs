@@ -117,11 +117,11 @@ public class InGameDataManager : MonoBehaviour {
 		// over roughly 0.26 s in total.
 		Vector3 offset = Camera.main.transform.localPosition;
 		Sequence mySequence = new Sequence(new SequenceParms().Loops(1));
-		mySequence.Append(HOTween.To(Camera.main.transform, 1f / 3f * 0.2f, new TweenParms().Prop("localPosition", new Vector3(Camera.main.transform.localPosition.x + CameraShakeOffset / 3f, Camera.main.transform.localPosition.y + CameraShakeOffset / 3f, Camera.main.transform.localPosition.z)).Ease(EaseType.EaseOutBack)));
-		mySequence.Append(HOTween.To(Camera.main.transform, 0.28571427f * 0.2f, new TweenParms().Prop("localPosition", new Vector3(Camera.main.transform.localPosition.x - CameraShakeTime, Camera.main.transform.localPosition.y + CameraShakeTime, Camera.main.transform.localPosition.z)).Ease(EaseType.EaseOutBack)));
-		mySequence.Append(HOTween.To(Camera.main.transform, 0.25f * 0.2f, new TweenParms().Prop("localPosition", new Vector3(Camera.main.transform.localPosition.x + 0.175f, Camera.main.transform.localPosition.y - 0.175f, Camera.main.transform.localPosition.z)).Ease(EaseType.EaseOutBack)));
-		mySequence.Append(HOTween.To(Camera.main.transform, 0.2222222f * 0.2f, new TweenParms().Prop("localPosition", new Vector3(Camera.main.transform.localPosition.x - 0.15555555f, Camera.main.transform.localPosition.y - 0.15555555f, Camera.main.transform.localPosition.z)).Ease(EaseType.EaseOutBack)));
-		mySequence.Append(HOTween.To(Camera.main.transform, 0.2f * 0.2f, new TweenParms().Prop("localPosition", offset).Ease(EaseType.EaseOutBack)));
+		mySequence.Append(HOTween.To(Camera.main.transform, 1f / 3f * CameraShakeTime, new TweenParms().Prop("localPosition", new Vector3(Camera.main.transform.localPosition.x + CameraShakeOffset / 3f, Camera.main.transform.localPosition.y + CameraShakeOffset / 3f, Camera.main.transform.localPosition.z)).Ease(EaseType.EaseOutBack)));
+		mySequence.Append(HOTween.To(Camera.main.transform, 0.28571427f * CameraShakeTime, new TweenParms().Prop("localPosition", new Vector3(Camera.main.transform.localPosition.x - 0.2f, Camera.main.transform.localPosition.y + 0.2f, Camera.main.transform.localPosition.z)).Ease(EaseType.EaseOutBack)));
+		mySequence.Append(HOTween.To(Camera.main.transform, 0.25f * CameraShakeTime, new TweenParms().Prop("localPosition", new Vector3(Camera.main.transform.localPosition.x + 0.175f, Camera.main.transform.localPosition.y - 0.175f, Camera.main.transform.localPosition.z)).Ease(EaseType.EaseOutBack)));
+		mySequence.Append(HOTween.To(Camera.main.transform, 0.2222222f * CameraShakeTime, new TweenParms().Prop("localPosition", new Vector3(Camera.main.transform.localPosition.x - 0.15555555f, Camera.main.transform.localPosition.y - 0.15555555f, Camera.main.transform.localPosition.z)).Ease(EaseType.EaseOutBack)));
+		mySequence.Append(HOTween.To(Camera.main.transform, 0.2f * CameraShakeTime, new TweenParms().Prop("localPosition", offset).Ease(EaseType.EaseOutBack)));
 		mySequence.Play();
 	}
 	
@@ -151,10 +151,10 @@ public class InGameDataManager : MonoBehaviour {
 		JinxServiceFactory.SharedRegisterInterface().GetGameStatisticsService().PickEnergy();
 	}
 	
-	public void addEnegyByKillMonster(int e)
+	public void addEnegyByKillMonster(int amount)
 	{
 		
-		Energy += e;
+		Energy += amount;
 		if (Energy > maxEnergy - 1)
 		{
 			Energy = maxEnergy;
@@ -178,14 +178,14 @@ public class InGameDataManager : MonoBehaviour {
 		return Energy;
 	}
 	
-	public void useEnergy(int tempenergy)
+	public void useEnergy(int cost)
 	{
 		// Deducts when the cost is at most the current energy; a larger one only logs an error.
-		if (tempenergy <= Energy)
+		if (cost <= Energy)
 		{
-			Energy -= tempenergy;
+			Energy -= cost;
 		}
-		else if (tempenergy > Energy)
+		else if (cost > Energy)
 		{
 			Debug.LogError("out of enerfy");
 		}
@@ -244,8 +244,7 @@ public class InGameDataManager : MonoBehaviour {
         {
             PreviewLabs.PlayerPrefs.SetInt(GAME_DATA_BESTKILLCOUNT, 0);
         }
-        int count = PreviewLabs.PlayerPrefs.GetInt(GAME_DATA_BESTKILLCOUNT);
-		return count;
+        return PreviewLabs.PlayerPrefs.GetInt(GAME_DATA_BESTKILLCOUNT);
 	}
 	
 	public int getMaxScore()
@@ -254,8 +253,7 @@ public class InGameDataManager : MonoBehaviour {
         {
             PreviewLabs.PlayerPrefs.SetInt(GAME_DATA_BESTSCORE, 0);
         }
-        int count = PreviewLabs.PlayerPrefs.GetInt(GAME_DATA_BESTSCORE);
-        return count;
+        return PreviewLabs.PlayerPrefs.GetInt(GAME_DATA_BESTSCORE);
 
 	}
 	
@@ -270,9 +268,9 @@ public class InGameDataManager : MonoBehaviour {
 		}
 	}
 	
-	public void addScore(int tempScore)
+	public void addScore(int points)
 	{
-		Score += tempScore;
+		Score += points;
 		if (Score > MaxScore)
 		{
 			MaxScore = Score;
