@@ -37,8 +37,7 @@ public class BossAttackerReset : PoolObjectBehavior
 		}
 		// Whether the reset attacker stays active depends on Player, not on the pool: false hides
 		// it, true shows it.
-		bool isDead = Player.sharedPlayer().GetBossAttackerCanCreate();
-		if (isDead == false)
+		if (Player.sharedPlayer().GetBossAttackerCanCreate() == false)
 		{
 			gameObject.SetActive (false);
 		}

@@ -80,8 +80,7 @@ public class Enlarge : MonoBehaviour
 	}
 
     public float GetDuration() {
-        float a =  enlargeDuration;
-        return a;
+        return enlargeDuration;
     }
 
     public void KillEnlarge () {

@@ -55,8 +55,7 @@ public class MagnetManager : MonoBehaviour
     public float GetDuration()
     {
         // Elapsed seconds, or -1 when no magnet is active.
-        float result = duration;
-        return result;
+        return duration;
     }
 
     // Update is called once per frame
