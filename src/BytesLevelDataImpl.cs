@@ -55,7 +55,6 @@ public class BytesLevelDataImpl : LevelMapDataService
 
 
 
-		float liveTimes = Time.realtimeSinceStartup;
 		LevelMapDataForBytes levelData = new LevelMapDataForBytes();
 
 		//程序第一次加载默认的地图
@@ -77,8 +76,7 @@ public class BytesLevelDataImpl : LevelMapDataService
 			//情况二
 			// 		1、读取数据	
 			byte[]  levelDataText = (Resources.Load ("p"+levelMapName) as TextAsset).bytes;
-			Type lao = levelData.GetType();
-			levelData = (LevelMapDataForBytes)Serializer.BytesToObjectFastNew(levelDataText,lao, 0,levelDataText.Length);
+			levelData = (LevelMapDataForBytes)Serializer.BytesToObjectFastNew(levelDataText,levelData.GetType(), 0,levelDataText.Length);
 		}
 
 
@@ -95,18 +93,18 @@ public class BytesLevelDataImpl : LevelMapDataService
 		SwitchData (levelData);
 		foreach(LevelDataForBytes levelDataDemo in levelData.datas)
 		{
-			List<int> temp = new List<int> ();
+			List<int> childIndices = new List<int> ();
 
 			for (int j = 0; j < levelDataDemo.childsIndedices.Count ; j++) 
 			{
-				temp.Add (levelDataDemo.childsIndedices [j].index);
+				childIndices.Add (levelDataDemo.childsIndedices [j].index);
 			}
 
 			// Keys are resolved names, and the first registration wins. A pattern already added by
 			// an earlier map or by the common data keeps its old child indices.
 			if (!mapChilds.ContainsKey (GetObjectNameWithIndex(levelDataDemo.patternNodeName))) 
 			{
-				mapChilds.Add (GetObjectNameWithIndex(levelDataDemo.patternNodeName), temp);
+				mapChilds.Add (GetObjectNameWithIndex(levelDataDemo.patternNodeName), childIndices);
 			} 
 
 		}
@@ -144,8 +142,7 @@ public class BytesLevelDataImpl : LevelMapDataService
 	{
 		levelMaplevelData = new LevelMapDataForBytes ();
 		byte[]  levelDataText = (Resources.Load ("plevel_map") as TextAsset).bytes;
-		Type lao = levelMaplevelData.GetType();
-		levelMaplevelData = (LevelMapDataForBytes)Serializer.BytesToObjectFastNew(levelDataText,lao, 0,levelDataText.Length);
+		levelMaplevelData = (LevelMapDataForBytes)Serializer.BytesToObjectFastNew(levelDataText,levelMaplevelData.GetType(), 0,levelDataText.Length);
 
 		normalLevelMapIsinit = true;
 	}
@@ -156,22 +153,21 @@ public class BytesLevelDataImpl : LevelMapDataService
 
 		LevelMapDataForBytes levelData = new LevelMapDataForBytes();
 		byte[]  levelDataText = (Resources.Load ("plevel_map_common") as TextAsset).bytes;
-		Type lao = levelData.GetType();
-		levelData = (LevelMapDataForBytes)Serializer.BytesToObjectFastNew(levelDataText,lao, 0,levelDataText.Length);
+		levelData = (LevelMapDataForBytes)Serializer.BytesToObjectFastNew(levelDataText,levelData.GetType(), 0,levelDataText.Length);
 		SwitchData (levelData);
 		foreach(LevelDataForBytes levelDataDemo in levelData.datas)
 		{
 			
-			List<int> temp = new List<int> ();
+			List<int> childIndices = new List<int> ();
 			
 			for (int j = 0; j < levelDataDemo.childsIndedices.Count ; j++) 
 			{
-				temp.Add (levelDataDemo.childsIndedices [j].index);
+				childIndices.Add (levelDataDemo.childsIndedices [j].index);
 			}
 			
 			if (!mapChilds.ContainsKey (GetObjectNameWithIndex(levelDataDemo.patternNodeName))) 
 			{
-				mapChilds.Add (GetObjectNameWithIndex(levelDataDemo.patternNodeName), temp);
+				mapChilds.Add (GetObjectNameWithIndex(levelDataDemo.patternNodeName), childIndices);
 			} 
 			
 		}
