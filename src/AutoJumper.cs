@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Stub: the trigger handler does nothing, so entering it has no effect.
+/// The trigger handler does nothing, so entering it has no effect.
 /// </summary>
 public class AutoJumper : MonoBehaviour
 {

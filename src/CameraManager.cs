@@ -148,14 +148,14 @@ public class CameraManager : MonoBehaviour {
             }
         }
 
-		float vU = 0;
+		float progress = 0;
 		// Linear tween; -1 means idle. Example: start 2, end 4, total 0.2 s; after 0.1 s the level
 		// is 3.
 		if (cameraGroundLevelDuration >= 0) {
 			cameraGroundLevelDuration += Player.dt;
-			vU = cameraGroundLevelDuration / cameraGroundLevelTotalTime;
-			this.cameraGroundLevel = cameraGroundLevelStart + (cameraGroundLevelEnd - cameraGroundLevelStart) * vU;
-			if (vU >= 1) {
+			progress = cameraGroundLevelDuration / cameraGroundLevelTotalTime;
+			this.cameraGroundLevel = cameraGroundLevelStart + (cameraGroundLevelEnd - cameraGroundLevelStart) * progress;
+			if (progress >= 1) {
 				this.cameraGroundLevel = cameraGroundLevelEnd;
 				cameraGroundLevelDuration = -1;
 			}

@@ -52,16 +52,16 @@ public class LevelIntegrityCheck:MonoBehaviour{
 				Debug.LogError("found illegal z of " + GetFullName(level.transform.GetChild(i).gameObject) + " : " + z);
 			}
 			// A child marks the interval that holds its z. Out-of-range children mark none.
-			for (int q = 0; q < intervalNo; q ++) {
-				if (z >= q * pathLength && z < (q + 1) * pathLength) {
-					intervalsNotEmpty[q] = true;
+			for (int interval = 0; interval < intervalNo; interval ++) {
+				if (z >= interval * pathLength && z < (interval + 1) * pathLength) {
+					intervalsNotEmpty[interval] = true;
 				}
 			}
 		}
 		// Every interval must hold at least one child.
-		for (int a = 0; a < intervalNo; a ++) {
-			if (! intervalsNotEmpty[a]) {
-				Debug.LogError ("interval " + a + " of " + level.gameObject + " is empty!!!");
+		for (int interval = 0; interval < intervalNo; interval ++) {
+			if (! intervalsNotEmpty[interval]) {
+				Debug.LogError ("interval " + interval + " of " + level.gameObject + " is empty!!!");
 			}
 		}
 	}
@@ -69,21 +69,21 @@ public class LevelIntegrityCheck:MonoBehaviour{
 	public void CheckIntegrity(){
 		GameObject cleanedObj = new GameObject ("cleaned objs");
 		ObstacleSorter[] levels = FindObjectsOfType<ObstacleSorter> ();
-		foreach (ObstacleSorter a in levels) {
+		foreach (ObstacleSorter level in levels) {
 			// Objects whose names contain "sea" or "WaveContainer" are not checked.
-			if (a.gameObject.name.Contains ("sea")) {
+			if (level.gameObject.name.Contains ("sea")) {
 				continue;
 			}
-			if(a.gameObject.name.Contains("WaveContainer"))
+			if(level.gameObject.name.Contains("WaveContainer"))
 			{
 				continue;
 			}
 			// The default interval is 20 * 5.8 = 116 units. Names containing lv_alley_ use 68.
 			float pathLength = 20 * 5.8f;
-			if (a.gameObject.name.Contains ("lv_alley_")) {
+			if (level.gameObject.name.Contains ("lv_alley_")) {
 				pathLength = 68f;
 			}
-			CheckLevel (a.gameObject, pathLength);
+			CheckLevel (level.gameObject, pathLength);
 		}
 		Destroy (cleanedObj);
 	}
