@@ -41,8 +41,8 @@ public class Demise : MonoBehaviour {
         // Also kills monsters; a TounchTrigger must sit two levels below the object holding
         // Monster.
         if(other.gameObject.name=="TounchTrigger") {
-            Monster mons=other.transform.parent.parent.GetComponent<Monster>();
-            mons.MonsterDie();
+            Monster monster=other.transform.parent.parent.GetComponent<Monster>();
+            monster.MonsterDie();
         }
 
 	}

@@ -23,11 +23,11 @@ public class FallDemise : MonoBehaviour
 				return;
 			}
 			
-			LocalYRecorder yr = GetComponent<LocalYRecorder>();
+			LocalYRecorder recorder = GetComponent<LocalYRecorder>();
 			
-			if (yr != null) {
+			if (recorder != null) {
 				// The LocalYRecorder height is used when present, otherwise 0.
-				Player.sharedPlayer().fallDown(yr.GetLocalY());
+				Player.sharedPlayer().fallDown(recorder.GetLocalY());
 			} else {
 				Player.sharedPlayer().fallDown(0);
 			}

@@ -178,8 +178,8 @@ public class GeneralControler : MonoBehaviour
 				if(transform.GetComponent<DownLoadImage>()==null
 				   && UIPreloader.isDownOver)
 				{
-					EventServiceAsync e=new EventServiceAsync();
-					e.getActiveEventInfoList(GetActiveEventInfoList);
+					EventServiceAsync eventService=new EventServiceAsync();
+					eventService.getActiveEventInfoList(GetActiveEventInfoList);
 					Debug.LogError("重新查看");
 				}
 			}else{
