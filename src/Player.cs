@@ -546,8 +546,8 @@ public class Player : MonoBehaviour
 			if (this.CheckLeftIsSafe())
 			{
 				this.leftRightStateIndex = 1;
-				float num = (float)this.swichRoadCrashCheck.CrashLeftCheck();
-				if (num == -1f)
+				float leftCrashDistance = (float)this.swichRoadCrashCheck.CrashLeftCheck();
+				if (leftCrashDistance == -1f)
 				{
 					this.turnLeft(false);
 				}
@@ -558,16 +558,16 @@ public class Player : MonoBehaviour
 					// (0.18), the crash is scheduled at 0.75 s and the lane change is stretched to
 					// 0.45 s. Otherwise the change uses the normal time and the crash comes 0.1 s
 					// early.
-					float num2 = num / this.roadFollower.speed;
-					if (num2 - 0.3f > this.leftRightTime)
+					float timeToLeftCrash = leftCrashDistance / this.roadFollower.speed;
+					if (timeToLeftCrash - 0.3f > this.leftRightTime)
 					{
-						this.swichRoadCrashCheck.CrashDo(num2);
-						num2 -= 0.3f;
-						this.turnLeft(num2, true);
+						this.swichRoadCrashCheck.CrashDo(timeToLeftCrash);
+						timeToLeftCrash -= 0.3f;
+						this.turnLeft(timeToLeftCrash, true);
 					}
 					else
 					{
-						this.swichRoadCrashCheck.CrashDo(num2 - 0.1f);
+						this.swichRoadCrashCheck.CrashDo(timeToLeftCrash - 0.1f);
 						this.turnLeft(false);
 					}
 				}
@@ -576,23 +576,23 @@ public class Player : MonoBehaviour
 		else if (userInput == 1 && this.CheckRightIsSafe())
 		{
 			this.leftRightStateIndex = 2;
-			float num3 = (float)this.swichRoadCrashCheck.CrashRightCheck();
-			if (num3 == -1f)
+			float rightCrashDistance = (float)this.swichRoadCrashCheck.CrashRightCheck();
+			if (rightCrashDistance == -1f)
 			{
 				this.turnRight(false);
 			}
 			else
 			{
-				float num4 = num3 / this.roadFollower.speed;
-				if (num4 - 0.3f > this.leftRightTime)
+				float timeToRightCrash = rightCrashDistance / this.roadFollower.speed;
+				if (timeToRightCrash - 0.3f > this.leftRightTime)
 				{
-					this.swichRoadCrashCheck.CrashDo(num4);
-					num4 -= 0.3f;
-					this.turnRight(num4, true);
+					this.swichRoadCrashCheck.CrashDo(timeToRightCrash);
+					timeToRightCrash -= 0.3f;
+					this.turnRight(timeToRightCrash, true);
 				}
 				else
 				{
-					this.swichRoadCrashCheck.CrashDo(num4 - 0.1f);
+					this.swichRoadCrashCheck.CrashDo(timeToRightCrash - 0.1f);
 					this.turnRight(false);
 				}
 			}
@@ -612,8 +612,8 @@ public class Player : MonoBehaviour
 							this.ReadyUpOrDown = 1;
 							return;
 						}
-						float num5 = (float)this.swichRoadCrashCheck.CrashDownCheck();
-						if (num5 == -1f)
+						float downCrashDistance = (float)this.swichRoadCrashCheck.CrashDownCheck();
+						if (downCrashDistance == -1f)
 						{
 							this.SwimDown(0.6f);
 						}
@@ -622,11 +622,11 @@ public class Player : MonoBehaviour
 							// The dive stops 3 units short of an obstacle further away than 3. The
 							// dive time is the remaining distance / speed. Example: 13 units at
 							// speed 20 gives 10 / 20 = 0.5 s.
-							if (num5 - 3f > 0f)
+							if (downCrashDistance - 3f > 0f)
 							{
-								num5 -= 3f;
+								downCrashDistance -= 3f;
 							}
-							float endDownTime = num5 / this.roadFollower.speed;
+							float endDownTime = downCrashDistance / this.roadFollower.speed;
 							this.SwimDown(endDownTime);
 						}
 						JinxAudioService.AudioService.PlaytAudio("Slope", 1f);
@@ -728,15 +728,15 @@ public class Player : MonoBehaviour
 			if (this.dtSampleCount == this.dtTotalSample)
 			{
                 this.avgDt /= (float)this.dtSampleCount;
-                float num = 0.02f;
-                Player.dt = num * num / this.avgDt;
+                float targetDt = 0.02f;
+                Player.dt = targetDt * targetDt / this.avgDt;
 				this.dtFixed = true;
 			}
 		}
-		float num2 = Time.deltaTime;
-		if (num2 > 0.03f)
+		float frameDt = Time.deltaTime;
+		if (frameDt > 0.03f)
 		{
-			num2 = 0.03f;
+			frameDt = 0.03f;
 		}
 		if (this.isFever)
 		{
@@ -753,7 +753,7 @@ public class Player : MonoBehaviour
 		{
 			this.clockScale = 1f;
 		}
-		Player.dt = num2 * this.clockScale;
+		Player.dt = frameDt * this.clockScale;
 		// Whatever the lines above computed, every frame ends with a fixed step of 1/60 s times
 		// clockScale, not the real frame time. In fever mode while not attacking a monster, that
 		// is 0.3 × 0.0167 ≈ 0.005 s, so movement, timers and distance all run at 30% speed.
@@ -775,30 +775,30 @@ public class Player : MonoBehaviour
 				// boundary, and one side is shifted by 1 before comparing. Example: target 0.95 on
 				// the old path, player now at 0.05 on a later path: 0.05 + 1 = 1.05 ≥ 0.95, so the
 				// jump fires with an overshoot delta of 0.1.
-				float num3 = this.roadFollower.getCurrentProportion() - this.superjumpZPropDelta;
-				bool flag = false;
-				if (Mathf.Abs(num3 - this.superjumpZProportion) > 0.8)
+				float currentProportion = this.roadFollower.getCurrentProportion() - this.superjumpZPropDelta;
+				bool reachedJumpPoint = false;
+				if (Mathf.Abs(currentProportion - this.superjumpZProportion) > 0.8)
 				{
-					if (this.superJumpPath == this.roadFollower.GetNextPathScript() && num3 >= this.superjumpZProportion + 1f)
+					if (this.superJumpPath == this.roadFollower.GetNextPathScript() && currentProportion >= this.superjumpZProportion + 1f)
 					{
-						flag = true;
+						reachedJumpPoint = true;
 						// The overshoot is kept so the jump logic can allow for how far past the
 						// trigger point the player already was. startFixedDt and endFixedDt reset
 						// it to zero.
-						this.superjumpZPropDelta = num3 - (this.superjumpZProportion + 1f);
+						this.superjumpZPropDelta = currentProportion - (this.superjumpZProportion + 1f);
 					}
-					else if (this.superJumpPath != this.roadFollower.GetNextPathScript() && this.superJumpPath != this.roadFollower.pathScript && num3 + 1f >= this.superjumpZProportion)
+					else if (this.superJumpPath != this.roadFollower.GetNextPathScript() && this.superJumpPath != this.roadFollower.pathScript && currentProportion + 1f >= this.superjumpZProportion)
 					{
-						flag = true;
-						this.superjumpZPropDelta = num3 + 1f - this.superjumpZProportion;
+						reachedJumpPoint = true;
+						this.superjumpZPropDelta = currentProportion + 1f - this.superjumpZProportion;
 					}
 				}
-				else if (num3 >= this.superjumpZProportion && this.roadFollower.pathScript == this.superJumpPath)
+				else if (currentProportion >= this.superjumpZProportion && this.roadFollower.pathScript == this.superJumpPath)
 				{
-					this.superjumpZPropDelta = num3 - this.superjumpZProportion;
-					flag = true;
+					this.superjumpZPropDelta = currentProportion - this.superjumpZProportion;
+					reachedJumpPoint = true;
 				}
-				if (flag)
+				if (reachedJumpPoint)
 				{
 					this.isControl = true;
 					this.fallDie = false;
@@ -811,12 +811,12 @@ public class Player : MonoBehaviour
 		if (this.localYDuration >= 0f)
 		{
 			this.localYDuration += Player.dt;
-			float num4 = this.localYDuration / this.localYTotalTime;
+			float localYProgress = this.localYDuration / this.localYTotalTime;
 			// Linear interpolation from localYStart to localYEnd. A duration of -1 means no tween
 			// is running. With a total time of zero the ratio is infinite and the end value is
 			// applied on the first frame.
-			base.transform.localPosition = new Vector3(base.transform.localPosition.x, this.localYStart + (this.localYEnd - this.localYStart) * num4, base.transform.localPosition.z);
-			if (num4 >= 1f)
+			base.transform.localPosition = new Vector3(base.transform.localPosition.x, this.localYStart + (this.localYEnd - this.localYStart) * localYProgress, base.transform.localPosition.z);
+			if (localYProgress >= 1f)
 			{
 				base.transform.localPosition = new Vector3(base.transform.localPosition.x, this.localYEnd, base.transform.localPosition.z);
 				this.localYDuration = -1f;
@@ -825,10 +825,10 @@ public class Player : MonoBehaviour
 		if (this.playerRisingDuration >= 0f)
 		{
 			this.playerRisingDuration += Player.dt;
-			float num5 = this.playerRisingDuration / this.playerRisingTotalTime;
-			base.transform.localPosition = Vector3.Lerp(this.playerRisingStart, this.playerRisingEnd, num5);
-			Debug.Log("flight rising t " + num5);
-			if (num5 >= 1f)
+			float risingProgress = this.playerRisingDuration / this.playerRisingTotalTime;
+			base.transform.localPosition = Vector3.Lerp(this.playerRisingStart, this.playerRisingEnd, risingProgress);
+			Debug.Log("flight rising t " + risingProgress);
+			if (risingProgress >= 1f)
 			{
 				base.transform.localPosition = this.playerRisingEnd;
 				this.playerRisingDuration = -1f;
@@ -886,9 +886,9 @@ public class Player : MonoBehaviour
 		if (this.clockScale > 0f && !this.isSuccessMode && this.cameraManager.followCamera.shouldFollowCamera && !Player.sharedPlayer().introPause)
 		{
 			// Distance is road speed × scaled dt, so the fever slow-down also slows distance gain.
-			float num7 = Player.dt * this.roadFollower.speed;
-			this.totalDist += num7;
-			base.GetComponent<InGameStats>().UpdateStats(TaskService.TARGET_TYPE_GAME_METERS, num7);
+			float distanceStep = Player.dt * this.roadFollower.speed;
+			this.totalDist += distanceStep;
+			base.GetComponent<InGameStats>().UpdateStats(TaskService.TARGET_TYPE_GAME_METERS, distanceStep);
 			this.starttonow += Time.deltaTime;
 			if (this.starttonow > 1f)
 			{
@@ -974,21 +974,21 @@ public class Player : MonoBehaviour
 			this.shouldChangeCameraGround = false;
 			this.cameraManager.StartTweenCameraGroundLevel(this.nextGroundLevel, 0.2f);
 		}
-		float num = (float)this.swichRoadCrashCheck.CrashJumpCheck(this.jumpUpHeight, this.jumpUpTime, 5);
-		float num2 = num / this.roadFollower.speed;
-		if (num2 > 0f)
+		float jumpCrashDistance = (float)this.swichRoadCrashCheck.CrashJumpCheck(this.jumpUpHeight, this.jumpUpTime, 5);
+		float timeToMonster = jumpCrashDistance / this.roadFollower.speed;
+		if (timeToMonster > 0f)
 		{
 			// The monster hit is scheduled 0.1 s before the jump reaches it, and never at a
 			// negative time. A result of 0 or less (no target) schedules nothing.
-			if (num2 > 0.1f)
+			if (timeToMonster > 0.1f)
 			{
-				num2 -= 0.1f;
+				timeToMonster -= 0.1f;
 			}
 			else
 			{
-				num2 = 0f;
+				timeToMonster = 0f;
 			}
-			this.swichRoadCrashCheck.CrashJumpMonster(num2);
+			this.swichRoadCrashCheck.CrashJumpMonster(timeToMonster);
 		}
 		this.basicMovement.Jump(this.jumpUpHeight, this.jumpUpTime);
 		Player.sharedPlayer().particleActiveManager.CreateFeedBackOfJumpParticle(1f);
