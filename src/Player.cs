@@ -634,8 +634,7 @@ public class Player : MonoBehaviour
 				}
 			}
 		}
-		bool flag = this.basicMovement.isInMiddleLayer() || this.introPause;
-		if (!this.upFactorSwitch && flag && (this.isControl || this.introType >= 0f) && !this.isFlight)
+		if (!this.upFactorSwitch && (this.basicMovement.isInMiddleLayer() || this.introPause) && (this.isControl || this.introType >= 0f) && !this.isFlight)
 		{
 			if (userInput == 2 && (userInput == this.introType || this.introType == -1f))
 			{
@@ -727,7 +726,7 @@ public class Player : MonoBehaviour
 			this.avgDt += Time.deltaTime;
 			if (this.dtSampleCount == this.dtTotalSample)
 			{
-                this.avgDt /= (float)this.dtSampleCount;
+                this.avgDt /= this.dtSampleCount;
                 float targetDt = 0.02f;
                 Player.dt = targetDt * targetDt / this.avgDt;
 				this.dtFixed = true;
@@ -1152,16 +1151,16 @@ public class Player : MonoBehaviour
 			}
 			else
 			{
-				Transform transform = obstacle.transform;
-				while (transform.parent != null)
+				Transform obstacleRoot = obstacle.transform;
+				while (obstacleRoot.parent != null)
 				{
-					transform = transform.transform.parent;
+					obstacleRoot = obstacleRoot.parent;
 				}
-				if (transform.GetComponentInChildren<RoadFollower>() != null)
+				if (obstacleRoot.GetComponentInChildren<RoadFollower>() != null)
 				{
-					transform.GetComponentInChildren<RoadFollower>().enabled = false;
+					obstacleRoot.GetComponentInChildren<RoadFollower>().enabled = false;
 				}
-				base.GetComponent<ObstacleFlyaway>().Flyaway(transform.gameObject);
+				base.GetComponent<ObstacleFlyaway>().Flyaway(obstacleRoot.gameObject);
 			}
 		}
 		else if (this.inShield)
@@ -1255,27 +1254,27 @@ public class Player : MonoBehaviour
 		NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_SCORE_MULTIPLIER_CONTROLLER);
 	}
 
-	public void UpdataScoreFromTaskSkill(float num, bool addType)
+	public void UpdataScoreFromTaskSkill(float bonus, bool addType)
 	{
 		if (addType)
 		{
-			this.scoreFromTaskSkills += num;
+			this.scoreFromTaskSkills += bonus;
 		}
 		else
 		{
-			this.scoreUpPercent += num;
+			this.scoreUpPercent += bonus;
 		}
 	}
 
-	public void UpdataScoreFromNarrowlyDodge(float num)
+	public void UpdataScoreFromNarrowlyDodge(float dodgeScore)
 	{
-		this.scoreFromNarrowlyDodge += num;
+		this.scoreFromNarrowlyDodge += dodgeScore;
 	}
 
-	public void UpdataCoinFromTaskSkill(float num)
+	public void UpdataCoinFromTaskSkill(float coins)
 	{
-		this.coin += (int)num;
-		Debug.LogError("qxget" + num + "        " + this.coin);
+		this.coin += (int)coins;
+		Debug.LogError("qxget" + coins + "        " + this.coin);
 	}
 
 	public void UpdataExtraExp(int number)
@@ -1289,7 +1288,7 @@ public class Player : MonoBehaviour
 		this.extraExpInSkills = 0;
 	}
 
-	public void UpdataCurrentScoreMultiplier(float num, bool addType, bool isJieLi)
+	public void UpdataCurrentScoreMultiplier(float bonus, bool addType, bool isJieLi)
 	{
 		if (isJieLi)
 		{
@@ -1298,29 +1297,29 @@ public class Player : MonoBehaviour
 			// percentage bonus is taken from the multiplier at the time of this call.
 			if (addType)
 			{
-				this.SkillScoreMultiplier += num;
+				this.SkillScoreMultiplier += bonus;
 			}
 			else
 			{
-				this.SkillScoreMultiplier += num * this.currentScoreMultiplier;
+				this.SkillScoreMultiplier += bonus * this.currentScoreMultiplier;
 			}
 		}
 		else
 		{
-			// addType adds a flat amount. Otherwise num is a fraction of the current multiplier.
-			// Example: multiplier 2.0 with num 0.25 becomes 2.5.
+			// addType adds a flat amount. Otherwise bonus is a fraction of the current multiplier.
+			// Example: multiplier 2.0 with bonus 0.25 becomes 2.5.
 			if (addType)
 			{
-				this.currentScoreMultiplier += num;
+				this.currentScoreMultiplier += bonus;
 			}
 			else
 			{
-				this.currentScoreMultiplier += num * this.currentScoreMultiplier;
+				this.currentScoreMultiplier += bonus * this.currentScoreMultiplier;
 			}
-			GameObject gameObject = GameObject.Find("paishoubomb_controller");
-			gameObject.transform.GetChild(0).gameObject.SetActive(false);
-			gameObject.transform.GetChild(0).gameObject.SetActive(true);
-			gameObject.transform.GetChild(0).GetChild(0).GetChild(0).GetChild(0).gameObject.transform.GetComponent<UILabel>().text = "x" + num.ToString("f1");
+			GameObject bombController = GameObject.Find("paishoubomb_controller");
+			bombController.transform.GetChild(0).gameObject.SetActive(false);
+			bombController.transform.GetChild(0).gameObject.SetActive(true);
+			bombController.transform.GetChild(0).GetChild(0).GetChild(0).GetChild(0).gameObject.transform.GetComponent<UILabel>().text = "x" + bonus.ToString("f1");
 			this.UpdatacurrentScoreMultiplier(this.currentScoreMultiplier);
 		}
 		Debug.LogError("jieli de renwu fenshu jiacheng" + this.currentScoreMultiplier);
@@ -1496,29 +1495,29 @@ public class Player : MonoBehaviour
 	{
 		// The lane freeze is lifted only for the duration of this turn, so the turn gets past
 		// canTurnLeftRight; the freeze is then put back as it was.
-		bool flag = this.freezeLeftRight;
+		bool wasFrozen = this.freezeLeftRight;
 		this.freezeLeftRight = false;
 		this.turnLeft(false);
 		this.isAutoTurning = true;
-		this.freezeLeftRight = flag;
+		this.freezeLeftRight = wasFrozen;
 	}
 
 	public void autoTurnRight()
 	{
-		bool flag = this.freezeLeftRight;
+		bool wasFrozen = this.freezeLeftRight;
 		this.freezeLeftRight = false;
 		this.turnRight(false);
 		this.isAutoTurning = true;
-		this.freezeLeftRight = flag;
+		this.freezeLeftRight = wasFrozen;
 	}
 
 	public void autoTurnMiddle()
 	{
-		bool flag = this.freezeLeftRight;
+		bool wasFrozen = this.freezeLeftRight;
 		this.freezeLeftRight = false;
 		this.turnMiddle();
 		this.isAutoTurning = true;
-		this.freezeLeftRight = flag;
+		this.freezeLeftRight = wasFrozen;
 	}
 
 	public void turnLeft(bool isJumpAttack = false)
@@ -1805,8 +1804,7 @@ public class Player : MonoBehaviour
 			Debug.LogError("switch to xiang");
 			NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.INGAME_ON_RESET_OBSTACLE_MANAGER);
 			this.levelManager.SwitchToLevel(this.xiangLevelName);
-			RoadSelector component = this.roadFollower.GetComponent<RoadSelector>();
-			component.OnSwitchToXiang();
+			this.roadFollower.GetComponent<RoadSelector>().OnSwitchToXiang();
 			this.roadFollower.GetComponent<PatternManager>().OnNextRoadReady(this.xiangPath);
 			this.roadFollower.deleteAllRoads();
 		}
