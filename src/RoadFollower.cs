@@ -415,7 +415,7 @@ public class RoadFollower : MonoBehaviour
 			float dt = Player.dt;
 			if(player.isFixedDt())
 			{
-				dt = 0.022222223f;
+				dt = Player.fixedDt;
 			}
 			duration += dt;
 			float schedule = (float)(duration / time);
@@ -801,7 +801,7 @@ public class RoadFollower : MonoBehaviour
 				return null;
 			}
 			
-			simulateDuration += 0.022222222760319710f;
+			simulateDuration += Player.fixedDt;
 			singleProportion = (float)(simulateDuration / simulateTime);
 			while (singleProportion >= 1) {
 				double seed = simulateDuration - simulateTime;
@@ -821,8 +821,8 @@ public class RoadFollower : MonoBehaviour
 			}
 			
 			// Velocity is updated before height, each by one fixed step.
-			speedUp += acc * 0.022222223f;
-			yValue += speedUp * 0.022222223f;
+			speedUp += acc * Player.fixedDt;
+			yValue += speedUp * Player.fixedDt;
 			
 			simulatePosition = Vector3.Lerp(
 				simulatePathScript.GetPathElement(simulateIndex - 1),
@@ -900,7 +900,7 @@ public class RoadFollower : MonoBehaviour
 			} else {
 				// Travel per step is speed times the step. Example: at speed 20 that is about
 				// 0.44, so a coin comes every 23 steps.
-				coinGenTmpCounter += getScaledSpeed() * 0.022222223f;
+				coinGenTmpCounter += getScaledSpeed() * Player.fixedDt;
 				if (coinGenTmpCounter >= coinDistanceConstant) {
 					simulatePosition = Vector3.Lerp(
 						simulatePathScript.GetPathElement(simulateIndex - 1),
