@@ -402,7 +402,7 @@ public class ObstacleManager : MonoBehaviour {
 			// Calculate the transition linearly
 			float zProportion = child.position.z / path.roadLength + zProportionOfPassedPatterns;
 			if(zProportion > 1) {
-				Debug.LogError("ERROR!!!!!!!!!!! zProprition " + zProportion + " child.position.z " + child.position.z + " " + ((GameObject)child.gameObject).name);
+				Debug.LogError("ERROR!!!!!!!!!!! zProprition " + zProportion + " child.position.z " + child.position.z + " " + child.gameObject.name);
 				return Vector3.zero;
 			}
 
@@ -530,9 +530,9 @@ public class ObstacleManager : MonoBehaviour {
 			
 			frontPoint = dummyChild.transform.position;
 
-			GameObject go = activateGameObject(((GameObject)child.gameObject).name, dummyChild.transform, wayAhead, zProportion, child.transform);
+			GameObject go = activateGameObject(child.gameObject.name, dummyChild.transform, wayAhead, zProportion, child.transform);
 
-			if(((GameObject)child.gameObject).name.Equals("Coin")) {
+			if(child.gameObject.name.Equals("Coin")) {
 				if(generatingCoinCount == -1) {
 					generatingCoinCount = 0;
 				}else {

@@ -31,7 +31,7 @@ public class PathAwareObjectChildForMonster : PathAwareObject {
 			PositionAndRotation posIni = RoadFollower.getPositionByProportion(path, zProportionOfNormalCharacter);
 			
 			
-			GameObject patternTransformObj = ((Component)transform).gameObject;
+			GameObject patternTransformObj = gameObject;
 			monster.Reset();
 			patternTransformObj.transform.position = posIni.position;
 			
@@ -41,7 +41,7 @@ public class PathAwareObjectChildForMonster : PathAwareObject {
 			patternTransformObj.transform.GetChild(0).localPosition = new Vector3(bornLocalPosition.x, bornLocalPosition.y, patternTransformObj.transform.GetChild(0).localPosition.z); // restore this game object be stick to the road x axis
 			// The cast truncates toward zero: x 4.5 gives 1, x -3 gives -1, and x -1.5 gives 0.
 			patternTransformObj.transform.GetChild(0).GetComponent<BasicMovement>().currentLeftRightIndex = (int)(bornLocalPosition.x / 3f);
-			test = ((Object)gameObject).GetHashCode().ToString();
+			test = gameObject.GetHashCode().ToString();
 		}
 		
 	}
@@ -51,7 +51,7 @@ public class PathAwareObjectChildForMonster : PathAwareObject {
 	/// </summary>
 	public void SetMonsterINbornPostion() {
 		PositionAndRotation posIni = RoadFollower.getPositionByProportion(path, zProportion);
-		GameObject patternTransformObj = ((Component)transform).gameObject;
+		GameObject patternTransformObj = gameObject;
 		patternTransformObj.transform.position = posIni.position;
 		patternTransformObj.transform.GetChild(0).rotation = posIni.rotation;
 		RoadFollower roadFollower = gameObject.GetComponentInChildren<RoadFollower>();

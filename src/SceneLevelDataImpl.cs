@@ -19,7 +19,7 @@ public class SceneLevelDataImpl : MonoBehaviour,LevelMapDataService
                 var go = new GameObject("sceneLevelDataImpl gameObject");
                 _sharedInstance = go.AddComponent<SceneLevelDataImpl>();
 			}
-			return _sharedInstance as LevelMapDataService;
+			return _sharedInstance;
 		}
 	}
 
@@ -81,7 +81,7 @@ public class SceneLevelDataImpl : MonoBehaviour,LevelMapDataService
 			string[] items =lines[i].Split('\t',' ');
 			items =DeleteStringBlank.DeleteBlank(items);
 
-            levelGroupName.Add(items[2].ToString());
+            levelGroupName.Add(items[2]);
            
 		}
 

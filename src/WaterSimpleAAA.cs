@@ -13,11 +13,11 @@ public class WaterSimpleAAA : MonoBehaviour
     private void Update ()
     {
         Renderer renderer = GetComponent<Renderer>();
-        if ((bool)(UnityEngine.Object)renderer == false)
+        if (!renderer)
             return;
         Material sharedMaterial = renderer.sharedMaterial;
         
-        if (!(bool)(UnityEngine.Object)sharedMaterial)
+        if (!sharedMaterial)
             return;
         
         // Writes a random _alpha in [0, 1] every frame, in edit mode too. Because this is
