@@ -72,8 +72,7 @@ public class ObstacleFlyaway : MonoBehaviour {
 		
 	}
 	
-	public void Flyaway(GameObject gameobj) {
-		GameObject go = gameobj;
+	public void Flyaway(GameObject go) {
 		// Obstacles with these names are never knocked away.
 		if(go.name.Equals("T_LQ_dangban") 
 			|| go.name.StartsWith("Platform") 
