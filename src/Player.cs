@@ -1403,13 +1403,7 @@ public class Player : MonoBehaviour
 				if (this.gameTimeElapsed - this.topKeeperDict[topKeeper] > 4f)
 				{
 					objsToRemove.Add(topKeeper);
-					Debug.LogError(string.Concat(new object[]
-					{
-						"found illegal top keeper ",
-						topKeeper.name,
-						" ",
-						topKeeper.transform.position
-					}));
+					Debug.LogError("found illegal top keeper " + topKeeper.name + " " + topKeeper.transform.position);
 				}
 			}
 			foreach (GameObject objToRemove in objsToRemove)
