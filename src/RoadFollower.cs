@@ -295,8 +295,8 @@ public class RoadFollower : MonoBehaviour
 	}
 	
 	public float GetZPropotionByDistance(float distance,Path bornPath){
-		float bornpathIndex = Vector3.Distance(bornPath.GetPathElement(index - 1), bornPath.GetPathElement(index));
-		float proportionTmp = distance / bornpathIndex;
+		float segmentLength = Vector3.Distance(bornPath.GetPathElement(index - 1), bornPath.GetPathElement(index));
+		float proportionTmp = distance / segmentLength;
 		float singleProportion = (float)((index + proportionTmp - 1  + duration / time) / (bornPath.GetPathLength() - 1));
 		return singleProportion;
 	}
