@@ -43,16 +43,16 @@ public class ObstacleCreator : MonoBehaviour {
 			}
 
 			// Integer Random.Range excludes its upper bound, so this yields 1, 2 or 3.
-			int tempNumber =Random.Range(1,4);
-			if(tempNumber == 1)
+			int obstacleNumber =Random.Range(1,4);
+			if(obstacleNumber == 1)
 			{
 				obstacle =(GameObject)Instantiate(Resources.Load("Obstacle_1"));
 			}
-			else if(tempNumber == 2)
+			else if(obstacleNumber == 2)
 			{
 				obstacle =(GameObject)Instantiate(Resources.Load("Obstacle_2"));
 			}
-			else if(tempNumber == 3)
+			else if(obstacleNumber == 3)
 			{
 				obstacle =(GameObject)Instantiate(Resources.Load("Obstacle_3"));
 			}

@@ -44,12 +44,12 @@ public class RandomLocationPlacer : PoolObjectBehavior {
 		//产生随机的前后量
 		float randomZ = Random.Range(-this.randomZ,this.randomZ);
 		//获取默认位置量
-		Vector3 vector = transform.position;
+		Vector3 position = transform.position;
 		Debug.LogWarning("z " + randomZ);
 		//虽然左右是默认参数，但加上transform.right也让结果，不管在左还是右，都能随机
-		vector += transform.right*randomX + transform.forward *randomZ; 
+		position += transform.right*randomX + transform.forward *randomZ; 
 		
-		transform.position = vector;
+		transform.position = position;
 	}
 	
 }

@@ -190,8 +190,8 @@ public class WaveQuadMovement : PoolObjectBehavior {
 
 		// Range(1, 5) with ints returns 1 to 4, so the fourth child is shown about one time in
 		// four.
-		int temp = UnityEngine.Random.Range(1, randomParticle);
-		if (temp == 1) {
+		int roll = UnityEngine.Random.Range(1, randomParticle);
+		if (roll == 1) {
 			transform.GetChild(3).gameObject.SetActive(true);
 		} else {
 			transform.GetChild(3).gameObject.SetActive(false);
