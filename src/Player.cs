@@ -476,7 +476,7 @@ public class Player : MonoBehaviour
 
 	private void Start()
 	{
-		this.speed = 20f;
+		this.speed = Player.normalSpeed;
 		this.leftRightStatus = LeftRightStatus.MIDDLE;
 		this.whale = GameObject.Find("Player/Whale");
 		if (this.whale != null)
