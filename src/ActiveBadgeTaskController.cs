@@ -31,8 +31,8 @@ public class ActiveBadgeTaskController : MonoBehaviour
 			IList<ChallangeBall> list = challangeBallService.GetChallangeBalls(firstTaskId, taskIsNew);
 		// Needs at least list.Count children under challangeList.
 		for( int i = 0 ; i < list.Count ; i ++ ){
-				GameObject temp = challangeList.transform.GetChild(i).gameObject;
-				temp.transform.GetChild(2).GetComponent<IconCutOffBlendModifier>().alpha = list[i].percentage;
+				GameObject ball = challangeList.transform.GetChild(i).gameObject;
+				ball.transform.GetChild(2).GetComponent<IconCutOffBlendModifier>().alpha = list[i].percentage;
 				totalPerce += list[i].percentage;
 			}
 
@@ -40,14 +40,14 @@ public class ActiveBadgeTaskController : MonoBehaviour
 			// a 600-second countdown.
 			if(totalPerce < 1 ){
 				// Example: totalPerce 0.25 gives 450 seconds, shown as 7 minutes 30.
-				float ff = (1-totalPerce)*600f;
-				float ff2 = (ff/60);
-				float ff4 = (ff%60);
-				int ff3 = (int)Math.Floor(ff2);
-				int ff5 = (int)Math.Floor(ff4);
+				float secondsLeft = (1-totalPerce)*600f;
+				float minutesLeft = (secondsLeft/60);
+				float secondsPart = (secondsLeft%60);
+				int minutes = (int)Math.Floor(minutesLeft);
+				int seconds = (int)Math.Floor(secondsPart);
 
-				string t1 = string.Format("[c54101]{0}[-][0c5ba4]分[-][c54101]{1}[-]",ff3.ToString("f0"),ff5.ToString("f0"));
-				transform.GetChild(0).GetChild(3).GetChild(0).GetComponent<UILabel>().text =t1;
+				string timeText = string.Format("[c54101]{0}[-][0c5ba4]分[-][c54101]{1}[-]",minutes.ToString("f0"),seconds.ToString("f0"));
+				transform.GetChild(0).GetChild(3).GetChild(0).GetComponent<UILabel>().text =timeText;
 				transform.GetChild(0).GetChild(3).GetChild(0).gameObject.SetActive(true);
 				transform.GetChild(0).GetChild(3).GetChild(3).gameObject.SetActive(true);
 			}else if( totalPerce >= 1 && totalPerce <2 ){
@@ -56,13 +56,13 @@ public class ActiveBadgeTaskController : MonoBehaviour
 
 
 
-				float ff = (1-(totalPerce-1))*600f;
-				float ff2 = (ff/60);
-				float ff4 = (ff%60);
-				int ff3 = (int)Math.Floor(ff2);
-				int ff5 = (int)Math.Floor(ff4);
-				string t1 = string.Format("[c54101]{0}[-][0c5ba4]分[-][c54101]{1}[-]",ff3.ToString("f0"),ff5.ToString("f0"));
-				transform.GetChild(0).GetChild(3).GetChild(0).GetComponent<UILabel>().text =  t1;
+				float secondsLeft = (1-(totalPerce-1))*600f;
+				float minutesLeft = (secondsLeft/60);
+				float secondsPart = (secondsLeft%60);
+				int minutes = (int)Math.Floor(minutesLeft);
+				int seconds = (int)Math.Floor(secondsPart);
+				string timeText = string.Format("[c54101]{0}[-][0c5ba4]分[-][c54101]{1}[-]",minutes.ToString("f0"),seconds.ToString("f0"));
+				transform.GetChild(0).GetChild(3).GetChild(0).GetComponent<UILabel>().text =  timeText;
 				transform.GetChild(0).GetChild(3).GetChild(0).gameObject.SetActive(true);
 				transform.GetChild(0).GetChild(3).GetChild(3).gameObject.SetActive(true);
 			} else if ( totalPerce >= 2 ){
