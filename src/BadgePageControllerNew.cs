@@ -585,7 +585,7 @@ public class BadgePageControllerNew : MonoBehaviour
 		data.Add(FIRST_UNCOMPLETE_TASK_ID_KEY,firstUnCompleteTaskId);
 		data.Add(BADGE_TASK_IS_NEW_KEY,false);
 		NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_SHOW_CHALLANGE_BALL,data);
-		ServiceFactory.SharedFactory.GetGameModeService().SetLastGameMode(4);
+		ServiceFactory.SharedFactory.GetGameModeService().SetLastGameMode(GameMode.CHALLANGE);
 		preloader.SetActive(true);
 		MyButton.isFreeze = false;
 		GameStarter.SharedGameStarter.StartGame(GameMode.CHALLANGE, false);

@@ -60,7 +60,7 @@ public class BossPlayingUiOutorInScreen : MonoBehaviour
     {
         // In mode 4 the score, coin and beishou objects are never touched here, keeping whatever
         // state they already had.
-        if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() != 4)
+        if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() != GameMode.CHALLANGE)
         {
             scoreAnchor.SetActive(true);
             coinAnchor.SetActive(true);
@@ -69,7 +69,7 @@ public class BossPlayingUiOutorInScreen : MonoBehaviour
     }
     public void InGameScorePanelHide()
     {
-        if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() != 4)
+        if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() != GameMode.CHALLANGE)
         {
             scoreAnchor.SetActive(false);
             coinAnchor.SetActive(false);
@@ -82,7 +82,7 @@ public class BossPlayingUiOutorInScreen : MonoBehaviour
         // so a notification arriving in the other state does nothing.
         if (Player.sharedPlayer().GetIsNeedPuaseDodgeStatus() == false)
         {
-            if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() != 4)
+            if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() != GameMode.CHALLANGE)
             {
                 scoreAnchor.SetActive(true);
                 coinAnchor.SetActive(true);
@@ -95,7 +95,7 @@ public class BossPlayingUiOutorInScreen : MonoBehaviour
     {
         if (Player.sharedPlayer().GetIsNeedPuaseDodgeStatus() == true)
         {
-            if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() != 4)
+            if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() != GameMode.CHALLANGE)
             {
                 scoreAnchor.SetActive(false);
                 coinAnchor.SetActive(false);
@@ -116,7 +116,7 @@ public class BossPlayingUiOutorInScreen : MonoBehaviour
         eventTarget.SetActive(true);
         pushMapTsakPanel.SetActive(true);
         pausePanel.SetActive(true);
-        if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == 4)
+        if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == GameMode.CHALLANGE)
         {
             challengePlayingUi.SetActive(true);
         }
@@ -129,7 +129,7 @@ public class BossPlayingUiOutorInScreen : MonoBehaviour
         eventTarget.SetActive(false);
         pushMapTsakPanel.SetActive(false);
         pausePanel.SetActive(false);
-        if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == 4)
+        if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == GameMode.CHALLANGE)
         {
             challengePlayingUi.SetActive(false);
         }
