@@ -7,8 +7,8 @@ public class AudioActive : MonoBehaviour {
         NotificationCenter.DefaultCenter.AddObserver (this, NotificationConstant.UI_AUDIO_OPEN);
 
         // Only a stored value of exactly 1 counts as on; any other value turns sound off.
-        int i = ServiceFactory.SharedFactory.GetUserInfoService().GetAudioStutas ();
-        if (i == 1) {
+        int audioStatus = ServiceFactory.SharedFactory.GetUserInfoService().GetAudioStutas ();
+        if (audioStatus == 1) {
             OpenAudio();
         } else {
             CloseAudio();

@@ -11,10 +11,10 @@ public class MusicActive : MonoBehaviour {
 		NotificationCenter.DefaultCenter.AddObserver (this, NotificationConstant.UI_MUSIC_OPEN);
 		
 
-		int i = ServiceFactory.SharedFactory.GetUserInfoService().GetMusicStutas ();
+		int musicStatus = ServiceFactory.SharedFactory.GetUserInfoService().GetMusicStutas ();
 		
 		// A stored value of 1 means on; anything else is treated as off.
-		if (i == 1) {
+		if (musicStatus == 1) {
 			OpenMusic();
 		} else {
 			CloseMusic();
