@@ -31,14 +31,14 @@ public class EventMarketBuy : MonoBehaviour {
         // The parent object's name is the slot index, 0 to 3; it also indexes the exchange item
         // list, so that list needs at least idx+1 entries.
         int idx = int.Parse(transform.parent.name);
-        int midx = idx % 2;
-        int nidx = idx / 2;
+        int column = idx % 2;
+        int row = idx / 2;
 
         int currentCoinCount = userInfoService.GetEventCoinCount();
 
-        // Slots form a two-column grid: idx 3 gives midx 1, nidx 1, so the popup shows at (133,
+        // Slots form a two-column grid: idx 3 gives column 1, row 1, so the popup shows at (133,
         // -90).
-        Vector3 showPosition = new Vector3(-133 + midx * 266, 170 - nidx * 260, 0);
+        Vector3 showPosition = new Vector3(-133 + column * 266, 170 - row * 260, 0);
         if (currentCoinCount >= costValue)//验证是否是购买价格
         {
 
