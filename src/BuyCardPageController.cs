@@ -93,10 +93,10 @@ public class BuyCardPageController : MonoBehaviour
 			transform.DetachChildren();
 		}
 		
-		GameObject o = Instantiate(Resources.Load("PagePrefab/BuyCardPageContainer")) as GameObject;
-		o.transform.parent = transform;
-		o.transform.localScale = Vector3.one;
-		o.transform.localPosition = Vector3.zero;
+		GameObject container = Instantiate(Resources.Load("PagePrefab/BuyCardPageContainer")) as GameObject;
+		container.transform.parent = transform;
+		container.transform.localScale = Vector3.one;
+		container.transform.localPosition = Vector3.zero;
 		
 		// 初始化
 		InitializeData ();
@@ -131,7 +131,7 @@ public class BuyCardPageController : MonoBehaviour
 		// 流程控制
 		Sequence sequence = new Sequence (new SequenceParms ());
 		// 卡牌
-		GameObject[] tmpGameObject = new GameObject[(notif.data.Count - 6)];
+		GameObject[] cardObjects = new GameObject[(notif.data.Count - 6)];
 		// Buttons stay frozen until delay() clears the flag 2 s later.
 		MyButton.isFreeze = true;
 		// buttons
@@ -161,39 +161,39 @@ public class BuyCardPageController : MonoBehaviour
 		int leftFreeCount = int.Parse(notif.data[MarketCardController.LEFT_FREE_COUNT].ToString());
 
 		for (int i=0;i<cardIDArray.Length;i++){
-			bool playOrPet = (bool)notif.data[MarketCardController.IS_PLAYER];
-			if (playOrPet) {
-				tmpGameObject[i] = Instantiate(Resources.Load ("UI/Player/PlayerCardBook")) as GameObject;
-				tmpGameObject[i].GetComponent<CardBookSelfControl>().RefreshBookData (cardIDArray[i],true);
-				tmpGameObject[i].transform.GetComponent<CardBookSelfControl>().isCanClick = false;
+			bool isPlayer = (bool)notif.data[MarketCardController.IS_PLAYER];
+			if (isPlayer) {
+				cardObjects[i] = Instantiate(Resources.Load ("UI/Player/PlayerCardBook")) as GameObject;
+				cardObjects[i].GetComponent<CardBookSelfControl>().RefreshBookData (cardIDArray[i],true);
+				cardObjects[i].transform.GetComponent<CardBookSelfControl>().isCanClick = false;
 			}else {
-				tmpGameObject[i] = Instantiate (Resources.Load ("UI/Pet/PetCardBook"))as GameObject;
-				tmpGameObject[i].GetComponent<PetBookSelfControl>().RefreshBookData (cardIDArray[i]);
-				tmpGameObject[i].transform.GetComponent<PetBookSelfControl>().isCanClick = false;
+				cardObjects[i] = Instantiate (Resources.Load ("UI/Pet/PetCardBook"))as GameObject;
+				cardObjects[i].GetComponent<PetBookSelfControl>().RefreshBookData (cardIDArray[i]);
+				cardObjects[i].transform.GetComponent<PetBookSelfControl>().isCanClick = false;
 			}
-			tmpGameObject[i].transform.parent = buyCardPageController.transform.GetChild(0);
+			cardObjects[i].transform.parent = buyCardPageController.transform.GetChild(0);
 			// The card starts at scale zero, so it stays hidden until its own tween in the
 			// sequence.
-			tmpGameObject[i].transform.localScale = Vector3.zero;
-			tmpGameObject[i].transform.localPosition = cardPosition[i];
+			cardObjects[i].transform.localScale = Vector3.zero;
+			cardObjects[i].transform.localPosition = cardPosition[i];
 			if (cardIDArray.Length == 1) {
-				if (playOrPet) {
-					tmpGameObject[i].transform.localPosition = cardPosition[5];
+				if (isPlayer) {
+					cardObjects[i].transform.localPosition = cardPosition[5];
 				}else {
-					tmpGameObject[i].transform.localPosition = cardPosition[6];
+					cardObjects[i].transform.localPosition = cardPosition[6];
 				}
 			}
 			if (i == 0) {
 				// This tweens the name to its own value, so it changes nothing and only holds the
 				// sequence for 0.35 s before the first card pops.
-				sequence.Append (HOTween.To (tmpGameObject[i], 0.35f, new TweenParms().Prop ("name", tmpGameObject[i].name)));
+				sequence.Append (HOTween.To (cardObjects[i], 0.35f, new TweenParms().Prop ("name", cardObjects[i].name)));
 			}
 			// 翻牌流程
 
-			if (playOrPet) {
+			if (isPlayer) {
 				// The true flag makes the target relative. Added to the starting scale of zero, it
 				// gives 1 for player cards and 1.3 for pets.
-				sequence.Append (HOTween.To (tmpGameObject[i].transform, 0.3f, new TweenParms().Prop ("localScale", Vector3.one,true).Ease(EaseType.EaseInCubic)));
+				sequence.Append (HOTween.To (cardObjects[i].transform, 0.3f, new TweenParms().Prop ("localScale", Vector3.one,true).Ease(EaseType.EaseInCubic)));
 				if (i == (cardIDArray.Length -1)) {
 					if (cardIDArray.Length > 1){
 						// The sequence runs 0.35 + 0.3 per card, which is 1.85 s for five cards.
@@ -205,7 +205,7 @@ public class BuyCardPageController : MonoBehaviour
 					}
 				}
 			}else {
-				sequence.Append (HOTween.To (tmpGameObject[i].transform, 0.3f, new TweenParms().Prop ("localScale", new Vector3(1.3f,1.3f,1.3f),true).Ease(EaseType.EaseInCubic)));
+				sequence.Append (HOTween.To (cardObjects[i].transform, 0.3f, new TweenParms().Prop ("localScale", new Vector3(1.3f,1.3f,1.3f),true).Ease(EaseType.EaseInCubic)));
 				if (i == (cardIDArray.Length -1)) {
 					StartCoroutine(ShowOkAndContinuButton(1.8f,isFromRecruit));
 				}
