@@ -16,8 +16,8 @@ public class FixScreenSProportion : MonoBehaviour
 			float originX = transform.localScale.x;
 			// Scales x by the aspect ratio's size against 9:16; at 640x960 this is 0.667/0.5625,
 			// about 1.185 times the original x.
-			float FixSproportion = sProportion / normalPro * originX * 1f;
-			transform.localScale = new Vector3 (FixSproportion, transform.localScale.y, transform.localScale.z);
+			float scaleX = sProportion / normalPro * originX;
+			transform.localScale = new Vector3 (scaleX, transform.localScale.y, transform.localScale.z);
 		}
 	}
 	

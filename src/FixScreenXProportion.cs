@@ -10,7 +10,7 @@ public class FixScreenXProportion : MonoBehaviour {
 		if(current != defaulte){
 			float xPosition = this.transform.localPosition.x;
 			// Spreads X in proportion to aspect width: at 0.75, x=100 becomes about 133.
-			float result  = current/defaulte*xPosition*1.0f;
+			float result  = current/defaulte*xPosition;
 			this.transform.localPosition = new Vector3(result,this.transform.localPosition.y,this.transform.localPosition.z);
 		}
 	}
