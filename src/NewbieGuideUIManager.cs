@@ -140,41 +140,41 @@ public class NewbieGuideUIManager : MonoBehaviour, INewbieGuideUIManager
 
     private void CheckPauseGameStatus(NewbieGuideStepData guideStepData)
     {
-        int trick = -1;
+        int introType = -1;
 
         // Maps inputName to the code for SetIntroType: 0 to 3 for the slice directions, 99 for
         // PlainDesc, -1 for anything else.
         if (guideStepData.inputName == "LeftSlice")
         {
-            trick = 0;
+            introType = 0;
         }
         else if (guideStepData.inputName == "RightSlice")
         {
-            trick = 1;
+            introType = 1;
         }
         else if (guideStepData.inputName == "UpSlice")
         {
-            trick = 2;
+            introType = 2;
         }
         else if (guideStepData.inputName == "DownSlice")
         {
-            trick = 3;
+            introType = 3;
         }
         else if (guideStepData.inputName == "PlainDesc")
         {
-            trick = 99;
+            introType = 99;
         }
 
-        Player.sharedPlayer().SetIntroType(trick);
+        Player.sharedPlayer().SetIntroType(introType);
 
 
-        if (trick != -1 && trick != 99)
+        if (introType != -1 && introType != 99)
         {
             // With a duration of 0, clockScale drops straight to 0.05, a twentieth of 1. The
             // tweener is kept so CloseAllUIVissionEffect can kill it.
             TurnClockScaleToSlow = HOTween.To(Player.sharedPlayer(), 0, new TweenParms().Prop("clockScale", 0.05f));
         }
-        else if (trick == 99)
+        else if (introType == 99)
         {
 
             StartCoroutine("DelayTweenPlainDesc");
