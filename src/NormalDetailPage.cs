@@ -82,7 +82,7 @@ public class NormalDetailPage : MonoBehaviour
 						rewardClone.transform.localScale = Vector3.one;
 						rewardClone.transform.localPosition = Vector3.zero;
 						rewardClone.SetActive (true);
-						SetTempData (rewardClone, 0, task);
+						SetRewardData (rewardClone, 0, task);
 			//只有一个奖励时隐藏分割线
 			fengexian.gameObject.SetActive(false);
 				} else if (task.rewards.Count >= 2) {
@@ -95,7 +95,7 @@ public class NormalDetailPage : MonoBehaviour
 								rewardClone.transform.localScale = Vector3.one;
 								rewardClone.transform.localPosition = new Vector3 (-78f, 0, 0) + j * new Vector3 (156f, 0, 0);
 								rewardClone.SetActive (true);
-								SetTempData (rewardClone, j, task);
+								SetRewardData (rewardClone, j, task);
 						}
 			//两个奖励时显示分割线
 			fengexian.gameObject.SetActive(true);
@@ -142,21 +142,21 @@ public class NormalDetailPage : MonoBehaviour
 
 
 		/// <summary>
-		/// Sets the temp data.
+		/// Sets the reward data.
 		/// </summary>
-		/// <param name='temp'>
-		/// Temp.
+		/// <param name='rewardSlot'>
+		/// Reward slot.
 		/// </param>
 		/// <param name='iRewardIndex'>
 		/// I reward index.
 		/// </param>
-		private void SetTempData (GameObject temp, int iRewardIndex, Task task)
+		private void SetRewardData (GameObject rewardSlot, int iRewardIndex, Task task)
 		{
-				temp.transform.GetChild (0).gameObject.SetActive (false);
-				temp.transform.GetChild (1).gameObject.SetActive (false);
+				rewardSlot.transform.GetChild (0).gameObject.SetActive (false);
+				rewardSlot.transform.GetChild (1).gameObject.SetActive (false);
 				if ("t" == task.rewards[iRewardIndex].rewardType.Substring(0,1)) {
 						GameObject prizeCardClone = Instantiate (Resources.Load ("UI/UIPrefab/RewardCard")) as GameObject;
-						prizeCardClone.transform.parent = temp.transform;
+						prizeCardClone.transform.parent = rewardSlot.transform;
 						prizeCardClone.transform.localPosition = Vector3.zero;
 						prizeCardClone.transform.localScale = new Vector3 (1.15f, 1.15f, 1.15f);
 						// Passing true returns the card icon. The false call below supplies the
@@ -186,7 +186,7 @@ public class NormalDetailPage : MonoBehaviour
 				} else {
 						GameObject otherSpriteClone = RewardService.GetRewardGameObject (task.rewards [iRewardIndex].rewardType);
 						if (task.rewards [iRewardIndex].rewardType.Substring (0, 1).Equals ("c")) {
-								otherSpriteClone.transform.parent = temp.transform;
+								otherSpriteClone.transform.parent = rewardSlot.transform;
 								Transform l_Transform = otherSpriteClone.transform.GetChild (0);
 								UILabel l_Label = l_Transform.GetComponent<UILabel> ();
 								l_Label.fontSize = 60;
@@ -206,7 +206,7 @@ public class NormalDetailPage : MonoBehaviour
 								otherSpriteClone.transform.localScale = new Vector3 (0.65f, 0.65f, 0.65f);
 								otherSpriteClone.transform.localPosition = new Vector3 (0, -2, 0);
 						} else if (task.rewards [iRewardIndex].rewardType.Substring (0, 1).Equals ("b")) {
-								otherSpriteClone.transform.parent = temp.transform;
+								otherSpriteClone.transform.parent = rewardSlot.transform;
 								Transform l_Transform = otherSpriteClone.transform.GetChild (7);
 								l_Transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
 
@@ -228,7 +228,7 @@ public class NormalDetailPage : MonoBehaviour
 								otherSpriteClone.transform.localScale = new Vector3 (0.85f, 0.85f, 0.85f);
 								otherSpriteClone.transform.localPosition = new Vector3 (12.5f, -9, 0);
 						} else if (task.rewards [iRewardIndex].rewardType.Substring (0, 1).Equals ("p")) {
-								otherSpriteClone.transform.parent = temp.transform;
+								otherSpriteClone.transform.parent = rewardSlot.transform;
 								Transform l_Transform = otherSpriteClone.transform.GetChild (5);
 								l_Transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
 				
