@@ -100,7 +100,7 @@ public class HomeControler : MonoBehaviour
 
 	private void OpenPage (NavigationStep step, string flurryEvent)
 	{
-		System.Collections.Hashtable data = new System.Collections.Hashtable ();
+		Hashtable data = new Hashtable ();
 		data.Add (NavigationController.CURRENT_NAVIGATION_KEY, step);
 		NotificationCenter.DefaultCenter.PostNotification (this, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, data);
 		if (flurryEvent != null)
