@@ -20,17 +20,17 @@ public class DailyTaskTab : MonoBehaviour
     {
         // Both tabs are looked up by exact object name on each click; GameObject.Find returns null
         // for a renamed or inactive object, and the next line then throws.
-        GameObject currentTab = GameObject.Find("0-MainTaskTab");
-        GameObject differentTab = GameObject.Find("1-DailyTaskTab");
+        GameObject mainTab = GameObject.Find("0-MainTaskTab");
+        GameObject dailyTab = GameObject.Find("1-DailyTaskTab");
 
         // Child order is fixed: 0 and 2 go together and 1 is their opposite. This sets the main
         // tab to state 1 and the daily tab to the reverse.
-        currentTab.transform.GetChild(0).gameObject.SetActive(false);
-        currentTab.transform.GetChild(1).gameObject.SetActive(true);
-        currentTab.transform.GetChild(2).gameObject.SetActive(false);
+        mainTab.transform.GetChild(0).gameObject.SetActive(false);
+        mainTab.transform.GetChild(1).gameObject.SetActive(true);
+        mainTab.transform.GetChild(2).gameObject.SetActive(false);
 
-        differentTab.transform.GetChild(0).gameObject.SetActive(true);
-        differentTab.transform.GetChild(1).gameObject.SetActive(false);
-        differentTab.transform.GetChild(2).gameObject.SetActive(true);
+        dailyTab.transform.GetChild(0).gameObject.SetActive(true);
+        dailyTab.transform.GetChild(1).gameObject.SetActive(false);
+        dailyTab.transform.GetChild(2).gameObject.SetActive(true);
     }
 }

@@ -25,17 +25,17 @@ public class MainTaskTab : MonoBehaviour
     {
         // GameObject.Find sees only active objects, so both tab roots must stay active while their
         // children are switched.
-        GameObject currentTab = GameObject.Find("0-MainTaskTab");
-        GameObject differentTab = GameObject.Find("1-DailyTaskTab");
+        GameObject mainTab = GameObject.Find("0-MainTaskTab");
+        GameObject dailyTab = GameObject.Find("1-DailyTaskTab");
 
         // Mirror of the daily tab's click: children 0 and 2 are shown here and child 1 hidden, and
         // the daily tab gets the reverse, so exactly one tab is highlighted.
-        currentTab.transform.GetChild(0).gameObject.SetActive(true);
-        currentTab.transform.GetChild(1).gameObject.SetActive(false);
-        currentTab.transform.GetChild(2).gameObject.SetActive(true);
+        mainTab.transform.GetChild(0).gameObject.SetActive(true);
+        mainTab.transform.GetChild(1).gameObject.SetActive(false);
+        mainTab.transform.GetChild(2).gameObject.SetActive(true);
 
-        differentTab.transform.GetChild(0).gameObject.SetActive(false);
-        differentTab.transform.GetChild(1).gameObject.SetActive(true);
-        differentTab.transform.GetChild(2).gameObject.SetActive(false);
+        dailyTab.transform.GetChild(0).gameObject.SetActive(false);
+        dailyTab.transform.GetChild(1).gameObject.SetActive(true);
+        dailyTab.transform.GetChild(2).gameObject.SetActive(false);
     }
 }
