@@ -25,8 +25,7 @@ public class EventMarketBuy : MonoBehaviour {
     {
         // The price is read from the label text of the first child, so that label must hold a
         // plain integer or int.Parse throws.
-        string strCost = transform.GetChild(0).GetComponent<UILabel>().text;
-        int costValue = int.Parse(strCost);
+        int costValue = int.Parse(transform.GetChild(0).GetComponent<UILabel>().text);
 
         // The parent object's name is the slot index, 0 to 3; it also indexes the exchange item
         // list, so that list needs at least idx+1 entries.
@@ -60,7 +59,7 @@ public class EventMarketBuy : MonoBehaviour {
                 // The card shown in the slot's third child supplies the ID for the result panel,
                 // while the reward itself comes from the item type.
                 int characterID = transform.parent.GetChild(2).GetChild(1).GetComponent<CardBookSelfControl>().characterID;
-                int charCardCount = ServiceFactory.SharedFactory.GetRewardService().CollectReward(
+                ServiceFactory.SharedFactory.GetRewardService().CollectReward(
                                             eventMarketGoodList[idx].type, 1);
                 ht.Add(MarketCardController.CARD_ID + 0, characterID);
                 ht.Add(MarketCardController.IS_PLAYER, true);
@@ -76,7 +75,7 @@ public class EventMarketBuy : MonoBehaviour {
             else if (idx == 1)
             {
                 int characterID = transform.parent.GetChild(2).GetChild(1).GetComponent<CardBookSelfControl>().characterID;
-                int charCardCount = ServiceFactory.SharedFactory.GetRewardService().CollectReward(
+                ServiceFactory.SharedFactory.GetRewardService().CollectReward(
                                             eventMarketGoodList[idx].type, 1);
                 ht.Add(MarketCardController.CARD_ID + 0, characterID);
                 ht.Add(MarketCardController.IS_PLAYER, true);

@@ -73,8 +73,7 @@ public class NavigationController : MonoBehaviour {
 	/// Returns the top of the stack, which is the home entry when no page is open.
 	/// </summary>
 	public static NavigationStatus GetCurrentNavigationStatus(){
-		NavigationStatus currentStatus = navigationStepList[navigationStepList.Count-1];
-		return currentStatus;
+		return navigationStepList[navigationStepList.Count-1];
 	}
 	// Update is called once per frame
 	void Update () {
