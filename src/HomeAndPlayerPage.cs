@@ -13,11 +13,11 @@ public class HomeAndPlayerPage : MonoBehaviour {
 	}
 	void PlayerpageAndHome(){
 		// Expects the page as the first child; each notification flips its active state.
-		GameObject go = transform.GetChild (0).gameObject;
-		if (!go.activeSelf) {
-			go.SetActive (true);
+		GameObject page = transform.GetChild (0).gameObject;
+		if (!page.activeSelf) {
+			page.SetActive (true);
 		} else {
-			go.SetActive (false);
+			page.SetActive (false);
 		}
 	}
 }
