@@ -146,7 +146,7 @@ public class BadgePageControllerNew : MonoBehaviour
 			for (int i = 0; i < 2; i++)
 			{
 				GameObject tempBadgeItemObject = tempBadgeItemContainObject.transform.GetChild(i).gameObject;
-				SetUnableBadageItemData(tempBadgeItemObject, badgeLevel+i);
+				SetBadgeItemData(tempBadgeItemObject, badgeLevel+i);
 			}
 		}
 		else
@@ -166,7 +166,7 @@ public class BadgePageControllerNew : MonoBehaviour
 			for (int i = 0; i < 2; i++)
 			{
 				GameObject tempBadgeItemObject = tempBadgeItemContainObject.transform.GetChild(i).gameObject;
-				SetUnableBadageItemData(tempBadgeItemObject, badgeLevel+i);
+				SetBadgeItemData(tempBadgeItemObject, badgeLevel+i);
 			}
 		}
 		
@@ -178,7 +178,7 @@ public class BadgePageControllerNew : MonoBehaviour
 	/// </summary>
 	/// <param name="temp"></param>
 	/// <param name="nowBadageLevel"></param>
-	public void SetUnableBadageItemData(GameObject temp, int nowBadageLevel)
+	public void SetBadgeItemData(GameObject temp, int nowBadageLevel)
 	{
 		int badgeLevel = badgeService.GetBadgeLevel();
 		// Levels above 6 have no item. The slot is hidden and its sibling at index 2 is shown
