@@ -176,31 +176,31 @@ public class BadgePageControllerNew : MonoBehaviour
 	/// <summary>
 	/// 刷新勋章条目的信息
 	/// </summary>
-	/// <param name="temp"></param>
+	/// <param name="badgeItem"></param>
 	/// <param name="nowBadageLevel"></param>
-	public void SetBadgeItemData(GameObject temp, int nowBadageLevel)
+	public void SetBadgeItemData(GameObject badgeItem, int nowBadageLevel)
 	{
 		int badgeLevel = badgeService.GetBadgeLevel();
 		// Levels above 6 have no item. The slot is hidden and its sibling at index 2 is shown
 		// instead. At level 6, the second slot (level 7) takes this path.
 		if (nowBadageLevel > 6)
 		{
-			temp.SetActive(false);
-			temp.transform.parent.GetChild(2).gameObject.SetActive(true);
+			badgeItem.SetActive(false);
+			badgeItem.transform.parent.GetChild(2).gameObject.SetActive(true);
 		}
 		else
 		{
-			temp.transform.GetChild(0).GetComponent<UISprite>().spriteName = "huizhang_" + nowBadageLevel;
-			temp.transform.GetChild(1).GetComponent<UILabel>().text = badgeService.GetNextBadgeName(nowBadageLevel);
+			badgeItem.transform.GetChild(0).GetComponent<UISprite>().spriteName = "huizhang_" + nowBadageLevel;
+			badgeItem.transform.GetChild(1).GetComponent<UILabel>().text = badgeService.GetNextBadgeName(nowBadageLevel);
 			string rewardDescription = badgeService.GetRewardDescription(nowBadageLevel);
 			float badgeScoreMultiple = badgeService.GetBadgeScoreMultiple(nowBadageLevel);
-			temp.transform.GetChild(2).GetComponent<UILabel>().text = rewardDescription;
-			temp.transform.GetChild(3).GetComponent<UILabel>().text = "分数加成 +" + badgeScoreMultiple;
+			badgeItem.transform.GetChild(2).GetComponent<UILabel>().text = rewardDescription;
+			badgeItem.transform.GetChild(3).GetComponent<UILabel>().text = "分数加成 +" + badgeScoreMultiple;
 			// A single space marks "no reward", so the multiplier label moves down to y = -95 to
 			// fill the gap.
 			if (rewardDescription == " ")
 			{
-				temp.transform.GetChild(3).localPosition = new Vector3(temp.transform.GetChild(3).localPosition.x, -95f, 0);
+				badgeItem.transform.GetChild(3).localPosition = new Vector3(badgeItem.transform.GetChild(3).localPosition.x, -95f, 0);
 			}
 
 			// Children 4 and 5 show only for a level not yet reached while no challenge is
@@ -208,23 +208,23 @@ public class BadgePageControllerNew : MonoBehaviour
 			if (badgeLevel >= nowBadageLevel)
 			{
 				
-				temp.transform.GetChild(4).gameObject.SetActive(false);
-				temp.transform.GetChild(5).gameObject.SetActive(false);
+				badgeItem.transform.GetChild(4).gameObject.SetActive(false);
+				badgeItem.transform.GetChild(5).gameObject.SetActive(false);
 			}
 			else if (badgeService.GetCanDoBadgeChallange())
 			{
-				temp.transform.GetChild(4).gameObject.SetActive(false);
-				temp.transform.GetChild(5).gameObject.SetActive(false);
+				badgeItem.transform.GetChild(4).gameObject.SetActive(false);
+				badgeItem.transform.GetChild(5).gameObject.SetActive(false);
 			}
 			else
 			{
-				temp.transform.GetChild(4).gameObject.SetActive(true);
-				temp.transform.GetChild(5).gameObject.SetActive(true);
+				badgeItem.transform.GetChild(4).gameObject.SetActive(true);
+				badgeItem.transform.GetChild(5).gameObject.SetActive(true);
 				if (nowBadageLevel == 6)
 				{
-					temp.transform.GetChild(4).gameObject.SetActive(false);
-					temp.transform.GetChild(5).gameObject.SetActive(false);
-					temp.transform.GetChild(3).gameObject.SetActive(false);
+					badgeItem.transform.GetChild(4).gameObject.SetActive(false);
+					badgeItem.transform.GetChild(5).gameObject.SetActive(false);
+					badgeItem.transform.GetChild(3).gameObject.SetActive(false);
 				}
 			}
 		}
