@@ -25,20 +25,19 @@ public class EventMarketBuy : MonoBehaviour {
     {
         // The price is read from the label text of the first child, so that label must hold a
         // plain integer or int.Parse throws.
-        string strCost = transform.GetChild(0).GetComponent<UILabel>().text;
-        int costValue = int.Parse(strCost);
+        int costValue = int.Parse(transform.GetChild(0).GetComponent<UILabel>().text);
 
         // The parent object's name is the slot index, 0 to 3; it also indexes the exchange item
         // list, so that list needs at least idx+1 entries.
         int idx = int.Parse(transform.parent.name);
-        int midx = idx % 2;
-        int nidx = idx / 2;
+        int column = idx % 2;
+        int row = idx / 2;
 
         int currentCoinCount = userInfoService.GetEventCoinCount();
 
-        // Slots form a two-column grid: idx 3 gives midx 1, nidx 1, so the popup shows at (133,
+        // Slots form a two-column grid: idx 3 gives column 1, row 1, so the popup shows at (133,
         // -90).
-        Vector3 showPosition = new Vector3(-133 + midx * 266, 170 - nidx * 260, 0);
+        Vector3 showPosition = new Vector3(-133 + column * 266, 170 - row * 260, 0);
         if (currentCoinCount >= costValue)//验证是否是购买价格
         {
 
@@ -60,7 +59,7 @@ public class EventMarketBuy : MonoBehaviour {
                 // The card shown in the slot's third child supplies the ID for the result panel,
                 // while the reward itself comes from the item type.
                 int characterID = transform.parent.GetChild(2).GetChild(1).GetComponent<CardBookSelfControl>().characterID;
-                int charCardCount = ServiceFactory.SharedFactory.GetRewardService().CollectReward(
+                ServiceFactory.SharedFactory.GetRewardService().CollectReward(
                                             eventMarketGoodList[idx].type, 1);
                 ht.Add(MarketCardController.CARD_ID + 0, characterID);
                 ht.Add(MarketCardController.IS_PLAYER, true);
@@ -76,7 +75,7 @@ public class EventMarketBuy : MonoBehaviour {
             else if (idx == 1)
             {
                 int characterID = transform.parent.GetChild(2).GetChild(1).GetComponent<CardBookSelfControl>().characterID;
-                int charCardCount = ServiceFactory.SharedFactory.GetRewardService().CollectReward(
+                ServiceFactory.SharedFactory.GetRewardService().CollectReward(
                                             eventMarketGoodList[idx].type, 1);
                 ht.Add(MarketCardController.CARD_ID + 0, characterID);
                 ht.Add(MarketCardController.IS_PLAYER, true);
