@@ -21,10 +21,10 @@ public class PlayerListPanelButten : MonoBehaviour {
 	void ClickThis(){
 		 // The button's GameObject name must be a plain integer slot number, or int.Parse throws.
 		 buttonNumber = int.Parse(gameObject.name);
-		 bool isLock = ServiceFactory.SharedFactory.GetLineUpService().GetSlotStatusIsUnLock(buttonNumber);
+		 bool isUnlock = ServiceFactory.SharedFactory.GetLineUpService().GetSlotStatusIsUnLock(buttonNumber);
          // A false result means the slot is still locked, so only the unlock hint shows and
          // selection stops here.
-         if (isLock == false) { //被锁了无法操作
+         if (isUnlock == false) { //被锁了无法操作
              Debug.Log("go in there?");
              Hashtable data = new Hashtable();
                 
