@@ -23,11 +23,10 @@ public class PlayerBagWrapContent : UIWrapContent
 
 	//------------------面板滚动：进行表格滚动显示
 	public void UiWrapWithLong(int disindex){
-		int flag = disindex;
 		// The panel moves by disindex rows and the clip offset shifts the opposite way, keeping
 		// the visible area aligned; e.g. disindex 3 with itemSize 100 moves 300 up and clips -300.
-		myyPanel.transform.localPosition+=new Vector3(0,flag*itemSize,0);
-		myyPanel.clipOffset+=new Vector2(0,-flag*itemSize);
+		myyPanel.transform.localPosition+=new Vector3(0,disindex*itemSize,0);
+		myyPanel.clipOffset+=new Vector2(0,-disindex*itemSize);
 		int numWrapContent = 0;
 		// With 5 children, disindex 10 gives 1 wrap pass and disindex 12 gives 2.
 		if(disindex%myChildrenCount==0){//表格内是整行数据时的面板微调，否则无法对的到正确的数据！

@@ -18,9 +18,8 @@ public class PlayerSelectDo : MonoBehaviour {
 	}
 	void OnClick()
 	{
-		string theName = transform.parent.name;
 		// The parent's name must be a plain integer; int.Parse throws otherwise.
-		int indexOfList = int.Parse (theName);
+		int indexOfList = int.Parse (transform.parent.name);
         Debug.Log("难道用了这个脚本？？？？？？？");
 		playerSelectUIScript.SelectFromIndex (indexOfList);
 		NotificationCenter.DefaultCenter.PostNotification (this, NotificationConstant.UI_REFRESH_PLAYER_LIST, null);

@@ -41,13 +41,11 @@ public class RemainedDurationTimeConvertToString : MonoBehaviour {
 			seconds %= (60*60);
 			int  minutes = seconds / 60 ;
 			seconds %= 60 ;
-			int seconds2 = seconds;
-			target = minutes.ToString ("d2")+ "分"+ seconds2.ToString ("d2")+ "秒后免费" ;
+			target = minutes.ToString ("d2")+ "分"+ seconds.ToString ("d2")+ "秒后免费" ;
 		}else  if (seconds <60 && seconds >0) {
 			seconds %= (60*60);
 			seconds %= 60 ;
-			int seconds3 = seconds;
-			target =  seconds3.ToString ("d2")+"秒后免费" ;
+			target =  seconds.ToString ("d2")+"秒后免费" ;
 		}else{
 			target = "可领取";
 		}

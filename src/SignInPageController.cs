@@ -326,8 +326,7 @@ public class SignInPageController : MonoBehaviour
 
 	private IEnumerator SignInTexiaoSevenDays()
 	{
-		Vector3 temp = new Vector3(0,40,0);
-		ConmonPop.passShowSimpleMessage(this, temp,"领取成功",true);
+		ConmonPop.passShowSimpleMessage(this, new Vector3(0,40,0),"领取成功",true);
 
 
 		int allSignInDays = signInService.GetSevenDaysModeSignInTotalDays();
@@ -374,8 +373,6 @@ public class SignInPageController : MonoBehaviour
 	{
 		
 		this.CheckPrizeInformationHide();
-
-		string prizeTypeNumber=sevenDaysModeSignInPrize[index].prizeTypeNumber;
 
 		GameObject checkInformation=this.transform.GetChild(0).GetChild(4).GetChild(0).gameObject;
 		
@@ -690,8 +687,7 @@ public class SignInPageController : MonoBehaviour
 		this.signInPageController.transform.GetChild(3).gameObject.SetActive(true);
 		this.signInPageController.transform.GetChild(1).gameObject.SetActive(false);
 		
-		Vector3 temp = new Vector3(0,40,0);
-		ConmonPop.passShowSimpleMessage(this, temp,"领取成功",true);
+		ConmonPop.passShowSimpleMessage(this, new Vector3(0,40,0),"领取成功",true);
 		
 		// Read after SetSignIn, so the total includes today. The slot index is total − 1, and the
 		// same number updates the counter label.
