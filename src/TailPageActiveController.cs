@@ -110,7 +110,7 @@ public class TailPageActiveController : MonoBehaviour
 		{
 			index = index - 6*2;
 			int pairs = index/2 + 1;
-			float distanceY = (float)tailIntervalY * (float)pairs - 20f;
+			float distanceY = tailIntervalY * pairs - 20f;
 			// The panel and its clipOffset move by opposite amounts, so the view scrolls while the
 			// grid stays put. Change both together.
 			tailScroll.transform.localPosition = tailScroll.transform.localPosition + new Vector3(0, distanceY, 0);
@@ -266,11 +266,11 @@ public class TailPageActiveController : MonoBehaviour
 				previewLevelUpLabel.text = "x" + this.gameDataService.GetTailScoreMultiplyValue (tail.topLevel, tail.level + 1).ToString ("f1");
 			}
 		} else {
-			((UILabel)buyButton.transform.GetChild (0).GetComponent<UILabel> ()).text = tail.price.ToString ();
+			buyButton.transform.GetChild (0).GetComponent<UILabel> ().text = tail.price.ToString ();
 			if (tail.priceTpye == GlobalConstant.COIN_TYPE)
-				((UISprite)buyButton.transform.GetChild (1).GetComponent<UISprite> ()).spriteName = "jinbi";
+				buyButton.transform.GetChild (1).GetComponent<UISprite> ().spriteName = "jinbi";
 			else if (tail.priceTpye == GlobalConstant.DIAMOND_TYPE)
-				((UISprite)buyButton.transform.GetChild (1).GetComponent<UISprite> ()).spriteName = "baoshi";
+				buyButton.transform.GetChild (1).GetComponent<UISprite> ().spriteName = "baoshi";
 			
 			upgradeButton.SetActive (false);
 			equipButton.SetActive (false);
