@@ -69,7 +69,7 @@ public class UiGuiButton : MonoBehaviour {
 		{
 			// Acts only in game mode 4. It completes just the first unfinished badge task, then
 			// breaks.
-			if(ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == 4)
+			if(ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == GameMode.CHALLANGE)
 			{
 				int badgeLevel = ServiceFactory.SharedFactory.GetBadgeService().GetBadgeLevel();
 				IList<Task> badgeTasks = ServiceFactory.SharedFactory.GetTaskService().GetBadgeTasks(badgeLevel);
@@ -185,14 +185,14 @@ public class UiGuiButton : MonoBehaviour {
         // 挑战模式
         if (targetId < 5000)
         {
-            ServiceFactory.SharedFactory.GetGameModeService().SetLastGameMode(1);
+            ServiceFactory.SharedFactory.GetGameModeService().SetLastGameMode(GameMode.NORMAL);
             ServiceFactory.SharedFactory.GetSkillService().SetAllGameSkillList();            
             ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(2);
         }
         // 推图
         else
         {
-            ServiceFactory.SharedFactory.GetGameModeService().SetLastGameMode(1);
+            ServiceFactory.SharedFactory.GetGameModeService().SetLastGameMode(GameMode.NORMAL);
             ServiceFactory.SharedFactory.GetSkillService().SetAllGameSkillList();
             ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(16);
         }
