@@ -43,20 +43,20 @@ public class ToolSelfUpdate : MonoBehaviour {
 	private void SetToolId()
 	{
 		int id = int.Parse(name);
-		int i = 0;
+		int toolIndex = 0;
 		if(id == 0)
-		{i = 0;}
+		{toolIndex = 0;}
 		else if(id == 1)
-		{i=3;}
+		{toolIndex=3;}
 		else if (id == 2)
-		{i=2;}
+		{toolIndex=2;}
 		else if (id == 3)
-		{i=4;}
+		{toolIndex=4;}
 		else if (id == 4)
-		{ i=1;}
+		{ toolIndex=1;}
 		else if (id == 5)
-		{i=6;}
-		toolId = i;
+		{toolIndex=6;}
+		toolId = toolIndex;
 		
 	}
 	
@@ -76,21 +76,21 @@ public class ToolSelfUpdate : MonoBehaviour {
 		}
 		
 		int id = int.Parse(name);
-		int i = 0;
+		int toolIndex = 0;
 		if(id == 0)
-		{i = 0;}
+		{toolIndex = 0;}
 		else if(id == 1)
-		{i=3;}
+		{toolIndex=3;}
 		else if (id == 2)
-		{i=2;}
+		{toolIndex=2;}
 		else if (id == 3)
-		{i=4;}
+		{toolIndex=4;}
 		else if (id == 4)
-		{ i=1;}
+		{ toolIndex=1;}
 		else if (id == 5)
-		{i=6;}
+		{toolIndex=6;}
 		
-		ToolInGame tool = allTools[i];
+		ToolInGame tool = allTools[toolIndex];
 		int level = ServiceFactory.SharedFactory.GetToolService().GetToolLevel(tool.toolType);
 		// The stored level is zero-based, so level 0 displays as LV.1.
 		transform.GetChild(1).GetComponent<UILabel>().text ="LV."+(level+1).ToString();
@@ -182,26 +182,26 @@ public class ToolSelfUpdate : MonoBehaviour {
 	{
 		//找到哪个道具
 		int id = int.Parse(name);
-		int i = 0;
+		int toolIndex = 0;
 		if(id == 0)
-		{i = 0;}
+		{toolIndex = 0;}
 		else if(id == 1)
-		{i=3;}
+		{toolIndex=3;}
 		else if (id == 2)
-		{i=2;}
+		{toolIndex=2;}
 		else if (id == 3)
-		{i=4;}
+		{toolIndex=4;}
 		else if (id == 4)
-		{ i=1;}
+		{ toolIndex=1;}
 		else if (id == 5)
-		{i=6;}
+		{toolIndex=6;}
 		
 		
 		
 		
 		
-		ToolInGame tool = allTools[i];
-		toolId = i;
+		ToolInGame tool = allTools[toolIndex];
+		toolId = toolIndex;
 		int level = ServiceFactory.SharedFactory.GetToolService().GetToolLevel(tool.toolType);
 		
 		int costType = tool.toolData[level+1].costType;
@@ -218,7 +218,7 @@ public class ToolSelfUpdate : MonoBehaviour {
 				ServiceFactory.SharedFactory.GetUserInfoService().AddCoinCount(-price);
 				ServiceFactory.SharedFactory.GetToolService().UpgradeLevel(tool.toolType);
 				IDictionary<string, string> parameters = new Dictionary<string, string>();
-				parameters.Add("TOOL_FLURRY_AGENT_UPGARDE_TOOL_ID", i.ToString());
+				parameters.Add("TOOL_FLURRY_AGENT_UPGARDE_TOOL_ID", toolIndex.ToString());
 				// Logs the new one-based level: stored level 2 (shown LV.3) is logged as 4.
 				parameters.Add("TOOL_FLURRY_AGENT_UPGARDE_TOOL_END_LEVEL", (level+1+1).ToString());
 				FlurryAgent.logEvent("TOOL_FLURRY_AGENT_UPGARDE_TOOL", parameters, false);
