@@ -67,13 +67,13 @@ public class RewardController : MonoBehaviour
 	public static void RefreshPrize (GameObject prize, string prizeType, int prizeCount)
 	{
 		prize.transform.GetChild (0).GetComponent<UILabel> ().text = "X" + prizeCount;
-		string rewardTypeChilds1 = prizeType.Substring (0, 1);
+		string rewardTypeLetter = prizeType.Substring (0, 1);
 		// Read once, because Destroy is deferred and the count does not shrink during the loop.
 		int childCount = prize.transform.childCount;
 		for (int i = 2; i < childCount; i++) {
 			Destroy (prize.transform.GetChild (i).gameObject);
 		}
-		if (rewardTypeChilds1.Equals ("t")) {
+		if (rewardTypeLetter.Equals ("t")) {
 			string[] spriteNames = RewardService.GetRewardSprite (prizeType, false);
 			// A non-card reward shown in the slot before hid its sprite and count.
 			prize.GetComponent<UISprite> ().enabled = true;
@@ -98,7 +98,7 @@ public class RewardController : MonoBehaviour
 			prize.transform.GetChild (0).gameObject.SetActive(false);
 			//制作出来的“葫芦娃物品”
 			GameObject createdRedRewardGameObject = RewardService.GetRewardGameObject (prizeType);
-			if (rewardTypeChilds1.Equals ("c")) {
+			if (rewardTypeLetter.Equals ("c")) {
 				createdRedRewardGameObject.transform.parent = prize.transform;
 				createdRedRewardGameObject.transform.localScale = new Vector3 (0.75f, 0.75f, 0.75f);
 				createdRedRewardGameObject.transform.localPosition = new Vector3 (0, -4.5f, 0);
@@ -107,7 +107,7 @@ public class RewardController : MonoBehaviour
 			                                               createdRedRewardGameObject.transform.GetChild (0).transform.localPosition.y,
 			                                               createdRedRewardGameObject.transform.GetChild (0).transform.localPosition.z);
 			} 
-			else if (rewardTypeChilds1.Equals ("b")) {
+			else if (rewardTypeLetter.Equals ("b")) {
 				createdRedRewardGameObject.transform.parent = prize.transform;
 				createdRedRewardGameObject.transform.localScale = new Vector3 (1, 1, 1);
 				createdRedRewardGameObject.transform.localPosition = new Vector3 (12, -14, 0);
@@ -115,7 +115,7 @@ public class RewardController : MonoBehaviour
 				createdRedRewardGameObject.transform.GetChild (7).transform.localPosition = new Vector3 (createdRedRewardGameObject.transform.GetChild (7).transform.localPosition.x,
 			                                               createdRedRewardGameObject.transform.GetChild (7).transform.localPosition.y + 11,
 			                                               createdRedRewardGameObject.transform.GetChild (7).transform.localPosition.z);
-			} else if (rewardTypeChilds1.Equals ("p")) {
+			} else if (rewardTypeLetter.Equals ("p")) {
 				createdRedRewardGameObject.transform.parent = prize.transform;
 				createdRedRewardGameObject.transform.localScale = new Vector3 (1, 1, 1);
 				createdRedRewardGameObject.transform.localPosition = new Vector3 (13.5f, -17, 0);
