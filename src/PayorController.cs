@@ -31,8 +31,6 @@ public class PayorController : MonoBehaviour
 			                                              NotificationConstant.UI_STAMINA_SHORTAGE);
 			NotificationCenter.DefaultCenter.AddObserver (this, 
 			                                              NotificationConstant.UI_SHOW_PAY_SUCCESS_PANEL);
-			GameObject marketPage = GameObject.Find ("MarketPage");
-
 			// Children 0, 1 and 2 must stay the coin, diamond and stamina panels in that order.
 			// Any child from index 3 on is a success panel added at runtime.
 			this.coinPanel = transform.GetChild (0).gameObject;
@@ -99,19 +97,19 @@ public class PayorController : MonoBehaviour
 				string countString = buyInfomation.data [BUY_INFOMATION_COUNT_KEY].ToString ();
 				// The index entry picks the icon variant. For example, type "d010" with index 2
 				// gives sprite "jinbi2". int.Parse throws if the value is not a whole number.
-				int count = int.Parse (buyInfomation.data [BUY_INFOMATION_INDEX_KEY].ToString ());
+				int iconIndex = int.Parse (buyInfomation.data [BUY_INFOMATION_INDEX_KEY].ToString ());
 				countLabel.text = countString;
 				// For any other type the prefab's label and sprite stay as they were. Only the
 				// count text is set.
 				if (nameString == "d010") {
 						otherLabel.text = "金币";
-						otherSprite.spriteName = "jinbi" + count;
+						otherSprite.spriteName = "jinbi" + iconIndex;
 				} else if (nameString == "d011") {
 						otherLabel.text = "钻石";
-						otherSprite.spriteName = "zuanshi" + count;
+						otherSprite.spriteName = "zuanshi" + iconIndex;
 				} else if (nameString == "d012") {
 						otherLabel.text = "水滴";
-						otherSprite.spriteName = "tili" + count;
+						otherSprite.spriteName = "tili" + iconIndex;
 				}
 				otherSprite.MakePixelPerfect ();
 		// Scales the pixel-perfect size by 1.4, truncating. For example, 100x80 becomes 140x112.
