@@ -164,8 +164,8 @@ public class UIStageItemMove : MonoBehaviour {
             }
 			else if(dragStartX - Input.mousePosition.x > 0 && Globe.list_currentIndex != Globe.list_count - 1)//右滑
             {
-                float proportionXTemp = 1f -  whenMove;
-                float lastScale = 2f + -1f * proportionXTemp;
+                float lastProportionX = 1f -  whenMove;
+                float lastScale = 2f + -1f * lastProportionX;
                 lastScale = constraintMinAndMax(lastScale);
                 //大分割线三
                 transform.GetChild(Globe.list_currentIndex+1).localScale = new Vector3(lastScale,lastScale,lastScale);
@@ -182,14 +182,14 @@ public class UIStageItemMove : MonoBehaviour {
 	/// 将缩放值约束在1到maxScale之间
 	/// </summary>
 	/// <returns>约束后的缩放值</returns>
-	/// <param name="ProportionX">需要约束的缩放值</param>
+	/// <param name="scale">需要约束的缩放值</param>
 		
-	private float constraintMinAndMax(float ProportionX)
+	private float constraintMinAndMax(float scale)
     {
 		// Clamps to 1..maxScale so items never shrink below normal size or grow past double.
-		ProportionX = Mathf.Min (ProportionX, maxScale);
-		ProportionX = Mathf.Max (ProportionX, 1f);
+		scale = Mathf.Min (scale, maxScale);
+		scale = Mathf.Max (scale, 1f);
 
-		return ProportionX;
+		return scale;
 	}
 }
