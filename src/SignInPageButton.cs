@@ -26,9 +26,9 @@ public class SignInPageButton : MonoBehaviour {
     void checkInformationShow(){
         // The object name must be a whole number; name "1" gives index 0, and any other name makes
         // int.Parse throw.
-        int i = int.Parse (this.name)-1;
-        this.transform.parent.parent.parent.GetComponent<SignInPageController>().CheckPrizeInformationShow(i);
-        Debug.LogError ("检查详细信息+index=" + i);
+        int index = int.Parse (this.name)-1;
+        this.transform.parent.parent.parent.GetComponent<SignInPageController>().CheckPrizeInformationShow(index);
+        Debug.LogError ("检查详细信息+index=" + index);
     }
 
     void checkInformationHide(){
