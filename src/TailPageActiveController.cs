@@ -88,7 +88,7 @@ public class TailPageActiveController : MonoBehaviour
 		IList<Tail> tails = this.tailService.GetAllTails();
 		
 		int index = 0;
-		float tailId = 0;
+		int tailId = 0;
 		if(tailService.GetUsedTail()!=null)
 		{
 			tailId = tailService.GetUsedTail().id;
