@@ -7,7 +7,7 @@ public class SignInPageController : MonoBehaviour
 {
 	private ISignInService signInService;
 
-	private GameObject signInPageController;
+	private GameObject signInPage;
 
 	private GameObject signInList;
 
@@ -36,9 +36,9 @@ public class SignInPageController : MonoBehaviour
 	{
 		signInService=ServiceFactory.SharedFactory.GetSignInService();
 
-		this.signInPageController=this.transform.GetChild(0).gameObject;
+		this.signInPage=this.transform.GetChild(0).gameObject;
 
-		this.signInList=signInPageController.transform.GetChild(0).gameObject;
+		this.signInList=signInPage.transform.GetChild(0).gameObject;
 
 
 		allSignInPrize=signInService.GetAllSignInPrize();
@@ -119,8 +119,8 @@ public class SignInPageController : MonoBehaviour
 		
 		// Page child 1 shows only while today can still be claimed, and child 3 only after it has
 		// been claimed. ReFreshSignInList and SignInTexiao keep the same pairing.
-		this.signInPageController.transform.GetChild(1).gameObject.SetActive(!hasSignIn);
-		this.signInPageController.transform.GetChild(3).gameObject.SetActive(hasSignIn);
+		this.signInPage.transform.GetChild(1).gameObject.SetActive(!hasSignIn);
+		this.signInPage.transform.GetChild(3).gameObject.SetActive(hasSignIn);
 
 		for (int i = 0; i < sevenDaysModeSignInPrize.Count; i ++) {
 			GameObject go = this.signInList.transform.GetChild (i).gameObject;
@@ -480,10 +480,10 @@ public class SignInPageController : MonoBehaviour
 		signInService.CheckMonthChange();
 		int allSignInDays = signInService.GetDaysOfCurrentMounth();
 		DateTime now=UnbiasedTime.Instance.Now();
-		this.signInPageController.transform.GetChild(2).GetChild(0).GetComponent<UILabel>().text = now.Month.ToString();
+		this.signInPage.transform.GetChild(2).GetChild(0).GetComponent<UILabel>().text = now.Month.ToString();
 		
 		int signInTotalDays = signInService.GetSignInTotalDay();
-		this.signInPageController.transform.GetChild(2).GetChild(1).GetComponent<UILabel>().text = signInTotalDays.ToString();
+		this.signInPage.transform.GetChild(2).GetChild(1).GetComponent<UILabel>().text = signInTotalDays.ToString();
 		
 		
 		int todaySignIn = -1;
@@ -641,8 +641,8 @@ public class SignInPageController : MonoBehaviour
 				signRow.transform.GetChild(4).GetChild(1).gameObject.SetActive(!hasSignIn);
 				// The page buttons are set only when some slot matches todaySignIn. If no slot
 				// matches, they keep their previous state.
-				this.signInPageController.transform.GetChild(1).gameObject.SetActive(!hasSignIn);
-				this.signInPageController.transform.GetChild(3).gameObject.SetActive(hasSignIn);
+				this.signInPage.transform.GetChild(1).gameObject.SetActive(!hasSignIn);
+				this.signInPage.transform.GetChild(3).gameObject.SetActive(hasSignIn);
 			}
 			else
 			{
@@ -684,8 +684,8 @@ public class SignInPageController : MonoBehaviour
 	{
 		// Switches to the claimed state straight away so the claim control cannot be used again
 		// during the effect.
-		this.signInPageController.transform.GetChild(3).gameObject.SetActive(true);
-		this.signInPageController.transform.GetChild(1).gameObject.SetActive(false);
+		this.signInPage.transform.GetChild(3).gameObject.SetActive(true);
+		this.signInPage.transform.GetChild(1).gameObject.SetActive(false);
 		
 		ConmonPop.passShowSimpleMessage(this, new Vector3(0,40,0),"领取成功",true);
 		
@@ -697,7 +697,7 @@ public class SignInPageController : MonoBehaviour
 		texiao.transform.parent=this.signInList.transform.GetChild(allSignInDays-1).transform;
 		texiao.transform.localScale=Vector3.one;
 		texiao.transform.localPosition=new Vector3(11f,-4f,-1700);//调整贴图位置
-		this.signInPageController.transform.GetChild(2).GetChild(1).GetComponent<UILabel>().text = allSignInDays.ToString();
+		this.signInPage.transform.GetChild(2).GetChild(1).GetComponent<UILabel>().text = allSignInDays.ToString();
 		
 		yield return new WaitForSeconds(1.0f);
 

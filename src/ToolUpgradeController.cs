@@ -6,7 +6,7 @@ using UnityEngine;
 public class ToolUpgradeController : MonoBehaviour {
 	
 	private GameObject toolList;
-	private GameObject toolUpgradeController;
+	private GameObject toolUpgradePage;
 	
 	void Start () {
         NotificationCenter.DefaultCenter.AddObserver(this, NavigationController.UI_NAVIGATION_SHOW + NavigationStep.TOOL_UPGRADE_PAGE);
@@ -18,7 +18,7 @@ public class ToolUpgradeController : MonoBehaviour {
 		// Names each tool row after its index so ToolSelfUpdate can parse the name into its tool
 		// mapping.
 		toolList = transform.GetChild(0).GetChild(0).GetChild(0).gameObject;
-		toolUpgradeController = transform.GetChild(0).gameObject;
+		toolUpgradePage = transform.GetChild(0).gameObject;
 		for(int i = 0; i < toolList.transform.childCount; i++)
 		{
 			toolList.transform.GetChild(i).gameObject.name = i.ToString();
