@@ -93,7 +93,7 @@ public class PayorController : MonoBehaviour
 				UISprite otherSprite = paySuccessPanelClone.transform.GetChild (0).GetChild (0).GetComponent<UISprite> ();
 				UILabel otherLabel = paySuccessPanelClone.transform.GetChild (0).GetChild (0).GetChild (0).GetComponent<UILabel> ();
 				UILabel countLabel = paySuccessPanelClone.transform.GetChild (0).GetChild (0).GetChild (1).GetComponent<UILabel> ();
-				string nameString = buyInfomation.data [BUY_INFOMATION_TYPE_KEY].ToString ();
+				string typeString = buyInfomation.data [BUY_INFOMATION_TYPE_KEY].ToString ();
 				string countString = buyInfomation.data [BUY_INFOMATION_COUNT_KEY].ToString ();
 				// The index entry picks the icon variant. For example, type "d010" with index 2
 				// gives sprite "jinbi2". int.Parse throws if the value is not a whole number.
@@ -101,13 +101,13 @@ public class PayorController : MonoBehaviour
 				countLabel.text = countString;
 				// For any other type the prefab's label and sprite stay as they were. Only the
 				// count text is set.
-				if (nameString == "d010") {
+				if (typeString == "d010") {
 						otherLabel.text = "金币";
 						otherSprite.spriteName = "jinbi" + iconIndex;
-				} else if (nameString == "d011") {
+				} else if (typeString == "d011") {
 						otherLabel.text = "钻石";
 						otherSprite.spriteName = "zuanshi" + iconIndex;
-				} else if (nameString == "d012") {
+				} else if (typeString == "d012") {
 						otherLabel.text = "水滴";
 						otherSprite.spriteName = "tili" + iconIndex;
 				}
