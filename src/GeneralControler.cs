@@ -134,7 +134,7 @@ public class GeneralControler : MonoBehaviour
 				Debug.Log("<color=teal>解锁当前主线任务</color> ");
 			}
 			//一键完成挑战任务
-			else if(cheatsList[0] == 0 && cheatsList[1] == 1 && cheatsList[2] == 0 && cheatsList[3] == 1 && cheatsList[4] == 1 && cheatsList[5] == 0 && cheatsList[6] == 0 && cheatsList[7] == 0 && cheatsList[8] == 1 && cheatsList[9] == 0 && cheatsList[10] == 1 && cheatsList[11] == 0 && cheatsList[12] == 0 && cheatsList[13] == 1 && ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode()==4){
+			else if(cheatsList[0] == 0 && cheatsList[1] == 1 && cheatsList[2] == 0 && cheatsList[3] == 1 && cheatsList[4] == 1 && cheatsList[5] == 0 && cheatsList[6] == 0 && cheatsList[7] == 0 && cheatsList[8] == 1 && cheatsList[9] == 0 && cheatsList[10] == 1 && cheatsList[11] == 0 && cheatsList[12] == 0 && cheatsList[13] == 1 && ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode()==GameMode.CHALLANGE){
 				int level = ServiceFactory.SharedFactory.GetBadgeService().GetBadgeLevel();
 				IList<Task> taskList = ServiceFactory.SharedFactory.GetTaskService().GetBadgeTasks(level);
 				for(int i = 0; i < taskList.Count; i++){

@@ -51,7 +51,7 @@ public class MemberSwitcher : PoolObjectBehavior {
 
 		guangshuContainer.SetActive(true);
 		// Game mode 4 never shows the relay point, and OnTriggerEnter ignores it in that mode too.
-		if(ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == 4) {
+		if(ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == GameMode.CHALLANGE) {
 			container.SetActive(false);
 		}
 		// With one member or none there is nobody to swap to, so the collider is disabled as well
@@ -64,7 +64,7 @@ public class MemberSwitcher : PoolObjectBehavior {
 	void OnTriggerEnter(Collider other) {
 		if(other.gameObject.name == "PlayerNoumenon" && !Player.sharedPlayer().isSuccessMode) {
 
-			if(ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == 4) {
+			if(ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == GameMode.CHALLANGE) {
 				return;
 			}
 			ObjectPool.DefaultObjectPool.returnObjectToPool(avatar);
