@@ -53,14 +53,14 @@ public interface ITaskService
     /// <summary>
     /// Setter counterpart of GetTaskIsComplete, keyed by the same task id.
     /// </summary>
-    void SetTaskIsComplete(int id,bool boolnumber);
+    void SetTaskIsComplete(int id,bool isComplete);
     /// <summary>
     /// 指定任务的领取状态
     /// </summary>
     /// <param name="id"></param>
     bool GetTaskIsGetReward(int id);
 
-    void SetTaskIsGetReward(int id,bool boolnumber);
+    void SetTaskIsGetReward(int id,bool isGetReward);
     /// <summary>
     /// 获得指定任务的当前进度
     /// </summary>

@@ -193,9 +193,9 @@ public class TaskService : ITaskService {
 		return PlayerPrefs.GetBool(TASK_COMPLETE_KEY + id);
 	}
 
-	public void SetTaskIsComplete(int id, bool boolnumber)
+	public void SetTaskIsComplete(int id, bool isComplete)
 	{
-		PlayerPrefs.SetBool(TASK_COMPLETE_KEY + id, boolnumber, true);
+		PlayerPrefs.SetBool(TASK_COMPLETE_KEY + id, isComplete, true);
 	}
 
 	public bool GetTaskIsGetReward(int id)
@@ -203,9 +203,9 @@ public class TaskService : ITaskService {
 		return PlayerPrefs.GetBool(TASK_GET_REWARD_KEY + id);
 	}
 
-	public void SetTaskIsGetReward(int id, bool boolnumber)
+	public void SetTaskIsGetReward(int id, bool isGetReward)
 	{
-		PlayerPrefs.SetBool(TASK_GET_REWARD_KEY + id, boolnumber, true);
+		PlayerPrefs.SetBool(TASK_GET_REWARD_KEY + id, isGetReward, true);
 	}
 
 	public int GetTaskProgressCurrentCount(int id)
