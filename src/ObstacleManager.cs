@@ -149,8 +149,6 @@ public class ObstacleManager : MonoBehaviour {
 	
 	// check if the object is stretching to no road
 	private bool checkStretchToNoRoad(Path path, Transform child) {
-		bool stretched = false;
-		
 		if(child.tag == "composite") {
 			for(int i = 0; i < child.childCount; i++) {
 				bool sub = checkStretchToNoRoad(path, child.GetChild(i));
@@ -165,13 +163,11 @@ public class ObstacleManager : MonoBehaviour {
 			}
 		}
 		
-		return stretched;
+		return false;
 	}
 	
 	// check if the object is stretching to no road
 	private bool checkStretchToNoRoadData(Path path, LevelNode childDatas) {
-		bool stretched = false;
-		
 		if(childDatas.levelNodeChilds.Count != 0) {
 			for(int i = 0; i < childDatas.levelNodeChilds.Count; i++) {
 				bool sub = checkStretchToNoRoadData(path, childDatas.levelNodeChilds[i]);
@@ -186,7 +182,7 @@ public class ObstacleManager : MonoBehaviour {
 			}
 		}
 		
-		return stretched;
+		return false;
 	}
 	
 
@@ -606,8 +602,7 @@ public class ObstacleManager : MonoBehaviour {
 	}
 	
 	public void OnSwitchToNextRoad(Notification notif) {
-		Path newPath = (Path)notif.data[NEXT_ROAD_KEY];
-		OnSwitchToNextRoadWithPath(newPath);
+		OnSwitchToNextRoadWithPath((Path)notif.data[NEXT_ROAD_KEY]);
 	}
 	
 	private void removeObstacles() {
@@ -633,18 +628,18 @@ public class ObstacleManager : MonoBehaviour {
 	/// exclusive. Of those it picks the nearest by world distance, or returns null.
 	/// </summary>
 	public GameObject GetNearliestRelivePoint(GameObject diePostionTransfrom) {
-		GameObject res = null;
+		GameObject nearest = null;
 		float distance= 10000.0f;
 		foreach( GameObject go in relivePointObjects) {
 			Vector3 posDiffence = diePostionTransfrom.transform.InverseTransformPoint(go.transform.position);
 			float dis = Vector3.Distance(go.transform.position, diePostionTransfrom.transform.position);
 			if(dis < distance && posDiffence.z > 0 && posDiffence.z < 40) {
 				distance = dis;
-				res = go;
+				nearest = go;
 			}
 		}
 		
-		return res;
+		return nearest;
 	}
 	
 	private void generateMoreObstacles() {
@@ -670,13 +665,11 @@ public class ObstacleManager : MonoBehaviour {
 		while(current < childIndices.Length) {
 			// With objectStep 1, at most two nodes are placed per call.
 			if(current - prevCurrent > objectStep) return;
-			bool stretched = false;
 			Transform child = null;
-			LevelNode childDatas = new LevelNode();
 			// note: first check this obstacle goes to "end of road"
-			childDatas = nowPatternNodeData.levelNodeList[childIndices[current]];
+			LevelNode childDatas = nowPatternNodeData.levelNodeList[childIndices[current]];
 			// Tested before placing, so a node that would overflow the road is never placed on it.
-			stretched = checkStretchToNoRoadData(currentPath, childDatas);
+			bool stretched = checkStretchToNoRoadData(currentPath, childDatas);
 			if(stretched) {
 				// Generate the following cities
 				if(nextPath == null) {// note: this "nextPath" only prepare if "switchAtRoadStartOnly = false" and sucessfully prepare next road
@@ -711,10 +704,9 @@ public class ObstacleManager : MonoBehaviour {
 
 					lastZProportion = 0;
 					
-					bool stretchedAgain = false;
 					// A node can still overflow a short road; generation then stops until another
 					// path arrives.
-					stretchedAgain = checkStretchToNoRoadData(currentPath, childDatas);
+					bool stretchedAgain = checkStretchToNoRoadData(currentPath, childDatas);
 					if(stretchedAgain) {
 						Debug.LogError("still stretched!!! "+currentPath.gameObject.transform.parent.transform.position);
 						stretchedToNoRoad = true;
