@@ -10,7 +10,7 @@ public class ElfPositionFix : MonoBehaviour {
 	public void SetupElfPosition()  {
         // The pet exists only while the guide index is 0; otherwise petContainerObj stays null and
         // following does nothing.
-        bool isFirstTime = JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().GetGuideIndex() == 0;
+        bool isFirstTime = JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().GetGuideIndex() == (int)GuideType.StartGame;
         if (isFirstTime) {
             petContainerObj = new GameObject("elfContainer");
             petContainerObj.transform.parent = Player.sharedPlayer().transform.GetChild(3);

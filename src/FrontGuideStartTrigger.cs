@@ -24,10 +24,10 @@ public class FrontGuideStartTrigger : MonoBehaviour {
         {
             // Guide 0 is set and banned, and ENTER_NEWBIE_GUIDE is sent, only while
             // IsGuideOccured(0) reports false.
-            if(!JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().IsGuideOccured(0))
+            if(!JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().IsGuideOccured((int)GuideType.StartGame))
             {
-                JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(0);
-                JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().BanGuideOccurrence(0);
+                JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex((int)GuideType.StartGame);
+                JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().BanGuideOccurrence((int)GuideType.StartGame);
                 IList<string> eventList = new List<string>();
                 JinxServiceFactory.SharedRegisterInterface().GetTalkingDataStatisticsUploadService().OnEvent("ENTER_NEWBIE_GUIDE", eventList);
                 JinxServiceFactory.SharedRegisterInterface().GetFlurryStatisticsUploadService().OnEvent("ENTER_NEWBIE_GUIDE", eventList);
@@ -35,7 +35,7 @@ public class FrontGuideStartTrigger : MonoBehaviour {
             
             // This check is separate from the one-time block above, so control is removed on any
             // entry while the index is 0.
-            if (JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().GetGuideIndex() == 0)
+            if (JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().GetGuideIndex() == (int)GuideType.StartGame)
             {
                 Player.sharedPlayer().isControl = false;
             }

@@ -113,7 +113,7 @@ public class GeneralControler : MonoBehaviour
 			//设为新手
 			else if(cheatsList[0] == 0 && cheatsList[1] == 1 && cheatsList[2] == 0 && cheatsList[3] == 1 && cheatsList[4] == 0 && cheatsList[5] == 0 && cheatsList[6] == 1 && cheatsList[7] == 0 && cheatsList[8] == 1 && cheatsList[9] == 0 && cheatsList[10] == 1 && cheatsList[11] == 0 && cheatsList[12] == 0 && cheatsList[13] == 1){
 				PreviewLabs.PlayerPrefs.DeleteAll();
-				JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(0);
+				JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex((int)GuideType.StartGame);
 				PreviewLabs.PlayerPrefs.SetBool("FIRST_DELETE_ALL_KEY",true,true);
 				Application.Quit();
 				Debug.Log("<color=teal>设为新手</color> ");

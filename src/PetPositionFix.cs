@@ -8,7 +8,7 @@ public class PetPositionFix : MonoBehaviour {
 	public void SetupPetPosition() {
 		Pet equippedPet = ServiceFactory.SharedFactory.GetPetDataService().GetUsedPet();
 		// When the guide index is 0, the pet2 newbie pet is used even if another pet is equipped.
-		bool addNewbiePet = (JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().GetGuideIndex() == 0);
+		bool addNewbiePet = (JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().GetGuideIndex() == (int)GuideType.StartGame);
 		if(equippedPet != null || addNewbiePet) {
 			petContainerObj = new GameObject("petContainer");
 			// The pet starts attached to the player, so it moves rigidly with it until
