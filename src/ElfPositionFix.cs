@@ -10,8 +10,7 @@ public class ElfPositionFix : MonoBehaviour {
 	public void SetupElfPosition()  {
         // The pet exists only while the guide index is 0; otherwise petContainerObj stays null and
         // following does nothing.
-        bool isFirstTime = JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().GetGuideIndex() == (int)GuideType.StartGame;
-        if (isFirstTime) {
+        if (JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().GetGuideIndex() == (int)GuideType.StartGame) {
             petContainerObj = new GameObject("elfContainer");
             petContainerObj.transform.parent = Player.sharedPlayer().transform.GetChild(3);
             petContainerObj.transform.localPosition = Vector3.zero;

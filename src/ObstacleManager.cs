@@ -151,8 +151,7 @@ public class ObstacleManager : MonoBehaviour {
 	private bool checkStretchToNoRoad(Path path, Transform child) {
 		if(child.tag == "composite") {
 			for(int i = 0; i < child.childCount; i++) {
-				bool sub = checkStretchToNoRoad(path, child.GetChild(i));
-				if(sub) return true;
+				if(checkStretchToNoRoad(path, child.GetChild(i))) return true;
 			}
 		}else {
 			
@@ -170,8 +169,7 @@ public class ObstacleManager : MonoBehaviour {
 	private bool checkStretchToNoRoadData(Path path, LevelNode childDatas) {
 		if(childDatas.levelNodeChilds.Count != 0) {
 			for(int i = 0; i < childDatas.levelNodeChilds.Count; i++) {
-				bool sub = checkStretchToNoRoadData(path, childDatas.levelNodeChilds[i]);
-				if(sub) return true;
+				if(checkStretchToNoRoadData(path, childDatas.levelNodeChilds[i])) return true;
 			}
 		}else {
 			
@@ -669,8 +667,7 @@ public class ObstacleManager : MonoBehaviour {
 			// note: first check this obstacle goes to "end of road"
 			LevelNode childDatas = nowPatternNodeData.levelNodeList[childIndices[current]];
 			// Tested before placing, so a node that would overflow the road is never placed on it.
-			bool stretched = checkStretchToNoRoadData(currentPath, childDatas);
-			if(stretched) {
+			if(checkStretchToNoRoadData(currentPath, childDatas)) {
 				// Generate the following cities
 				if(nextPath == null) {// note: this "nextPath" only prepare if "switchAtRoadStartOnly = false" and sucessfully prepare next road
 					// note: it also means "this pattern will ends"
@@ -706,8 +703,7 @@ public class ObstacleManager : MonoBehaviour {
 					
 					// A node can still overflow a short road; generation then stops until another
 					// path arrives.
-					bool stretchedAgain = checkStretchToNoRoadData(currentPath, childDatas);
-					if(stretchedAgain) {
+					if(checkStretchToNoRoadData(currentPath, childDatas)) {
 						Debug.LogError("still stretched!!! "+currentPath.gameObject.transform.parent.transform.position);
 						stretchedToNoRoad = true;
 						break;

@@ -296,9 +296,8 @@ public class RoadFollower : MonoBehaviour
 	
 	public float GetZPropotionByDistance(float distance,Path bornPath){
 		float segmentLength = Vector3.Distance(bornPath.GetPathElement(index - 1), bornPath.GetPathElement(index));
-		float proportionTmp = distance / segmentLength;
-		float singleProportion = (float)((index + proportionTmp - 1  + duration / time) / (bornPath.GetPathLength() - 1));
-		return singleProportion;
+		float segmentProportion = distance / segmentLength;
+		return (float)((index + segmentProportion - 1  + duration / time) / (bornPath.GetPathLength() - 1));
 	}
 	
 	/// <summary>
