@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Class name differs from the file name TeamDetection; Unity needs them to match to add it as a
-/// component.
+/// Has no behaviour; both methods are empty.
 /// </summary>
 public class TEAMDECTION : MonoBehaviour {
 	
