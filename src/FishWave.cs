@@ -104,7 +104,6 @@ public class FishWave : MonoBehaviour {
 		Vector4 offsetClamped = new Vector4(offset4.x % 1.0f, offset4.y % 1.0f, offset4.z % 1.0f, offset4.w % 1.0f);
 		// Dividing by _WaveScale assumes it is nonzero.
 		Vector3 scale = new Vector3 (1.0f/_WaveScale, 1.0f/_WaveScale, 1);
-		Matrix4x4 TempMatrix1 = Matrix4x4.TRS (new Vector3(offsetClamped.x,offsetClamped.y,0), Quaternion.identity, scale);
-		mat.SetMatrix ("_WaveMatrix", TempMatrix1);
+		mat.SetMatrix ("_WaveMatrix", Matrix4x4.TRS (new Vector3(offsetClamped.x,offsetClamped.y,0), Quaternion.identity, scale));
 	}
 }

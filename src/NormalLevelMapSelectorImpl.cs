@@ -2,9 +2,8 @@ using UnityEngine;
 
 public class NormalLevelMapSelectorImpl : LevelMapSelector {
 	public string GetCurrentGameLevelMapName() {
-		string levelMapName = string.Empty;
 		// A pushed map's start (or the cheat's level field) names its map; any other run plays the normal mode's map.
-		levelMapName = PreviewLabs.PlayerPrefs.GetString(UiGuiButton.CHEAT_PUSH_MAP_LOAD_MAP);
+		string levelMapName = PreviewLabs.PlayerPrefs.GetString(UiGuiButton.CHEAT_PUSH_MAP_LOAD_MAP);
 		if (!levelMapName.StartsWith("level_map")) {
 			levelMapName =  "level_map";
 		}
