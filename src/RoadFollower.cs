@@ -423,7 +423,7 @@ public class RoadFollower : MonoBehaviour
 			// carries into the next segment. Example: time 0.5 and duration 0.6 start the next
 			// segment at 0.1.
 			while (schedule >= 1) {
-				double seed = duration - time;
+				double carryOver = duration - time;
 				
 				if (!reverse)
 				{
@@ -515,7 +515,7 @@ public class RoadFollower : MonoBehaviour
 					
 				}
 				StartNextSection();
-				duration = seed;
+				duration = carryOver;
 				schedule = (float)(duration / time);
 			}
 			
@@ -803,7 +803,7 @@ public class RoadFollower : MonoBehaviour
 			simulateDuration += Player.fixedDt;
 			singleProportion = (float)(simulateDuration / simulateTime);
 			while (singleProportion >= 1) {
-				double seed = simulateDuration - simulateTime;
+				double carryOver = simulateDuration - simulateTime;
 				
 				simulateIndex ++;
 				if (simulateIndex >= simulatePathScript.GetPathLength()) {
@@ -815,7 +815,7 @@ public class RoadFollower : MonoBehaviour
 				}
 				
 				SimulateStartNextSection();
-				simulateDuration = seed;
+				simulateDuration = carryOver;
 				singleProportion = (float)(simulateDuration / simulateTime);
 			}
 			
