@@ -161,8 +161,7 @@ public class CameraManager : MonoBehaviour {
 			}
 		}
 
-		float deltaHeight;
-		deltaHeight = Player.sharedPlayer ().transform.localPosition.y - cameraGroundLevel;
+		float deltaHeight = Player.sharedPlayer ().transform.localPosition.y - cameraGroundLevel;
 		// Limits how far below the ground level the camera follows, except while falling to death
 		// or in fever.
 		if (deltaHeight < minCamHeightOffset) {
@@ -172,7 +171,7 @@ public class CameraManager : MonoBehaviour {
 		}
 
 		if (followCamera != null) {
-			float cameraTargetHeight = -9999;
+			float cameraTargetHeight;
 			if (this.manualCameraTargetY) {
 				cameraTargetHeight = this.cameraHeigthOffset + 
 					followCamera.cameraBaseHeight + 
