@@ -69,7 +69,7 @@ public class WaveQuadMovement : PoolObjectBehavior {
 	/// Eases each axis with Quad.EaseInOut over a unit duration, so t runs from 0 to 1 and c is the
 	/// change, not the target.
 	/// </summary>
-	Vector3 easeInOutSine (float t, Vector3 b, Vector3 c)
+	Vector3 easeInOutQuad (float t, Vector3 b, Vector3 c)
 	{
 		return new Vector3(Quad.EaseInOut(t, b.x, c.x, 1), Quad.EaseInOut(t, b.y, c.y, 1), Quad.EaseInOut(t, b.z, c.z, 1));
 	}
@@ -112,7 +112,7 @@ public class WaveQuadMovement : PoolObjectBehavior {
 					float fraction = tweenDuration / moveTimeForward;
 					for (int i = 0; i < transform.childCount; i++)
 					{
-						transform.GetChild(i).localPosition = easeInOutSine(fraction, startPositions[i], endPositions[i] - startPositions[i]) ;
+						transform.GetChild(i).localPosition = easeInOutQuad(fraction, startPositions[i], endPositions[i] - startPositions[i]) ;
 					}
 					
 					if (fraction >= 1)
@@ -134,7 +134,7 @@ public class WaveQuadMovement : PoolObjectBehavior {
 					float fraction = tweenDuration / moveTimeBackward;
 					for (int i = 0; i < transform.childCount; i++)
 					{
-						transform.GetChild(i).localPosition = easeInOutSine(fraction, startPositions[i], endPositions[i] - startPositions[i]) ;
+						transform.GetChild(i).localPosition = easeInOutQuad(fraction, startPositions[i], endPositions[i] - startPositions[i]) ;
 					}
 					
 					if (fraction >= 1)
