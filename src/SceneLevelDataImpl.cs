@@ -65,7 +65,7 @@ public class SceneLevelDataImpl : MonoBehaviour,LevelMapDataService
 	private void GetLevelMapData(string levelMapName)
 	{
         List<string> levelGroupName = new List<string>();
-		List<string> levelGroupList = new List<string> ();
+		List<string> levelGroupList;
 		List<string> levelNameList = new List<string> ();
 
 	
@@ -129,10 +129,9 @@ public class SceneLevelDataImpl : MonoBehaviour,LevelMapDataService
 		foreach(ObstacleSorter levelSection in tempMapInScene)
 		{
 			
-			LevelData levelDataSinger= new LevelData ();
             //地图名称
 
-            levelDataSinger= ReadLevelDataDataInSence (levelSection.gameObject);
+            LevelData levelDataSinger= ReadLevelDataDataInSence (levelSection.gameObject);
 
             // The int key assigned while reading is turned back into the object name, and that
             // name becomes the dictionary key. A duplicate object name keeps its first entry.
