@@ -28,10 +28,9 @@ public class BytesLevelDataImpl : LevelMapDataService
 		//字符串首次全部转int
 		if (!switchStringToIntisinit) 
 		{
-			TextAsset levelData = Resources.Load ("allStringInGame") as TextAsset;
+			TextAsset allStringInGame = Resources.Load ("allStringInGame") as TextAsset;
 
-			List<StringData> allStringInGameList = new List<StringData> ();
-			allStringInGameList = LitJson.JsonMapper.ToObject<List<StringData>> (levelData.text);
+			List<StringData> allStringInGameList = LitJson.JsonMapper.ToObject<List<StringData>> (allStringInGame.text);
 			//数字到字符串对应记录字典
 			for (int i = 0; i < allStringInGameList.Count; i++) 
 			{
