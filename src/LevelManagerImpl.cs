@@ -58,7 +58,7 @@ public class LevelManagerImpl : LevelManager {
         LoadLevelData(currentLevelMapName);
 	}
     
-	private void LoadLevelData(string mapData)  // 加载地图数据
+	private void LoadLevelData(string levelMapName)  // 加载地图数据
 	{
         // Each run's sequence starts at big group 1 again (big group 0 while in the guide, below).
         bigGroupIdx = 1;
