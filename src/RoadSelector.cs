@@ -30,13 +30,10 @@ public class RoadSelector : MonoBehaviour {
 
 		IList<RoadSelectResult> nextPaths = new List<RoadSelectResult>();
 		if(nextRoad.Equals("road-split")) {
-			RoadSelectResult path = new RoadSelectResult(nextRoad, -1, 0);
-			RoadSelectResult path2 = new RoadSelectResult("road-split-right", 1, 0);
-			nextPaths.Add(path);
-			nextPaths.Add(path2);
+			nextPaths.Add(new RoadSelectResult(nextRoad, -1, 0));
+			nextPaths.Add(new RoadSelectResult("road-split-right", 1, 0));
 		}else {
-			RoadSelectResult path = new RoadSelectResult(nextRoad, 0, 0);
-			nextPaths.Add(path);
+			nextPaths.Add(new RoadSelectResult(nextRoad, 0, 0));
 		}
 
 		roadIdx ++;
