@@ -54,24 +54,24 @@ public class Path : MonoBehaviour,IComparer{
 	/// <summary>
 	/// Keeps every vertex whose world z is at or below the lowest seen so far. Of the last two
 	/// kept, it picks the one with the greater world x. Vertex 0 is always kept first, so at least
-	/// one other vertex must reach that z, or tmpList[Count-2] throws. Example: z values 5, 3, 3
+	/// one other vertex must reach that z, or lowestPoints[Count-2] throws. Example: z values 5, 3, 3
 	/// keep 0, 1, 2, and 1 is compared with 2.
 	/// </summary>
 	private int getFirstPointIndex(Mesh mesh)
 	{
-                IList<int> tmpList = new List<int>();
+                IList<int> lowestPoints = new List<int>();
 		Vector3 fisrstPoint = mesh.vertices[0];
 		int fisrstPointIndex = -1;
 		for(int i = 0;i<mesh.vertexCount;i++)
 		{                     
 	            if(transform.TransformPoint(mesh.vertices[i]).z <= transform.TransformPoint(fisrstPoint).z)  
                   {
-		       tmpList.Add(i);
+		       lowestPoints.Add(i);
                      fisrstPoint = mesh.vertices[i];
                   }
 		}
-		int firstIndexPoint = tmpList[tmpList.Count-1];
-		int secIndexPoint = tmpList[tmpList.Count-2];
+		int firstIndexPoint = lowestPoints[lowestPoints.Count-1];
+		int secIndexPoint = lowestPoints[lowestPoints.Count-2];
 		if(transform.TransformPoint(mesh.vertices[firstIndexPoint]).x > transform.TransformPoint(mesh.vertices[secIndexPoint]).x)
 		{
 			fisrstPointIndex = firstIndexPoint;
@@ -117,11 +117,11 @@ public class Path : MonoBehaviour,IComparer{
 		IList<triAngle> trianglesAngle = new List<triAngle>(be/3);	
 		for(int i = 0; i < be/3; i++)
 		{
-			triAngle tmp = new triAngle();
-			tmp.firstPointIndex = trianglesIndex[3*i+0];
-			tmp.secondPointIndex = trianglesIndex[3*i+1];
-			tmp.thirdPointIndex = trianglesIndex[3*i+2];
-			trianglesAngle.Add(tmp);
+			triAngle triangle = new triAngle();
+			triangle.firstPointIndex = trianglesIndex[3*i+0];
+			triangle.secondPointIndex = trianglesIndex[3*i+1];
+			triangle.thirdPointIndex = trianglesIndex[3*i+2];
+			trianglesAngle.Add(triangle);
 		}
 		return trianglesAngle;
 	}	
@@ -184,7 +184,7 @@ public class Path : MonoBehaviour,IComparer{
 	/// </summary>
 	private IList<int> clearNearPointIndex(IList<int> beCleared,IList<int> toClear)//清除重复的索引
 	{
-		IList<int> tmpList = new List<int>();
+		IList<int> remaining = new List<int>();
 		int clearedIndex = -1;
 		for(int i = 0; i<beCleared.Count; i++)
 		{
@@ -200,10 +200,10 @@ public class Path : MonoBehaviour,IComparer{
 		{
 			if(k != clearedIndex)
 			{
-				tmpList.Add(beCleared[k]);
+				remaining.Add(beCleared[k]);
 			}
 		}
-		return tmpList;
+		return remaining;
 	}
 	private void debugLogPoint(int index)
 	{
@@ -499,8 +499,7 @@ public class Path : MonoBehaviour,IComparer{
 		return t[t.Count-1];  //返回List的最后一个元素值，即索引最大的相近点
 	}
 	public int GetPathLength(){
-		int i = this.point.Count;      //？中心索引集合
-		return i;
+		return this.point.Count;      //？中心索引集合
 	}
 	/// <summary>
 	/// Caches world positions per centre-line index. After the transform moves, CorrectPath must
@@ -590,23 +589,23 @@ public class Path : MonoBehaviour,IComparer{
 			tri.secondePoint = 	mesh.triangles[i+1]; 
 			tri.threePoint = 	mesh.triangles[i+2]; 
 			if(!indexTriangles.ContainsKey(mesh.triangles[i+0])){
-				List<Triangle> tmp = new List<Triangle>();
-				tmp.Add(tri);
-				indexTriangles.Add(mesh.triangles[i+0],tmp);
+				List<Triangle> triangles = new List<Triangle>();
+				triangles.Add(tri);
+				indexTriangles.Add(mesh.triangles[i+0],triangles);
 			}else{
 				indexTriangles[mesh.triangles[i+0]].Add(tri);
 			}
 			if(!indexTriangles.ContainsKey(mesh.triangles[i+1])){
-				List<Triangle> tmp = new List<Triangle>();
-				tmp.Add(tri);
-				indexTriangles.Add(mesh.triangles[i+1],tmp);
+				List<Triangle> triangles = new List<Triangle>();
+				triangles.Add(tri);
+				indexTriangles.Add(mesh.triangles[i+1],triangles);
 			}else{
 				indexTriangles[mesh.triangles[i+1]].Add(tri);
 			}
 			if(!indexTriangles.ContainsKey(mesh.triangles[i+2])){
-				List<Triangle> tmp = new List<Triangle>();
-				tmp.Add(tri);
-				indexTriangles.Add(mesh.triangles[i+2],tmp);
+				List<Triangle> triangles = new List<Triangle>();
+				triangles.Add(tri);
+				indexTriangles.Add(mesh.triangles[i+2],triangles);
 			}else{
 				indexTriangles[mesh.triangles[i+2]].Add(tri);
 			}
