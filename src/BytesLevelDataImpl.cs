@@ -197,19 +197,19 @@ public class BytesLevelDataImpl : LevelMapDataService
 	{
 		foreach (LevelDataForBytes levelDataSection in data.datas) 
 		{
-			LevelData tempLevelData = new LevelData();
+			LevelData levelData = new LevelData();
 
-			tempLevelData.levelName = levelDataSection.patternNodeName;
+			levelData.levelName = levelDataSection.patternNodeName;
 
-			tempLevelData.levelChildindicesList = new List<ChildIndicesData> ();
+			levelData.levelChildindicesList = new List<ChildIndicesData> ();
 			for (int j = 0; j < levelDataSection.childsIndedices.Count; j++) 
 			{
-				ChildIndicesData tempChildIndecicesData = new ChildIndicesData();
-				tempChildIndecicesData.index = levelDataSection.childsIndedices [j].index;
-				tempLevelData.levelChildindicesList.Add (tempChildIndecicesData);
+				ChildIndicesData childIndex = new ChildIndicesData();
+				childIndex.index = levelDataSection.childsIndedices [j].index;
+				levelData.levelChildindicesList.Add (childIndex);
 			}
 
-			tempLevelData.levelNodeList = new List<LevelNode> ();
+			levelData.levelNodeList = new List<LevelNode> ();
 			for (int i = 0; i < levelDataSection.childsDada.Count; i++) 
 			{
 				LevelNode levelNodeDemo = new LevelNode();
@@ -256,10 +256,10 @@ public class BytesLevelDataImpl : LevelMapDataService
 
 				}
 
-				tempLevelData.levelNodeList.Add (levelNodeDemo);
+				levelData.levelNodeList.Add (levelNodeDemo);
 			}
 
-			levelMapData.levelDataList.Add (tempLevelData);
+			levelMapData.levelDataList.Add (levelData);
 		}
 	}
 

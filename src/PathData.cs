@@ -54,12 +54,12 @@ public class PathData : MonoBehaviour {
 		{
 			if(name == td.name)
 			{
-				Dictionary<int , List< Triangle > > tmpTriangleDic = new Dictionary< int , List< Triangle > >();
+				Dictionary<int , List< Triangle > > triangleDic = new Dictionary< int , List< Triangle > >();
 				for(int i = 0 ; i < td.IndexTrianglesLists.Count ;i ++)
 				{
-					tmpTriangleDic.Add(td.IndexTrianglesLists[i].key , td.IndexTrianglesLists[i].triangles);
+					triangleDic.Add(td.IndexTrianglesLists[i].key , td.IndexTrianglesLists[i].triangles);
 				}
-				return tmpTriangleDic;
+				return triangleDic;
 			}
 		}
 		return null;
