@@ -40,7 +40,7 @@ public class PathAwareObjectChildForMonster : PathAwareObject {
 			// Keeps the child's own z but restores the born x and y.
 			patternTransformObj.transform.GetChild(0).localPosition = new Vector3(bornLocalPosition.x, bornLocalPosition.y, patternTransformObj.transform.GetChild(0).localPosition.z); // restore this game object be stick to the road x axis
 			// The cast truncates toward zero: x 4.5 gives 1, x -3 gives -1, and x -1.5 gives 0.
-			patternTransformObj.transform.GetChild(0).GetComponent<BasicMovement>().currentLeftRightIndex = (int)(bornLocalPosition.x / 3f);
+			patternTransformObj.transform.GetChild(0).GetComponent<BasicMovement>().currentLeftRightIndex = (int)(bornLocalPosition.x / Player.WIDTH);
 			test = gameObject.GetHashCode().ToString();
 		}
 		
