@@ -276,20 +276,20 @@ public class RoadFollower : MonoBehaviour
 	/// path.
 	/// </summary>
 	public PositionAndRotation GetPostionByDelayTime(float delayTime){
-		PositionAndRotation positionAndRotation =new PositionAndRotation();
+		PositionAndRotation positionAndRotation;
 		int indexMinus = (int)(delayTime / time);
 		if (pathScript == null) {
 			return null;
 		}
 		
-		float proportionTmp = (float)((index - indexMinus - 1 + duration / time) / (pathScript.GetPathLength() - 1));
-		if ( proportionTmp <0 ){
+		float delayedProportion = (float)((index - indexMinus - 1 + duration / time) / (pathScript.GetPathLength() - 1));
+		if ( delayedProportion <0 ){
 			if (lastPath == null) {
 				lastPath = pathScript;
 			}
-			positionAndRotation = getPositionByProportion(lastPath,1 + proportionTmp - 0.00136f );
+			positionAndRotation = getPositionByProportion(lastPath,1 + delayedProportion - 0.00136f );
 		}else{
-			positionAndRotation = getPositionByProportion(pathScript,proportionTmp );
+			positionAndRotation = getPositionByProportion(pathScript,delayedProportion );
 		}
 		return positionAndRotation;
 	}
