@@ -44,7 +44,7 @@ public class ObjectPool : MonoBehaviour {
 
 	//从池子中获取对象！当objectname不存在的时候自动创建，若池子中没有则进行加载GameObject对象！
 	public GameObject GetObjectFromPool(string objectName,Transform bornTransform=null,Transform localTransform=null){
-		IList<ICollection<GameObject>> gameObjectList = null;
+		IList<ICollection<GameObject>> gameObjectList;
 		if(pools.TryGetValue(objectName,out gameObjectList)==false){//不存在gameObject的名字，自动在池子中创建该Key！
 			gameObjectList = new List<ICollection<GameObject>>(2);
 			gameObjectList.Add(new HashSet<GameObject>());
@@ -77,7 +77,7 @@ public class ObjectPool : MonoBehaviour {
 		//若池子中没资源，将在目录里取与objectName对应的物品生成新的对象
 
 
-		GameObject newObject=null;
+		GameObject newObject;
 		
 		// The prefix picks the Resources folder: f_ names load from PrimitiveObjects/fudao/, seer_
 		// names from PrimitiveObjects/seer/, all others from PrimitiveObjects/.
@@ -136,7 +136,7 @@ public class ObjectPool : MonoBehaviour {
 		// matches no pool.
 		disableOldGameObject(gameObject);
 
-		IList<ICollection<GameObject>> gameObjectList = null;
+		IList<ICollection<GameObject>> gameObjectList;
 		pools.TryGetValue(gameObject.name,out gameObjectList);
 		if(gameObjectList!=null){
 			HashSet<GameObject> activeObjectSet = (HashSet<GameObject>)gameObjectList[0];//取出池子中活着的活动对象
