@@ -294,14 +294,14 @@ public class ObstacleManager : MonoBehaviour {
 				 *
 				 * */
 				
-				Vector3 fe = wayAhead.GetPathElement(pathIndex + 1) - wayAhead.GetPathElement(pathIndex);
+				Vector3 nextDirection = wayAhead.GetPathElement(pathIndex + 1) - wayAhead.GetPathElement(pathIndex);
 				Quaternion r1 = Quaternion.LookRotation(
 					nextPoint - thisPoint,
 					wayAhead.GetNormalElement(pathIndex * 2 - 1)
 				);
 
 				Quaternion r2 = Quaternion.LookRotation(
-					fe,
+					nextDirection,
 					wayAhead.GetNormalElement((pathIndex + 1) * 2 - 1)
 				);
 				rotation = Quaternion.Lerp(r1, r2, proportion);
@@ -487,14 +487,14 @@ public class ObstacleManager : MonoBehaviour {
 				 *          -up or down    (near center index):  near center index + proportion 
 				 *
 				 * */
-                Vector3 fe = wayAhead.GetPathElement(pathIndex + 1) - wayAhead.GetPathElement(pathIndex);
+                Vector3 nextDirection = wayAhead.GetPathElement(pathIndex + 1) - wayAhead.GetPathElement(pathIndex);
 				Quaternion r1 =Quaternion.LookRotation(
 					nextPoint - thisPoint,
 					wayAhead.GetNormalElement(pathIndex * 2 - 1)
 				);
 
 				Quaternion r2 = Quaternion.LookRotation(
-					fe,
+					nextDirection,
 					wayAhead.GetNormalElement((pathIndex + 1) * 2 - 1)
 				);
 				rotation = Quaternion.Lerp(r1, r2, proportion);
