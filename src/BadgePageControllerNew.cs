@@ -480,7 +480,7 @@ public class BadgePageControllerNew : MonoBehaviour
 
 			}
 
-			tempBadgeItemObject.transform.GetChild(1).GetComponent<UILabel>().text = badgeTasks[i].disc.ToString();
+			tempBadgeItemObject.transform.GetChild(1).GetComponent<UILabel>().text = badgeTasks[i].disc;
 		}
 		// If a tick animation is pending, YieldShowCompleteMark opens the upgrade page afterwards.
 		// Otherwise it opens here at once.

@@ -46,7 +46,7 @@ public class EventActiveController : MonoBehaviour
 		}
 		IList<EventInfo> events = ServiceFactory.SharedFactory.GetEventLocalService ().GetAllEvents () ?? new List<EventInfo> ();
 		for (int i = 0; i < events.Count; i++) {
-			GameObject row = (GameObject)Instantiate (list.GetChild (0).gameObject);
+			GameObject row = Instantiate (list.GetChild (0).gameObject);
 			row.name = events [i].eventId.ToString ();
 			row.transform.parent = list;
 			row.transform.localPosition = new Vector3 (0f, -120f * i, 0f);

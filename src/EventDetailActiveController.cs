@@ -50,7 +50,7 @@ public class EventDetailActiveController : MonoBehaviour
 		}
 		IList<EventLandMarkPrize> landMarks = eventInfo.eventLandMarkPrize ?? new List<EventLandMarkPrize> ();
 		for (int i = 0; i < landMarks.Count; i++) {
-			GameObject row = (GameObject)Instantiate (milestones.GetChild (0).gameObject);
+			GameObject row = Instantiate (milestones.GetChild (0).gameObject);
 			row.name = "Milestone" + i;
 			row.transform.parent = milestones;
 			row.transform.localPosition = new Vector3 (0f, -60f * i, 0f);

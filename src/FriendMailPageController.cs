@@ -21,7 +21,7 @@ public class FriendMailPageController : MonoBehaviour
 			oldRow.parent = null;
 		}
 		foreach (FriendMail mail in ServiceFactory.SharedFactory.GetMailService ().GetFriendMails ()) {
-			GameObject row = Instantiate (transform.GetChild (0).gameObject) as GameObject;
+			GameObject row = Instantiate (transform.GetChild (0).gameObject);
 			row.name = mail.id.ToString ();
 			row.transform.parent = transform;
 			row.transform.GetChild (0).GetComponent<UILabel> ().text = mail.name + " X" + mail.giftCount;

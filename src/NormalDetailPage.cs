@@ -77,7 +77,7 @@ public class NormalDetailPage : MonoBehaviour
 				}
 				// With zero rewards nothing is added and the divider keeps its previous state.
 				if (task.rewards.Count == 1) {
-						GameObject rewardClone = GameObject.Instantiate (rewardTempPrefab) as GameObject;
+						GameObject rewardClone = GameObject.Instantiate (rewardTempPrefab);
 						rewardClone.transform.parent = rewardParent.transform;
 						rewardClone.transform.localScale = Vector3.one;
 						rewardClone.transform.localPosition = Vector3.zero;
@@ -90,7 +90,7 @@ public class NormalDetailPage : MonoBehaviour
 						// Only the first two rewards are shown, whatever the count. Slot x is -78
 						// + j*156, giving -78 and 78.
 						for (int j=0; j<2; j++) {
-								GameObject rewardClone = GameObject.Instantiate (rewardTempPrefab) as GameObject;
+								GameObject rewardClone = GameObject.Instantiate (rewardTempPrefab);
 								rewardClone.transform.parent = rewardParent.transform;
 								rewardClone.transform.localScale = Vector3.one;
 								rewardClone.transform.localPosition = new Vector3 (-78f, 0, 0) + j * new Vector3 (156f, 0, 0);
