@@ -24,8 +24,7 @@ public class PlayerWikiController : MonoBehaviour {
 	/// 刷新拥有的数据
 	/// </summary>
 	public void RefreshOwnerData(){
-		IList <Card> allCards = new List<Card>();
-		allCards = ServiceFactory.SharedFactory.GetCardService().GetAllCards();
+		IList <Card> allCards = ServiceFactory.SharedFactory.GetCardService().GetAllCards();
 		for (int i = 0; i < allCards.Count; i++) {
 			string key;
 			// Ids 0 to 3 get their own keys; any other id, including negative or unknown ones,

@@ -99,11 +99,9 @@ public class ToolSelfUpdate : MonoBehaviour {
 		if(level < tool.toolData.Count-2) { isMax = false; }
 		else { isMax = true; }
 		
-		string toolName = tool.name;
-		transform.GetChild(2).GetComponent<UILabel>().text = toolName;
+		transform.GetChild(2).GetComponent<UILabel>().text = tool.name;
 		
-		string desc = tool.disc;
-		transform.GetChild(12).GetComponent<UILabel>().text = desc;
+		transform.GetChild(12).GetComponent<UILabel>().text = tool.disc;
 		
 		float toolEffect = tool.toolData[level].value;
 		transform.GetChild(3).GetComponent<UILabel>().text = toolEffect.ToString();

@@ -139,10 +139,9 @@ public class UIStartGameCountDown : MonoBehaviour {
         }
 		
 		
-		int currentMode = ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode();
 		// Only mode 16 overwrites speedBackup with the level's start speed. Other modes keep
 		// whatever speedBackup already holds.
-		if (currentMode == 16) {
+		if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == 16) {
 			int taskId = ServiceFactory.SharedFactory.GetTaskService ().GetCurrentMainTask ().id;
 			Player.sharedPlayer ().roadFollower.speedBackup = ServiceFactory.SharedFactory.GetLevelManager ().GetLevelMapConfiguration ().GetStartSpeed ();
 		}
