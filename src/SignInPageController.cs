@@ -95,9 +95,9 @@ public class SignInPageController : MonoBehaviour
 	{
 		int allSignInDays = signInService.GetSevenDaysModeSignInTotalDays();
 		
-		int todaySignIn = -1;
+		int todaySignIn;
 		
-		bool hasSignIn = false;
+		bool hasSignIn;
 		
 		// A true result means today's reward can still be claimed, since SignInSevenDays returns
 		// early when it is false. So hasSignIn is true only once today's reward has been taken.
@@ -486,9 +486,9 @@ public class SignInPageController : MonoBehaviour
 		this.signInPage.transform.GetChild(2).GetChild(1).GetComponent<UILabel>().text = signInTotalDays.ToString();
 		
 		
-		int todaySignIn = -1;
+		int todaySignIn;
 		
-		bool hasSignIn = false;
+		bool hasSignIn;
 		
 		
 		// A daily amount above 0 means today is still claimable; SignIn returns early when it is 0
