@@ -88,10 +88,10 @@ public class BadgePageControllerNew : MonoBehaviour
 			transform.DetachChildren();
 		}
 		//设置页面
-		GameObject tempInstance = Instantiate(Resources.Load("PagePrefab/BadgePageContainerNew")) as GameObject;
-		tempInstance.transform.parent = transform;
-		tempInstance.transform.localScale = Vector3.one;
-		tempInstance.transform.localPosition = new Vector3(0, 0, -100);
+		GameObject page = Instantiate(Resources.Load("PagePrefab/BadgePageContainerNew")) as GameObject;
+		page.transform.parent = transform;
+		page.transform.localScale = Vector3.one;
+		page.transform.localPosition = new Vector3(0, 0, -100);
 
 		InitializeData();
 		RefreshBadgeTask();
@@ -302,14 +302,14 @@ public class BadgePageControllerNew : MonoBehaviour
 	}
 	
 	// 设置挑战球的状态
-	private IEnumerator SetChallangeBall(int firstUnCompleteTaskId,bool isNewBool)
+	private IEnumerator SetChallangeBall(int firstUnCompleteTaskId,bool isNewTask)
 	{
 		// Waits one frame, so rows instantiated this frame have run Start before the notification
 		// is posted.
 		yield return null;
 		Hashtable data = new Hashtable();
 		data.Add(FIRST_UNCOMPLETE_TASK_ID_KEY,firstUnCompleteTaskId);
-		data.Add(BADGE_TASK_IS_NEW_KEY,isNewBool);
+		data.Add(BADGE_TASK_IS_NEW_KEY,isNewTask);
 		NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_SHOW_CHALLANGE_BALL,data);
 	}
 
