@@ -282,10 +282,10 @@ public class TailPageActiveController : MonoBehaviour
 		multiplierLabel.text = this.gameDataService.GetTailScoreMultiplyValue (tail.topLevel, tail.level).ToString ("f1");
 		
 		UILabel skillLabel = myUI.transform.GetChild (0).GetChild (9).GetComponent<UILabel> ();
-		string res = ServiceFactory.SharedFactory.GetSkillService().GetTailSkillsDescription(tail.id);
-		if(res!=null)
+		string skillsDescription = ServiceFactory.SharedFactory.GetSkillService().GetTailSkillsDescription(tail.id);
+		if(skillsDescription!=null)
 		{
-			skillLabel.text = res;
+			skillLabel.text = skillsDescription;
 		}else{
 			// Shown when the tail has no skill description.
 			skillLabel.text = "无";	
@@ -464,12 +464,12 @@ public class TailPageActiveController : MonoBehaviour
 				IDictionary<string, string> dic = new Dictionary<string, string>();
 				dic.Add("TAIL_FLURRY_AGENT_BUY_TAIL_ID", this.currentTailId.ToString());
 				FlurryAgent.logEvent("TAIL_FLURRY_AGENT_BUY_TAIL", dic, false);
-				GameObject t = Instantiate(Resources.Load("particles/paopaogoumaichenggong")) as GameObject;
-				t.transform.parent = this.transform.GetChild(0).GetChild(0).GetChild(12);
-				t.transform.localScale = Vector3.one ;
-				t.transform.localPosition = new Vector3(0, 0, -3000);
+				GameObject texiao = Instantiate(Resources.Load("particles/paopaogoumaichenggong")) as GameObject;
+				texiao.transform.parent = this.transform.GetChild(0).GetChild(0).GetChild(12);
+				texiao.transform.localScale = Vector3.one ;
+				texiao.transform.localPosition = new Vector3(0, 0, -3000);
 				// Removes the purchase effect after 2 seconds.
-				Destroy(t, 2);
+				Destroy(texiao, 2);
 				
 				// A new purchase is equipped at once. The purchase effect plays in place of the
 				// equip effect.
@@ -503,11 +503,11 @@ public class TailPageActiveController : MonoBehaviour
 		dic.Add("TAIL_FLURRY_AGENT_BUY_TAIL_ID", this.currentTailId.ToString());
 		FlurryAgent.logEvent("TAIL_FLURRY_AGENT_BUY_TAIL", dic, false);
 		
-		GameObject t = Instantiate(Resources.Load("particles/paopaogoumaichenggong")) as GameObject;
-		t.transform.parent = this.transform.GetChild(0).GetChild(0).GetChild(12);
-		t.transform.localScale = Vector3.one ;
-		t.transform.localPosition = new Vector3(0, 0, -3000);
-		Destroy(t, 2);
+		GameObject texiao = Instantiate(Resources.Load("particles/paopaogoumaichenggong")) as GameObject;
+		texiao.transform.parent = this.transform.GetChild(0).GetChild(0).GetChild(12);
+		texiao.transform.localScale = Vector3.one ;
+		texiao.transform.localPosition = new Vector3(0, 0, -3000);
+		Destroy(texiao, 2);
 				
 		UseNoFx();
 	}
