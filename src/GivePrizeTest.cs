@@ -103,42 +103,42 @@ public class GivePrizeTest:MonoBehaviour {
 	}
 	void TestFirstWordIsBFirstSuccese(string type) {
 		// "b000".Remove(0, 1) gives "000", which parses to tail id 0.
-		Tail temptail = ServiceFactory.SharedFactory.GetTailService ().GetTail (int.Parse (type.Remove (0, 1)));
+		Tail tailBefore = ServiceFactory.SharedFactory.GetTailService ().GetTail (int.Parse (type.Remove (0, 1)));
 		// The first grant must find the tail unbought at level 1. It then marks it bought without
 		// raising the level.
-		Assert.assertEquals ("The isBought is not equal to the atcual isBought", false, temptail.isBought);
-		Assert.assertEquals ("The level is not equal to the atcual level",1,temptail.level);
+		Assert.assertEquals ("The isBought is not equal to the atcual isBought", false, tailBefore.isBought);
+		Assert.assertEquals ("The level is not equal to the atcual level",1,tailBefore.level);
 		ServiceFactory.SharedFactory.GetRewardService ().CollectReward (type, 1);
-		Tail tempTail2=ServiceFactory.SharedFactory.GetTailService().GetTail (int.Parse (type.Remove (0, 1)));
-		Assert.assertEquals ("The isBought is not equal to the atcual isBought", true, tempTail2.isBought);
-		Assert.assertEquals ("The level is not equal to the atcual level",1,tempTail2.level);
+		Tail tailAfter=ServiceFactory.SharedFactory.GetTailService().GetTail (int.Parse (type.Remove (0, 1)));
+		Assert.assertEquals ("The isBought is not equal to the atcual isBought", true, tailAfter.isBought);
+		Assert.assertEquals ("The level is not equal to the atcual level",1,tailAfter.level);
 
 		// Must run right after the first grant: a second grant of an owned tail raises its level
 		// from 1 to 2.
 		TestFirstWordIsBSecondSuccese(type);
 	}
 	void TestFirstWordIsBSecondSuccese(string type) {
-		Tail temptail = ServiceFactory.SharedFactory.GetTailService ().GetTail (int.Parse (type.Remove (0, 1)));
-		Assert.assertEquals ("The isBought is not equal to the atcual isBought", true, temptail.isBought);
-		Assert.assertEquals ("The level is not equal to the atcual level",1,temptail.level);
+		Tail tailBefore = ServiceFactory.SharedFactory.GetTailService ().GetTail (int.Parse (type.Remove (0, 1)));
+		Assert.assertEquals ("The isBought is not equal to the atcual isBought", true, tailBefore.isBought);
+		Assert.assertEquals ("The level is not equal to the atcual level",1,tailBefore.level);
 		ServiceFactory.SharedFactory.GetRewardService ().CollectReward (type, 1);
-		Tail tempTail2=ServiceFactory.SharedFactory.GetTailService().GetTail (int.Parse (type.Remove (0, 1)));
-		Assert.assertEquals ("The isBought is not equal to the atcual isBought", true, tempTail2.isBought);
-		Assert.assertEquals ("The level is not equal to the atcual level",2,tempTail2.level);
+		Tail tailAfter=ServiceFactory.SharedFactory.GetTailService().GetTail (int.Parse (type.Remove (0, 1)));
+		Assert.assertEquals ("The isBought is not equal to the atcual isBought", true, tailAfter.isBought);
+		Assert.assertEquals ("The level is not equal to the atcual level",2,tailAfter.level);
 	}
 
 	void TestFirstWordIsPFirstSuccese(string type) {
 		ServiceFactory.SharedFactory.GetRewardService ().CollectReward (type, 1);
-		Pet tempPet=ServiceFactory.SharedFactory.GetPetDataService().GetPet (int.Parse (type.Remove (0, 1)));
-		Assert.assertEquals ("The level is not equal to the atcual level",1,tempPet.level);
+		Pet pet=ServiceFactory.SharedFactory.GetPetDataService().GetPet (int.Parse (type.Remove (0, 1)));
+		Assert.assertEquals ("The level is not equal to the atcual level",1,pet.level);
 		// Pet grants behave the same way: the first gives level 1 and a repeat gives level 2.
 		TestFirstWordIsPSecondSuccese(type);
 		
 	}
 	void TestFirstWordIsPSecondSuccese(string type) {
 		ServiceFactory.SharedFactory.GetRewardService ().CollectReward (type, 1);
-		Pet tempPet=ServiceFactory.SharedFactory.GetPetDataService().GetPet (int.Parse (type.Remove (0, 1)));
-		Assert.assertEquals ("The level is not equal to the atcual level",2,tempPet.level);
+		Pet pet=ServiceFactory.SharedFactory.GetPetDataService().GetPet (int.Parse (type.Remove (0, 1)));
+		Assert.assertEquals ("The level is not equal to the atcual level",2,pet.level);
 	}
 
 }
