@@ -379,9 +379,9 @@ public interface IMailService {
 }
 public interface IMyButtonStrategyService {
 	
-	bool GuideCheckIsTrue(GameObject obj );
+	bool GuideCheckIsTrue(GameObject button );
 	
-	bool GuideSpecialCheckisFail(GameObject obj );
+	bool GuideSpecialCheckisFail(GameObject button );
 	
 	void PostGotoNextGuidStep();
 	

@@ -19,13 +19,13 @@ public class MyButtonStrategyService : MonoBehaviour, IMyButtonStrategyService
 		return (stepData != null && stepData.inputType == InputType.CLICK) ? stepData : null;
 	}
 
-	public bool GuideCheckIsTrue (GameObject obj)
+	public bool GuideCheckIsTrue (GameObject button)
 	{
 		NewbieGuideStepData stepData = GetClickStep ();
-		return stepData != null && stepData.inputName == obj.name;
+		return stepData != null && stepData.inputName == button.name;
 	}
 
-	public bool GuideSpecialCheckisFail (GameObject obj)
+	public bool GuideSpecialCheckisFail (GameObject button)
 	{
 		return GetClickStep () != null;
 	}
