@@ -50,7 +50,7 @@ public class BuyCardPageController : MonoBehaviour
 		if (buyCardPageController.transform.FindChild("buyCardPageTitle") == null){
 			buyCardPageTitle = Instantiate(Resources.Load("particles/buyCardPageTitle")) as GameObject;
 			buyCardPageTitle.name = "buyCardPageTitle";
-			buyCardPageTitle.transform.parent = buyCardPageController.transform.transform;
+			buyCardPageTitle.transform.parent = buyCardPageController.transform;
 			buyCardPageTitle.transform.localScale = new Vector3(1.3f, 1.3f, 1f);
 			buyCardPageTitle.transform.localPosition = new Vector3(2.710552f, 100, -140.0099f);
 			// The title falls from y 100 to y −124.25 and shrinks from 1.3 to 1 over 0.4 s.
@@ -65,7 +65,7 @@ public class BuyCardPageController : MonoBehaviour
 		if (buyCardPageController.transform.FindChild("buyCardPageTitleLiuGuang") == null){
 			GameObject buyCardPageTitleLiuGuang = Instantiate(Resources.Load("particles/buyCardPageTitleLiuGuang")) as GameObject;
 			buyCardPageTitleLiuGuang.name = "buyCardPageTitleLiuGuang";
-			buyCardPageTitleLiuGuang.transform.parent = buyCardPageController.transform.transform;
+			buyCardPageTitleLiuGuang.transform.parent = buyCardPageController.transform;
 			buyCardPageTitleLiuGuang.transform.localScale = Vector3.one;
 			buyCardPageTitleLiuGuang.transform.localPosition = new Vector3(2.710552f,317.4042f,-186.115f);
 		}
@@ -73,7 +73,7 @@ public class BuyCardPageController : MonoBehaviour
 		if (buyCardPageController.transform.FindChild("chouka_bgguang") == null) {
 			GameObject chouka_bgguang = Instantiate(Resources.Load("particles/chouka_bgguang")) as GameObject;
 			chouka_bgguang.name = "chouka_bgguang";
-			chouka_bgguang.transform.parent = buyCardPageController.transform.transform;
+			chouka_bgguang.transform.parent = buyCardPageController.transform;
 			chouka_bgguang.transform.localScale = Vector3.one;
 			chouka_bgguang.transform.localPosition = Vector3.zero;
 		}
