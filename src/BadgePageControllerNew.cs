@@ -414,11 +414,11 @@ public class BadgePageControllerNew : MonoBehaviour
 			}
 		}
 
-		// moveIndex counts active rows (0 or 1) and moveIndex2 counts normal rows. Normal rows
+		// activeRowCount counts active rows (0 or 1) and normalRowCount counts normal rows. Normal rows
 		// take 43 units and the active row 88. Example: after one active row and two normal rows,
 		// y = 80 - 86 - 88 = -94.
-		int moveIndex = 0;
-		int moveIndex2 = 0;
+		int activeRowCount = 0;
+		int normalRowCount = 0;
 		for (int i = 0; i < badgeTasks.Count; i++)
 		{
 			int tempId = badgeTasks[i].id;
@@ -427,10 +427,10 @@ public class BadgePageControllerNew : MonoBehaviour
 			//生成预制
 			if (tempId == firstUnCompleteTaskId)
 			{
-				moveIndex++;
+				activeRowCount++;
 				GameObject tempBadgeTaskItem = Instantiate(Resources.Load("UI/UIPrefab/ActiveBadgeTaskRow")) as GameObject;
 				tempBadgeTaskItem.transform.parent = tempBadgeBallContainerObject.transform;
-				tempBadgeTaskItem.transform.localPosition = new Vector3(InitialPosition.x, InitialPosition.y - moveIndex2 * 43f, InitialPosition.z);
+				tempBadgeTaskItem.transform.localPosition = new Vector3(InitialPosition.x, InitialPosition.y - normalRowCount * 43f, InitialPosition.z);
 				tempBadgeTaskItem.transform.localScale = Vector3.one;
 				tempBadgeItemObject = tempBadgeTaskItem.transform.GetChild(0).gameObject;
 				// Row labels are 1-based positions in the task list.
@@ -461,9 +461,9 @@ public class BadgePageControllerNew : MonoBehaviour
 			{
 				GameObject tempBadgeTaskItem = Instantiate(Resources.Load("UI/UIPrefab/NormalBadgeTaskRow")) as GameObject;
 				tempBadgeTaskItem.transform.parent = tempBadgeBallContainerObject.transform;
-				tempBadgeTaskItem.transform.localPosition = new Vector3(InitialPosition.x, InitialPosition.y - moveIndex2 * 43f - moveIndex * 88f, InitialPosition.z);
+				tempBadgeTaskItem.transform.localPosition = new Vector3(InitialPosition.x, InitialPosition.y - normalRowCount * 43f - activeRowCount * 88f, InitialPosition.z);
 				tempBadgeTaskItem.transform.localScale = Vector3.one;
-				moveIndex2++;
+				normalRowCount++;
 				tempBadgeItemObject = tempBadgeTaskItem.transform.GetChild(0).gameObject;
 				tempBadgeItemObject.transform.GetChild(0).GetComponent<UILabel>().text = (i + 1) + "";
 				// The stored task was just completed. Its tick is hidden and then animated,
