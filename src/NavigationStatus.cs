@@ -1,7 +1,7 @@
 using System.Collections;
 
 /// <summary>
-/// Guide step plus an untyped Hashtable of extra data.
+/// Navigation step plus an untyped Hashtable of extra data.
 /// </summary>
 public class NavigationStatus
 	{
