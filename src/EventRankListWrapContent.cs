@@ -47,7 +47,7 @@ public class EventRankListWrapContent : UIWrapContent
         mPanel.clipOffset += new Vector2(0, -childindex * itemSize);
 
         // 左右移动Index个位置，达到显示正常的目的
-        int index = 0;
+        int index;
 
         // Throws if there are no children. With 10 children, disindex 25 gives 2 wraps and
         // disindex 20 gives 1.

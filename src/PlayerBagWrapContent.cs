@@ -27,7 +27,7 @@ public class PlayerBagWrapContent : UIWrapContent
 		// the visible area aligned; e.g. disindex 3 with itemSize 100 moves 300 up and clips -300.
 		myyPanel.transform.localPosition+=new Vector3(0,disindex*itemSize,0);
 		myyPanel.clipOffset+=new Vector2(0,-disindex*itemSize);
-		int numWrapContent = 0;
+		int numWrapContent;
 		// With 5 children, disindex 10 gives 1 wrap pass and disindex 12 gives 2.
 		if(disindex%myChildrenCount==0){//表格内是整行数据时的面板微调，否则无法对的到正确的数据！
 			numWrapContent = disindex/myChildrenCount-1;

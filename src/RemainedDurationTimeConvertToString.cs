@@ -21,7 +21,7 @@ public class RemainedDurationTimeConvertToString : MonoBehaviour {
 			seconds = 0;
 		}
 
-		string target= string.Empty;
+		string target;
 		if (seconds <=3*24*3600 && seconds>=2*24*3600) {
 			target = "3日 后免费";
 		}else 
