@@ -90,8 +90,8 @@ public class PayorController : MonoBehaviour
 				UIAudioController.sharedUIAudio ().buySuccessAudio.Play ();
 				// Must run after the clone is parented, because it reads GetChild(3).
 				InitializeData ();
-				UISprite otherSprite = paySuccessPanelClone.transform.GetChild (0).GetChild (0).GetComponent<UISprite> ();
-				UILabel otherLabel = paySuccessPanelClone.transform.GetChild (0).GetChild (0).GetChild (0).GetComponent<UILabel> ();
+				UISprite iconSprite = paySuccessPanelClone.transform.GetChild (0).GetChild (0).GetComponent<UISprite> ();
+				UILabel nameLabel = paySuccessPanelClone.transform.GetChild (0).GetChild (0).GetChild (0).GetComponent<UILabel> ();
 				UILabel countLabel = paySuccessPanelClone.transform.GetChild (0).GetChild (0).GetChild (1).GetComponent<UILabel> ();
 				string typeString = buyInfomation.data [BUY_INFOMATION_TYPE_KEY].ToString ();
 				string countString = buyInfomation.data [BUY_INFOMATION_COUNT_KEY].ToString ();
@@ -102,19 +102,19 @@ public class PayorController : MonoBehaviour
 				// For any other type the prefab's label and sprite stay as they were. Only the
 				// count text is set.
 				if (typeString == "d010") {
-						otherLabel.text = "金币";
-						otherSprite.spriteName = "jinbi" + iconIndex;
+						nameLabel.text = "金币";
+						iconSprite.spriteName = "jinbi" + iconIndex;
 				} else if (typeString == "d011") {
-						otherLabel.text = "钻石";
-						otherSprite.spriteName = "zuanshi" + iconIndex;
+						nameLabel.text = "钻石";
+						iconSprite.spriteName = "zuanshi" + iconIndex;
 				} else if (typeString == "d012") {
-						otherLabel.text = "水滴";
-						otherSprite.spriteName = "tili" + iconIndex;
+						nameLabel.text = "水滴";
+						iconSprite.spriteName = "tili" + iconIndex;
 				}
-				otherSprite.MakePixelPerfect ();
+				iconSprite.MakePixelPerfect ();
 		// Scales the pixel-perfect size by 1.4, truncating. For example, 100x80 becomes 140x112.
-		otherSprite.width=(int)(otherSprite.width*1.4f);
-		otherSprite.height=(int)(otherSprite.height*1.4f);
+		iconSprite.width=(int)(iconSprite.width*1.4f);
+		iconSprite.height=(int)(iconSprite.height*1.4f);
 		}
 
 		public void OpenCoinMarket ()
