@@ -88,10 +88,10 @@ public class BadgePageControllerNew : MonoBehaviour
 			transform.DetachChildren();
 		}
 		//设置页面
-		GameObject tempInstance = Instantiate(Resources.Load("PagePrefab/BadgePageContainerNew")) as GameObject;
-		tempInstance.transform.parent = transform;
-		tempInstance.transform.localScale = Vector3.one;
-		tempInstance.transform.localPosition = new Vector3(0, 0, -100);
+		GameObject page = Instantiate(Resources.Load("PagePrefab/BadgePageContainerNew")) as GameObject;
+		page.transform.parent = transform;
+		page.transform.localScale = Vector3.one;
+		page.transform.localPosition = new Vector3(0, 0, -100);
 
 		InitializeData();
 		RefreshBadgeTask();
@@ -302,14 +302,14 @@ public class BadgePageControllerNew : MonoBehaviour
 	}
 	
 	// 设置挑战球的状态
-	private IEnumerator SetChallangeBall(int firstUnCompleteTaskId,bool isNewBool)
+	private IEnumerator SetChallangeBall(int firstUnCompleteTaskId,bool isNewTask)
 	{
 		// Waits one frame, so rows instantiated this frame have run Start before the notification
 		// is posted.
 		yield return null;
 		Hashtable data = new Hashtable();
 		data.Add(FIRST_UNCOMPLETE_TASK_ID_KEY,firstUnCompleteTaskId);
-		data.Add(BADGE_TASK_IS_NEW_KEY,isNewBool);
+		data.Add(BADGE_TASK_IS_NEW_KEY,isNewTask);
 		NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_SHOW_CHALLANGE_BALL,data);
 	}
 
@@ -414,11 +414,11 @@ public class BadgePageControllerNew : MonoBehaviour
 			}
 		}
 
-		// moveIndex counts active rows (0 or 1) and moveIndex2 counts normal rows. Normal rows
+		// activeRowCount counts active rows (0 or 1) and normalRowCount counts normal rows. Normal rows
 		// take 43 units and the active row 88. Example: after one active row and two normal rows,
 		// y = 80 - 86 - 88 = -94.
-		int moveIndex = 0;
-		int moveIndex2 = 0;
+		int activeRowCount = 0;
+		int normalRowCount = 0;
 		for (int i = 0; i < badgeTasks.Count; i++)
 		{
 			int tempId = badgeTasks[i].id;
@@ -427,10 +427,10 @@ public class BadgePageControllerNew : MonoBehaviour
 			//生成预制
 			if (tempId == firstUnCompleteTaskId)
 			{
-				moveIndex++;
+				activeRowCount++;
 				GameObject tempBadgeTaskItem = Instantiate(Resources.Load("UI/UIPrefab/ActiveBadgeTaskRow")) as GameObject;
 				tempBadgeTaskItem.transform.parent = tempBadgeBallContainerObject.transform;
-				tempBadgeTaskItem.transform.localPosition = new Vector3(InitialPosition.x, InitialPosition.y - moveIndex2 * 43f, InitialPosition.z);
+				tempBadgeTaskItem.transform.localPosition = new Vector3(InitialPosition.x, InitialPosition.y - normalRowCount * 43f, InitialPosition.z);
 				tempBadgeTaskItem.transform.localScale = Vector3.one;
 				tempBadgeItemObject = tempBadgeTaskItem.transform.GetChild(0).gameObject;
 				// Row labels are 1-based positions in the task list.
@@ -461,9 +461,9 @@ public class BadgePageControllerNew : MonoBehaviour
 			{
 				GameObject tempBadgeTaskItem = Instantiate(Resources.Load("UI/UIPrefab/NormalBadgeTaskRow")) as GameObject;
 				tempBadgeTaskItem.transform.parent = tempBadgeBallContainerObject.transform;
-				tempBadgeTaskItem.transform.localPosition = new Vector3(InitialPosition.x, InitialPosition.y - moveIndex2 * 43f - moveIndex * 88f, InitialPosition.z);
+				tempBadgeTaskItem.transform.localPosition = new Vector3(InitialPosition.x, InitialPosition.y - normalRowCount * 43f - activeRowCount * 88f, InitialPosition.z);
 				tempBadgeTaskItem.transform.localScale = Vector3.one;
-				moveIndex2++;
+				normalRowCount++;
 				tempBadgeItemObject = tempBadgeTaskItem.transform.GetChild(0).gameObject;
 				tempBadgeItemObject.transform.GetChild(0).GetComponent<UILabel>().text = (i + 1) + "";
 				// The stored task was just completed. Its tick is hidden and then animated,
@@ -480,7 +480,7 @@ public class BadgePageControllerNew : MonoBehaviour
 
 			}
 
-			tempBadgeItemObject.transform.GetChild(1).GetComponent<UILabel>().text = badgeTasks[i].disc.ToString();
+			tempBadgeItemObject.transform.GetChild(1).GetComponent<UILabel>().text = badgeTasks[i].disc;
 		}
 		// If a tick animation is pending, YieldShowCompleteMark opens the upgrade page afterwards.
 		// Otherwise it opens here at once.
