@@ -313,7 +313,7 @@ public class NewbieGuideService : INewbieGuideService
         {
             // Only guide 0 reports its finished steps, with the step number, to both analytics
             // services.
-            if (index == 0)
+            if (index == (int)GuideType.StartGame)
             {
                 IList<string> extraData = new List<string>();
                 extraData.Add(step.ToString());

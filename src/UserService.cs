@@ -72,7 +72,7 @@ public class UserService : IUserService, IJinxUserService {
 				//1清空所有PlayerPrefs数据
 				PreviewLabs.PlayerPrefs.DeleteAll();
 				//2设置新手指引初始化
-				JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex(0);
+				JinxServiceFactory.SharedRegisterInterface().GetNewbieGuideService().SetGuideIndex((int)GuideType.StartGame);
 				//3设置初始化已完成
 				PlayerPrefs.SetInt(INITIALIZE_DATA+RealVersion+USER_OPEN_ID,1);
 				//4保存
