@@ -25,7 +25,6 @@ public class PetService : IPetService {
 	{
 		var ta=(TextAsset)Resources.Load("PetDataTest");
 		string strData=ta.text;
-		JsonData jd=null;
 		// Each line of the table is one pet. Fields are split on tabs and spaces, so no field may
 		// itself contain either character. Columns 0 to 10 must be, in order: name, id, star,
 		// model, desc, image, skills, lockPrice, onLockPriceType, onLockPrice and onLockLevel. A
@@ -50,7 +49,7 @@ public class PetService : IPetService {
 			pd.onLockLevel=fields[10];
 			rows.Add(pd);
 		}
-		jd=new JsonData();
+		JsonData jd=new JsonData();
 		jd.SetJsonType(JsonType.Array);
 		for(int i=0;i<rows.Count;i++)
 		{
