@@ -150,7 +150,6 @@ public class FlurryAgent
         {
             parameters = new Dictionary<string, string>();
         }
-        AndroidJavaObject args = new AndroidJavaObject("java.util.HashMap");
         // This is the time of logging, not of the gameplay action. Its text form comes from the
         // value's own ToString.
         parameters.Add(TIME_STAMP, UnbiasedTime.Instance.Now().ToString());
@@ -159,8 +158,7 @@ public class FlurryAgent
         parameters.Add(PUSH_MAP_PROCESS_STEP, (ServiceFactory.SharedFactory.GetTaskService().GetMainTasksStep() + 1).ToString());
         // version.current must be non-null here, or the call throws before anything is sent.
         parameters.Add(VERSION, version.current.version);
-        args.Dispose();
-        args = FlurryAgent.CovertDicToMap(parameters);
+        AndroidJavaObject args = FlurryAgent.CovertDicToMap(parameters);
         // The Java side receives the event id, a java.util.HashMap of strings and the timed flag
         // unchanged.
         activity.CallStatic("LogEvent", eventId, args, timed);
