@@ -47,14 +47,14 @@ public class MarketStaminaDataProvider : MonoBehaviour
                 strIndex = DeleteStringBlank.DeleteBlank(strIndex);
 
                 //按照strIndex[]数组的顺序，依次建立实例化对象（注入参数），存储到arraylist中(取决于自定义类的注入参数个数和顺序)
-                MarketStaminaData temp = new MarketStaminaData(strIndex[0],
+                MarketStaminaData record = new MarketStaminaData(strIndex[0],
                                                 strIndex[1],
                                                 int.Parse(strIndex[2]),
                                                 int.Parse(strIndex[3])
                                                 );
                 // Each row needs four fields after blanks are removed; the last two must parse as
                 // integers or int.Parse throws and the list is left partly filled.
-                arrayList.Add(temp);
+                arrayList.Add(record);
             }
         }
         //返回所获取的数据
