@@ -18,52 +18,52 @@ public class TailService : ITailService
             // gives no skills.
             string[] skillIds = data.SKILL.Split(new char[] { '-' }, System.StringSplitOptions.RemoveEmptyEntries);
             JsonData petSkillJsonData = JsonMapper.ToObject(data.SKILL_PERCENT);
-            Tail tempTail = new Tail();
-            tempTail.id = data.ID;
-            tempTail.name = data.NAME;
-            tempTail.prefabId = data.PREFAB_ID;
-            tempTail.unlockLevel = data.UNLOCK_LEVEL;
-            tempTail.consumeMoneyValue = data.CONSUME_MONEY_VALUE;
-            tempTail.price = data.CONSUME_MONEY_VALUE;
-            tempTail.priceTpye = data.PRICE_TYPE;
-            tempTail.desc = data.DESC;
-            tempTail.image = data.IMAGE;
-            tempTail.skills = new List<int>();
+            Tail tail = new Tail();
+            tail.id = data.ID;
+            tail.name = data.NAME;
+            tail.prefabId = data.PREFAB_ID;
+            tail.unlockLevel = data.UNLOCK_LEVEL;
+            tail.consumeMoneyValue = data.CONSUME_MONEY_VALUE;
+            tail.price = data.CONSUME_MONEY_VALUE;
+            tail.priceTpye = data.PRICE_TYPE;
+            tail.desc = data.DESC;
+            tail.image = data.IMAGE;
+            tail.skills = new List<int>();
             for (int i = 0; i < skillIds.Length; i++)
             {
-                tempTail.skills.Add(int.Parse(skillIds[i]));
+                tail.skills.Add(int.Parse(skillIds[i]));
             }
 
-            tempTail.attackTimes = new List<float>();
+            tail.attackTimes = new List<float>();
             for (int i = 0; i < data.ATTACK_TIME_PERCENT.Length; i++)
             {
                 // Percent strings become fractions, so "150" is stored as 1.5 and "25" as 0.25.
                 // float.Parse throws on empty or non-numeric entries.
-                tempTail.attackTimes.Add(float.Parse(data.ATTACK_TIME_PERCENT[i]) / 100);
+                tail.attackTimes.Add(float.Parse(data.ATTACK_TIME_PERCENT[i]) / 100);
             }
 
-            tempTail.attackSpeedPercents = new List<float>();
+            tail.attackSpeedPercents = new List<float>();
             for (int i = 0; i < data.ATTACK_SPEED_PERCENT.Length; i++)
             {
-                tempTail.attackSpeedPercents.Add(float.Parse(data.ATTACK_SPEED_PERCENT[i]) / 100);
+                tail.attackSpeedPercents.Add(float.Parse(data.ATTACK_SPEED_PERCENT[i]) / 100);
             }
 
-            tempTail.topLevel = data.TOP_LEVEL;
-            tempTail.topStarLevel = data.TOP_STAR_LEVEL;
-            tempTail.growValue = data.GROW_VALUE;
-            tempTail.firstPhaseUpgradeCostValue = data.FIRST_PHASE_UPGRADE_COST_VALUE;
-            tempTail.upgradeBaseValue = data.UPGRADE_BASE_VALUE;
+            tail.topLevel = data.TOP_LEVEL;
+            tail.topStarLevel = data.TOP_STAR_LEVEL;
+            tail.growValue = data.GROW_VALUE;
+            tail.firstPhaseUpgradeCostValue = data.FIRST_PHASE_UPGRADE_COST_VALUE;
+            tail.upgradeBaseValue = data.UPGRADE_BASE_VALUE;
             // Owned state and level come from saved prefs, so they are loaded only once, when the
             // service is constructed. Later changes must update both the Tail object and the
             // prefs.
-            tempTail.isBought = GetTailIsBouhtStatus(tempTail.id);
-            tempTail.level = GetTailLevel(tempTail.id);
-            tempTail.survive = data.SURVIVE;
-            tempTail.fightingRate = data.FIGHTING_RATE;
-            tempTail.scalePercent = data.SCALE_PERCENT;
-            tempTail.reborn = data.REBORN;
-            tempTail.runSpeedPercent = data.RUN_SPEED_PERCENT;
-            Tails.Add(tempTail);
+            tail.isBought = GetTailIsBouhtStatus(tail.id);
+            tail.level = GetTailLevel(tail.id);
+            tail.survive = data.SURVIVE;
+            tail.fightingRate = data.FIGHTING_RATE;
+            tail.scalePercent = data.SCALE_PERCENT;
+            tail.reborn = data.REBORN;
+            tail.runSpeedPercent = data.RUN_SPEED_PERCENT;
+            Tails.Add(tail);
         }
     }
 
