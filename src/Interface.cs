@@ -205,7 +205,7 @@ public interface IGameDataService {
 	IList<string> GetTipsData();
 }
 /// <summary>
-/// Modes are plain ints; valid values are the controller constants such as INGAME and NOTSAVE.
+/// Modes are plain ints, such as the GameMode constants NORMAL and CHALLANGE.
 /// </summary>
 public interface IGameModeService {
 	///<returns type="int">
