@@ -1,5 +1,5 @@
 /// <summary>
-/// Diamonds are split into local and real counts; GetDiamondCount is a separate read from either.
+/// Diamonds are split into local and real counts; GetDiamondCount is their sum.
 /// </summary>
 public interface IUserInfoService
 {
@@ -31,8 +31,7 @@ public interface IUserInfoService
     void SetSlotLocked (int slotId, bool locked);
     int      GetStrengthCount();
     /// <summary>
-    /// The bool switches between two kinds of change; callers must pass the one the implementation
-    /// expects.
+    /// The bool is not read: the count changes by delta either way.
     /// </summary>
     void AddStrengthCount (int delta,bool type);
     int      GetStrengthRecoverySeconds();
