@@ -116,7 +116,6 @@ public class EXCELREADER : MonoBehaviour
 		int playerIndex = Globe.list_currentIndex;
 		// Globe.list_currentIndex is 0-based while players are keyed from 1; attribute 1's count
 		// is taken as the level count for all.
-		int maxLevel = PlayerUpdateData [playerIndex+1] [1].Count;
-		return maxLevel;
+		return PlayerUpdateData [playerIndex+1] [1].Count;
 	}
 }
